@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+
+namespace HC_DbUtilityLibrary
+{
+  /// <summary>
+  /// An appending file logger that rolls over on size.
+  /// </summary>
+  public static class Logger
+  {
+    /// <summary>
+    /// Logs the specified message.
+    /// </summary>
+    /// <param name="message">The message.</param>
+    public static void log(string message)
+    {
+      // This path is relative to the working directory, not to the executable's folder.
+      string fileName = @"main.log";
+      System.IO.FileInfo fi = new FileInfo(fileName);
+      if (fi.Exists)
+      {
+        // Above about 100 KB the file replaces old.log and starting again, so only one earlier
+        // generation is kept.
+        if (fi.Length > 100000)
+        {
+          fi.CopyTo("old.log", true);
+          fi.Delete();
+        }
+      }
+      DateTime date = DateTime.Now;
+
+      if (!System.IO.File.Exists(fileName))
+      {
+        FileStream fs = System.IO.File.Create(fileName);
+        fs.Close();
+      }
+      try
+      {
+        StreamWriter sw = System.IO.File.AppendText(fileName);
+        // The timestamp uses a 12-hour clock with no AM/PM and no year, so times can be ambiguous.
+        sw.WriteLine(date.ToString("MM.dd hh:mm:ss") + "> " + message);
+        sw.Flush();
+        sw.Close();
+      }
+      catch (Exception ex)
+      {
+        Console.WriteLine(ex.Message.ToString());
+      }
+    }
+  }
+}
