@@ -228,9 +228,9 @@ namespace BarcodeScannerWcfService
     /// this setting also handles.
     /// </summary>
     [DataContract(IsReference = true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "axdb_new2Model", Name = "INVENTLOCATION")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "axdb_new2Model", Name = "INVENTLOCATION")]
     [Serializable()]
-    public class INVENTLOCATION : global::System.Data.Objects.DataClasses.EntityObject
+    public class INVENTLOCATION : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
 
@@ -298,7 +298,7 @@ namespace BarcodeScannerWcfService
         /// This property and DATAAREAID form the composite entity key. The same location ID may
         /// appear once per data area, so neither value alone identifies a row.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public global::System.String INVENTLOCATIONID
         {
@@ -319,14 +319,14 @@ namespace BarcodeScannerWcfService
                     this.ReportPropertyChanging("INVENTLOCATIONID");
                     // Passing false means null is not allowed. A null value throws here, which
                     // matches IsNullable = false on the column.
-                    this._INVENTLOCATIONID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    this._INVENTLOCATIONID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     this.ReportPropertyChanged("INVENTLOCATIONID");
                 }
             }
         }
         private global::System.String _INVENTLOCATIONID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String NAME
         {
@@ -340,13 +340,13 @@ namespace BarcodeScannerWcfService
                 // marks the property as modified for the next save.
                 this.ReportPropertyChanging("NAME");
                 // Null throws here, so an empty name has to be sent as an empty string, not null.
-                this._NAME = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._NAME = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("NAME");
             }
         }
         private global::System.String _NAME;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String DEL_INVENTLOCATIONIDCOV
         {
@@ -357,13 +357,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("DEL_INVENTLOCATIONIDCOV");
-                this._DEL_INVENTLOCATIONIDCOV = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._DEL_INVENTLOCATIONIDCOV = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("DEL_INVENTLOCATIONIDCOV");
             }
         }
         private global::System.String _DEL_INVENTLOCATIONIDCOV;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 MANUAL
         {
@@ -376,13 +376,13 @@ namespace BarcodeScannerWcfService
                 this.ReportPropertyChanging("MANUAL");
                 // The Int32 overload only passes the value through, since a value type cannot be
                 // null.
-                this._MANUAL = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._MANUAL = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("MANUAL");
             }
         }
         private global::System.Int32 _MANUAL;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 DEL_PICKINGQTYTIME
         {
@@ -393,13 +393,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("DEL_PICKINGQTYTIME");
-                this._DEL_PICKINGQTYTIME = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._DEL_PICKINGQTYTIME = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("DEL_PICKINGQTYTIME");
             }
         }
         private global::System.Int32 _DEL_PICKINGQTYTIME;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 DEL_CREATESAFETYINVENT
         {
@@ -410,13 +410,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("DEL_CREATESAFETYINVENT");
-                this._DEL_CREATESAFETYINVENT = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._DEL_CREATESAFETYINVENT = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("DEL_CREATESAFETYINVENT");
             }
         }
         private global::System.Int32 _DEL_CREATESAFETYINVENT;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String INVENTLOCATIONIDREQMAIN
         {
@@ -427,13 +427,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("INVENTLOCATIONIDREQMAIN");
-                this._INVENTLOCATIONIDREQMAIN = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._INVENTLOCATIONIDREQMAIN = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("INVENTLOCATIONIDREQMAIN");
             }
         }
         private global::System.String _INVENTLOCATIONIDREQMAIN;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 REQREFILL
         {
@@ -444,13 +444,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("REQREFILL");
-                this._REQREFILL = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._REQREFILL = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("REQREFILL");
             }
         }
         private global::System.Int32 _REQREFILL;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 INVENTLOCATIONTYPE
         {
@@ -461,13 +461,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("INVENTLOCATIONTYPE");
-                this._INVENTLOCATIONTYPE = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._INVENTLOCATIONTYPE = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("INVENTLOCATIONTYPE");
             }
         }
         private global::System.Int32 _INVENTLOCATIONTYPE;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String INVENTLOCATIONIDQUARANTINE
         {
@@ -478,13 +478,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("INVENTLOCATIONIDQUARANTINE");
-                this._INVENTLOCATIONIDQUARANTINE = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._INVENTLOCATIONIDQUARANTINE = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("INVENTLOCATIONIDQUARANTINE");
             }
         }
         private global::System.String _INVENTLOCATIONIDQUARANTINE;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 INVENTLOCATIONLEVEL
         {
@@ -495,13 +495,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("INVENTLOCATIONLEVEL");
-                this._INVENTLOCATIONLEVEL = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._INVENTLOCATIONLEVEL = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("INVENTLOCATIONLEVEL");
             }
         }
         private global::System.Int32 _INVENTLOCATIONLEVEL;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String REQCALENDARID
         {
@@ -512,13 +512,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("REQCALENDARID");
-                this._REQCALENDARID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._REQCALENDARID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("REQCALENDARID");
             }
         }
         private global::System.String _REQCALENDARID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 LEADTIMETRANSFER
         {
@@ -529,13 +529,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("LEADTIMETRANSFER");
-                this._LEADTIMETRANSFER = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._LEADTIMETRANSFER = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("LEADTIMETRANSFER");
             }
         }
         private global::System.Int32 _LEADTIMETRANSFER;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 CALENDARDAYSTRANSFER
         {
@@ -546,13 +546,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("CALENDARDAYSTRANSFER");
-                this._CALENDARDAYSTRANSFER = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._CALENDARDAYSTRANSFER = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("CALENDARDAYSTRANSFER");
             }
         }
         private global::System.Int32 _CALENDARDAYSTRANSFER;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String DEL_ADDRESS_LV
         {
@@ -563,13 +563,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("DEL_ADDRESS_LV");
-                this._DEL_ADDRESS_LV = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._DEL_ADDRESS_LV = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("DEL_ADDRESS_LV");
             }
         }
         private global::System.String _DEL_ADDRESS_LV;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String HCAINVENTLOCATIONIDPICKAREA
         {
@@ -580,13 +580,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("HCAINVENTLOCATIONIDPICKAREA");
-                this._HCAINVENTLOCATIONIDPICKAREA = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._HCAINVENTLOCATIONIDPICKAREA = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("HCAINVENTLOCATIONIDPICKAREA");
             }
         }
         private global::System.String _HCAINVENTLOCATIONIDPICKAREA;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 BATCHDEPRECIATIONLOCATION
         {
@@ -597,13 +597,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("BATCHDEPRECIATIONLOCATION");
-                this._BATCHDEPRECIATIONLOCATION = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._BATCHDEPRECIATIONLOCATION = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("BATCHDEPRECIATIONLOCATION");
             }
         }
         private global::System.Int32 _BATCHDEPRECIATIONLOCATION;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 HCREMOVEBATCH
         {
@@ -614,7 +614,7 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("HCREMOVEBATCH");
-                this._HCREMOVEBATCH = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._HCREMOVEBATCH = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("HCREMOVEBATCH");
             }
         }
@@ -624,7 +624,7 @@ namespace BarcodeScannerWcfService
         /// This is the second half of the composite key, so it is guarded like INVENTLOCATIONID. An
         /// entity attached to a context cannot move to another data area by assignment.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public global::System.String DATAAREAID
         {
@@ -639,14 +639,14 @@ namespace BarcodeScannerWcfService
                 if (this._DATAAREAID != value)
                 {
                     this.ReportPropertyChanging("DATAAREAID");
-                    this._DATAAREAID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    this._DATAAREAID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     this.ReportPropertyChanged("DATAAREAID");
                 }
             }
         }
         private global::System.String _DATAAREAID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 RECID
         {
@@ -657,13 +657,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("RECID");
-                this._RECID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._RECID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("RECID");
             }
         }
         private global::System.Int32 _RECID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 HC_UNDORDERS
         {
@@ -674,13 +674,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("HC_UNDORDERS");
-                this._HC_UNDORDERS = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._HC_UNDORDERS = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("HC_UNDORDERS");
             }
         }
         private global::System.Int32 _HC_UNDORDERS;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.String HC_WICKSTATUSID
         {
@@ -691,13 +691,13 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("HC_WICKSTATUSID");
-                this._HC_WICKSTATUSID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._HC_WICKSTATUSID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("HC_WICKSTATUSID");
             }
         }
         private global::System.String _HC_WICKSTATUSID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
         public global::System.Int32 HC_STOCK_CAP
         {
@@ -708,7 +708,7 @@ namespace BarcodeScannerWcfService
             set
             {
                 this.ReportPropertyChanging("HC_STOCK_CAP");
-                this._HC_STOCK_CAP = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._HC_STOCK_CAP = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("HC_STOCK_CAP");
             }
         }

@@ -51,7 +51,7 @@ namespace BarcodeScannerWcfService
             StringBuilder sb = new StringBuilder();
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -80,7 +80,7 @@ namespace BarcodeScannerWcfService
             StringBuilder sb = new StringBuilder();
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -110,7 +110,7 @@ namespace BarcodeScannerWcfService
             
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -157,7 +157,7 @@ namespace BarcodeScannerWcfService
 
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -207,7 +207,7 @@ namespace BarcodeScannerWcfService
 
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -254,7 +254,7 @@ namespace BarcodeScannerWcfService
 
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -301,7 +301,7 @@ namespace BarcodeScannerWcfService
 
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -352,7 +352,7 @@ namespace BarcodeScannerWcfService
             DocumentDataType dataType = new DocumentDataType();
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -443,7 +443,7 @@ namespace BarcodeScannerWcfService
 
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -643,7 +643,7 @@ namespace BarcodeScannerWcfService
             MeltingStationDataType resultData = null;
             using (axdb_new2 ax = new axdb_new2())
             {
-                System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                 using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                 {
                     con.Open();
@@ -691,7 +691,7 @@ namespace BarcodeScannerWcfService
 
                 using (axdb_new2 ax = new axdb_new2())
                 {
-                    System.Data.EntityClient.EntityConnection ec = (System.Data.EntityClient.EntityConnection)ax.Connection;
+                    System.Data.Entity.Core.EntityClient.EntityConnection ec = (System.Data.Entity.Core.EntityClient.EntityConnection)ax.Connection;
                     using (SqlConnection con = new SqlConnection(ec.StoreConnection.ConnectionString))
                     {
                         con.Open();

@@ -1,7 +1,7 @@
 namespace BarcodeScannerWcfService
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     /// <summary>
     /// Entity Framework object context over the EMPLTABLE and INVENTLOCATION entity sets; every

@@ -54,14 +54,14 @@ namespace HC_PlcUtilityLibrary
                                     3,
                                     3000);
 
-                                plc1 = PLCFactory.GetPLC(eth1);
+                                plc1 = PLCFactory.GetPLC(eth1, 0);
 
                                 ReadWriteRequest[] readRequests = new ReadWriteRequest[1]
                             {
                             new ReadOperands
                                 {
                                     NumberOfOperands = 1,
-                                    OperandType = (OperandTypes)(addrArr[0].Equals("MI") ? OperandTypes.BINARY_INPUTS : OperandTypes.MEMORY_INTEGER),
+                                    OperandType = (OperandTypes)(addrArr[0].Equals("MI") ? OperandTypes.MI : OperandTypes.ML),
                                     StartAddress = (ushort)offset,
                                 }
                             };

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using DbUtilityLibrary;
 
 namespace HC_DbUtilityLibrary
