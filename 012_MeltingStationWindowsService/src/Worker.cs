@@ -5,6 +5,8 @@ using System.Diagnostics;
 using DbUtilityLibrary;
 using HC_DbUtilityLibrary;
 using MeltingStationWindowsService.Properties;
+using Settings = MeltingStationWindowsService.Properties.Settings;
+using MeltingStationConfig = HC_DbUtilityLibrary.MeltingStationConfig;
 
 namespace MeltingStationWindowsService
 {
