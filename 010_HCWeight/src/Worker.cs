@@ -34,7 +34,7 @@ namespace HC_Weight
                         // address is hex, padded to four digits, so 0 becomes "0000".
                         cmd = string.Format(CultureInfo.InvariantCulture, "82{0}000008",
                                                      0.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'));
-                        read = os.ExecuteCommand(cmd, 30);
+                        read = os.ExecuteCommand(cmd, 30, true);
 
                         // Each weight is two 4-digit fields joined with a comma as the decimal
                         // mark, e.g. "0012" and "0500" give "12,0500"; decimal.Parse uses the
@@ -62,7 +62,7 @@ namespace HC_Weight
                                 cmd = string.Format(CultureInfo.InvariantCulture, "82{0}00000A",
                                                     (100 + offset).ToString("X", CultureInfo.InvariantCulture).
                                                         PadLeft(4, '0'));
-                                read = os.ExecuteCommand(cmd, 34);
+                                read = os.ExecuteCommand(cmd, 34, true);
 
                                 /// parse response
                                 var date = DateTime.ParseExact(read.Substring(0, 12), "yyMMddHHmmss", CultureInfo.InvariantCulture);
@@ -115,8 +115,8 @@ namespace HC_Weight
                             }
                         }
 
-                        // Writes one word with value 01 to D8 to tell the PLC reading is done.
-                        cmd = string.Format(CultureInfo.InvariantCulture, "82{0}00000101",
+                        // Writes one word with value 0001 to D8 to tell the PLC reading is done.
+                        cmd = string.Format(CultureInfo.InvariantCulture, "82{0}0000010001",
                                                     8.ToString("X", CultureInfo.InvariantCulture).
                                                         PadLeft(4, '0'));
                         os.ExecuteCommand(cmd, 15, false);

@@ -8,12 +8,19 @@ namespace HC_DbUtilityLibrary
   /// </summary>
   public static class Logger
   {
+    public static LoggerMode mode = LoggerMode.FILE;
+
     /// <summary>
     /// Logs the specified message.
     /// </summary>
     /// <param name="message">The message.</param>
     public static void log(string message)
     {
+      if (mode == LoggerMode.CONSOLE)
+      {
+        Console.WriteLine(DateTime.Now.ToString("MM.dd hh:mm:ss") + "> " + message);
+        return;
+      }
       // This path is relative to the working directory, not to the executable's folder.
       string fileName = @"main.log";
       System.IO.FileInfo fi = new FileInfo(fileName);
