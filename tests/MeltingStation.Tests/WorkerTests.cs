@@ -15,10 +15,15 @@ namespace MeltingStation.Tests
     /// </summary>
     public class WorkerTests : IDisposable
     {
-        private static readonly string connectionString = ConfigurationManager.ConnectionStrings["MeltingStationWindowsService.Properties.Settings.AxaptaDbConnection"].ConnectionString;
+        private static readonly string connectionString = ConfigurationManager.ConnectionStrings["AxaptaDbConnection"].ConnectionString;
 
         public WorkerTests()
         {
+            // Under the test host Mono's settings provider finds no entry assembly and so no
+            // config file: the test gives the service's settings the values its App.config holds.
+            var settings = (ApplicationSettingsBase)Type.GetType("MeltingStationWindowsService.Properties.Settings, MeltingStationWindowsService").GetProperty("Default").GetValue(null);
+            settings["AxaptaDbConnection"] = connectionString;
+            settings["intervalInSeconds"] = 1;
             Execute("delete from hc_meltingstation where MELTINGSTATIONID like 'T012%'");
         }
 
