@@ -23,6 +23,12 @@ namespace HCWeight.Tests
         public WorkerTests()
         {
             Logger.mode = LoggerMode.CONSOLE;
+            // Under the test host Mono's settings provider finds no entry assembly and so no
+            // config file: the test gives the program's settings the values its App.config holds.
+            var settings = (ApplicationSettingsBase)Type.GetType("HC_Weight.Properties.Settings, HC_Weight").GetProperty("Default").GetValue(null);
+            settings["PlcIp"] = Plc;
+            settings["PlcPort"] = 9600;
+            settings["intervalInSeconds"] = 1;
             Execute("delete from Measurements where Date in (@first, @second)");
             // D0-D7: tare 12,0500, normal 13,0000, alert 14,2500, candle type 3, tare type 2.
             WritePlc(0, "00120500001300000014250000030002");
