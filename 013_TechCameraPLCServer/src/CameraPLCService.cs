@@ -1,4 +1,5 @@
 using System.ServiceProcess;
+using Util;
 
 namespace TechCameraPLCServer
 {
@@ -12,6 +13,7 @@ namespace TechCameraPLCServer
 
         private System.Diagnostics.EventLog eventLog;
         private System.ComponentModel.IContainer components = null;
+        private System.Timers.Timer timer;
 
         public CameraPLCService()
         {
@@ -22,10 +24,23 @@ namespace TechCameraPLCServer
 
         protected override void OnStart(string[] args)
         {
+            timer = new System.Timers.Timer(ITERATION_INTERVAL);
+            timer.Elapsed += (sender, e) =>
+            {
+                // A tick that comes while a poll still runs waits for it, so the connectors
+                // never poll twice at once.
+                lock (timer)
+                {
+                    PLCConnector.StartProcessing();
+                    PLCPictureConnector.StartProcessing();
+                }
+            };
+            timer.Start();
         }
 
         protected override void OnStop()
         {
+            timer.Stop();
         }
 
         /// <summary>

@@ -15,6 +15,12 @@ namespace Util
         public static bool PrintToScreen { get; set; }
         public static bool PrintToFile { get; set; }
         public static ILoggable LogEngine { get; set; }
+        public static EventLog EventLogInstance { get; set; }
+
+        public static void Log(string message)
+        {
+            Log(message, EventLogEntryType.Information);
+        }
 
         public static void Log(string message, EventLogEntryType type)
         {
@@ -60,6 +66,11 @@ namespace Util
                         Console.WriteLine(ex.Message.ToString());
                     }
 
+                }
+
+                if (EventLogInstance != null)
+                {
+                    EventLogInstance.WriteEntry(message, type);
                 }
 
                 if (LogEngine != null)
