@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Configuration;
 using System.Net;
 using System.IO;
+using HC_DbUtilityLibrary;
 
 namespace PrivaRix
 {
@@ -49,9 +50,9 @@ namespace PrivaRix
         /// secondsToLookInPast seconds, or null. Example: with 10 seconds and database time
         /// 12:00:30, events created from 12:00:20 on are considered.
         /// </summary>
-        public static PersonEntity ReadFingerprintEvents(string configSection, int readerId, int secondsToLookInPast)
+        public static EntityPerson ReadFingerprintEvents(string configSection, int readerId, int secondsToLookInPast)
         {
-            PersonEntity person = null;
+            EntityPerson person = null;
             //if need to find events in the past
             SqlConnection conn = new SqlConnection(_connectionStringBioStar);
             conn.Open();
@@ -78,7 +79,7 @@ namespace PrivaRix
                 SqlDataReader reader = comm.ExecuteReader();
                 while (reader.Read())
                 {
-                    person = new PersonEntity();
+                    person = new EntityPerson();
                     person.Id = reader.GetInt32(reader.GetOrdinal("nUserID"));
                     person.ReaderId = readerId.ToString();
 
@@ -126,9 +127,9 @@ namespace PrivaRix
         /// Returns null when no active employee has this PIN. If several match, the last row read
         /// wins.
         /// </summary>
-        public static PersonEntity LoginWithPin(string pin)
+        public static EntityPerson LoginWithPin(string pin)
         {
-            PersonEntity person = null;
+            EntityPerson person = null;
             using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
                 conn.Open();
@@ -142,7 +143,7 @@ namespace PrivaRix
                     {
                         while (reader.Read())
                         {
-                            person = new PersonEntity();
+                            person = new EntityPerson();
                             // EMPLID is stored as text. int.Parse throws if it is not a plain
                             // integer.
                             person.Id = int.Parse(reader.GetString(reader.GetOrdinal("EMPLID")));

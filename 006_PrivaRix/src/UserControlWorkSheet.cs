@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using Microsoft.Reporting.WinForms;
 using System.Drawing;
 using BarcodeLib;
 
@@ -478,93 +477,93 @@ namespace PrivaRix
                     right_sf.LineAlignment = StringAlignment.Far;
                     right_sf.Alignment = StringAlignment.Far;
 
-                    using (Panel panel = userControlBigPrintLabel.panelBarcodeTop)
                     {
-                        e.Graphics.DrawImage(this.BackgroundImage, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Panel panel = userControlBigPrintLabel.panelBarcodeTop;
+                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
-                    using (Label label = userControlBigPrintLabel.labelBarcodeTop)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), center_sf);
+                        Label label = userControlBigPrintLabel.labelBarcodeTop;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
-                    using(Label label = userControlBigPrintLabel.labelCode)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), right_sf);
+                        Label label = userControlBigPrintLabel.labelCode;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
-                    using(Label label = userControlBigPrintLabel.labelDateTime)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), right_sf);
+                        Label label = userControlBigPrintLabel.labelDateTime;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
-                    using(Label label = userControlBigPrintLabel.labelArtNoLabel)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelArtNoLabel;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
-                    using(Label label = userControlBigPrintLabel.labelArtNo)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelArtNo;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
-                    using(Label label = userControlBigPrintLabel.labelSupplierLabel)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelSupplierLabel;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
-                    using(Label label = userControlBigPrintLabel.labelSupplier)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), right_sf);
+                        Label label = userControlBigPrintLabel.labelSupplier;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
-                    using(Label label = userControlBigPrintLabel.labelDateStampLabel)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelDateStampLabel;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
-                    using(Label label = userControlBigPrintLabel.labelDateStamp)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), right_sf);
+                        Label label = userControlBigPrintLabel.labelDateStamp;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
-                    using(Label label = userControlBigPrintLabel.labelQuantityLabel)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelQuantityLabel;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
-                    using(Label label = userControlBigPrintLabel.labelQuantity)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), right_sf);
+                        Label label = userControlBigPrintLabel.labelQuantity;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
-                    using(Label label = userControlBigPrintLabel.labelWeightLabel)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelWeightLabel;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
-                    using(Label label = userControlBigPrintLabel.labelWeight)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
-                    }
-
-                    using (Panel panel = userControlBigPrintLabel.panelBarcodeCenterRight)
-                    {
-                        e.Graphics.DrawImage(this.BackgroundImage, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Label label = userControlBigPrintLabel.labelWeight;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
 
-                    using (Panel panel = userControlBigPrintLabel.panelBarcodeCenterLeft)
                     {
-                        e.Graphics.DrawImage(this.BackgroundImage, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
-                    }
-                    using (Label label = userControlBigPrintLabel.labelBarcodeCenterLeft)
-                    {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), center_sf);
+                        Panel panel = userControlBigPrintLabel.panelBarcodeCenterRight;
+                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
 
-                    using (Panel panel = userControlBigPrintLabel.panelBarcodeCenter)
                     {
-                        e.Graphics.DrawImage(this.BackgroundImage, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Panel panel = userControlBigPrintLabel.panelBarcodeCenterLeft;
+                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
-                    using (Label label = userControlBigPrintLabel.labelBarcodeCenter)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), center_sf);
+                        Label label = userControlBigPrintLabel.labelBarcodeCenterLeft;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
 
-                    using (Panel panel = userControlBigPrintLabel.panelBarcodeBottom)
                     {
-                        e.Graphics.DrawImage(this.BackgroundImage, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height));
+                        Panel panel = userControlBigPrintLabel.panelBarcodeCenter;
+                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
-                    using (Label label = userControlBigPrintLabel.labelBarcodeBottom)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, new Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height), center_sf);
+                        Label label = userControlBigPrintLabel.labelBarcodeCenter;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
+                    }
+
+                    {
+                        Panel panel = userControlBigPrintLabel.panelBarcodeBottom;
+                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
+                    }
+                    {
+                        Label label = userControlBigPrintLabel.labelBarcodeBottom;
+                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
                 }
                 finally
