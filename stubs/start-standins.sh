@@ -3,3 +3,11 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Suite.sln -v q -nologo >/dev/null
+
+# Label printers (006 PrivaRix): CUPS queues named as the printer settings, printing to PDF
+# through cups-pdf (files in ~/PDF of the printing user, see /etc/cups/cups-pdf.conf).
+cups_up() { lpstat -r 2>/dev/null | grep -qx "scheduler is running"; }
+cups_up || { cupsd; for i in $(seq 50); do cups_up && break; sleep 0.2; done; }
+for printer in ZDesigner_GK420t NORVANIX_Label; do
+  lpstat -p "$printer" >/dev/null 2>&1 || lpadmin -p "$printer" -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
+done
