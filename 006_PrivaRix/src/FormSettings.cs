@@ -392,6 +392,9 @@ namespace PrivaRix
 
             // Connection strings are written only after all three test connections opened, so a
             // failed test never overwrites the working strings in the configuration.
+            // The configuration is opened anew: Mono's second Save of one Configuration object
+            // writes the sections saved the first time as empty.
+            config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             var sec =
                 config.GetSection("connectionStrings") as
                 ConnectionStringsSection;
