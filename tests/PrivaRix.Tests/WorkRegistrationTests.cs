@@ -1,0 +1,47 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+using static PrivaRix.Tests.Helpers;
+
+namespace PrivaRix.Tests
+{
+    public class WorkRegistrationTests
+    {
+        [Fact]
+        public void TtScanFillsShiftAndOperationAndRegistreeriSendsThem()
+        {
+            AppSettings.AxaptaUrl = "http://127.0.0.1:8081/r/";
+            Sql("AxaptaDbConnectionString", "DELETE FROM PRODTABLE WHERE PRODID=@p0", "TT960621");
+            Sql("AxaptaDbConnectionString", "DELETE FROM PRODROUTE WHERE PRODID=@p0", "TT960621");
+            Sql("AxaptaDbConnectionString", "INSERT INTO PRODTABLE (PRODID, ITEMID, NAME, HCSHIFTNUMS) VALUES (@p0, 'PRX-621', 'Küünal', 3)", "TT960621");
+            Sql("AxaptaDbConnectionString", "INSERT INTO PRODROUTE (PRODID, OPRNUM, OPRID, WRKCTRID) VALUES (@p0, 20, 'VALAMINE', 'PRX-WC')", "TT960621");
+            int hour = DateTime.Now.Hour;
+            int shift = hour >= 6 && hour < 14 ? 1 : hour >= 14 && hour < 22 ? 2 : 3;
+
+            UserControlRegistration registration = new UserControlRegistration("960621");
+            using (Form form = Host(registration))
+            {
+                registration.ShowMe();
+                PressEnter(registration, "textBoxOperationId", "TT960621");
+
+                Assert.Equal(WorkRegistrationEntity.SHIFT_DICTIONARY[shift], Field<ComboBox>(registration, "comboBoxShift").SelectedItem);
+                Assert.Equal("PRX-WC", Field<ComboBox>(registration, "comboBoxWorkCenter").SelectedItem);
+                Assert.Equal("VALAMINE", Field<ComboBox>(registration, "comboBoxOperation").SelectedItem);
+                Assert.Equal("20", Field<TextBox>(registration, "textBoxOperationNumber").Text);
+
+                var answers = Answers(() => Call(registration, "buttonOk_Click", null, EventArgs.Empty));
+
+                Assert.Equal(Tuple.Create("Registreeritud: TT960621, vahetus " + shift + ", operatsioon 20", Color.Black), Assert.Single(answers));
+                Assert.Equal(string.Empty, Field<TextBox>(registration, "textBoxOperationId").Text);
+            }
+        }
+
+        [Fact]
+        public void GetShiftByValueGivesTheCodeOfAShiftText()
+        {
+            Assert.Equal(22, WorkRegistrationEntity.GetShiftByValue(WorkRegistrationEntity.SHIFT_DICTIONARY[22]));
+            Assert.Equal(0, WorkRegistrationEntity.GetShiftByValue(string.Empty));
+        }
+    }
+}

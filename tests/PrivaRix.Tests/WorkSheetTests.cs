@@ -1,0 +1,134 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using BarcodeLib;
+using Xunit;
+using static PrivaRix.Tests.Helpers;
+
+namespace PrivaRix.Tests
+{
+    public class WorkSheetTests
+    {
+        public WorkSheetTests()
+        {
+            AppSettings.PrinterUrl = "http://127.0.0.1:8081/r/toiming.php";
+            AppSettings.PrinterName = "ZDesigner_GK420t";
+            AppSettings.StoreId = string.Empty;
+        }
+
+        /// <summary>
+        /// Scans a code on a shown work sheet; returns the answers shown and the pages printed.
+        /// </summary>
+        private static Tuple<string, Color> Scan(UserControlWorkSheet sheet, string code, out int pages)
+        {
+            int printed = 0;
+            Field<PrintDocument>(sheet, "printDocument1").PrintPage += (s, e) => printed++;
+            sheet.ShowMe();
+            var answer = Assert.Single(Answers(() => PressEnter(sheet, "textBoxOperationId", code)));
+            pages = printed;
+            return answer;
+        }
+
+        /// <summary>
+        /// Prints the sheet's last label again through a preview print controller.
+        /// </summary>
+        private static Bitmap PreviewPage(UserControlWorkSheet sheet)
+        {
+            PrintDocument document = Field<PrintDocument>(sheet, "printDocument1");
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+            document.Print();
+            return new Bitmap(Assert.Single(preview.GetPreviewPageInfo()).Image);
+        }
+
+        private static void AssertBarcodeAt(Bitmap page, Rectangle area, string code)
+        {
+            Bitmap expected = (Bitmap)new Barcode().Encode(TYPE.CODE128, code, area.Width, area.Height);
+            for (int x = 0; x < area.Width; x++)
+            {
+                Assert.Equal(expected.GetPixel(x, area.Height / 2).GetBrightness() < 0.5f, page.GetPixel(area.X + x, area.Y + area.Height / 2).GetBrightness() < 0.5f);
+            }
+        }
+
+        private static void AssertInkIn(Bitmap page, Rectangle area)
+        {
+            bool ink = false;
+            for (int x = area.Left; x < area.Right && !ink; x++)
+                for (int y = area.Top; y < area.Bottom && !ink; y++)
+                    ink = page.GetPixel(x, y).GetBrightness() < 0.5f;
+            Assert.True(ink, "no text at " + area);
+        }
+
+        [Fact]
+        public void TtScanPrintsTheSmallLabel()
+        {
+            AppSettings.NORVANIXPrinterName = string.Empty;
+            UserControlWorkSheet sheet = new UserControlWorkSheet("960631");
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                var answer = Scan(sheet, "TT960631", out pages);
+
+                Assert.Equal(1, pages);
+                Assert.Equal(Color.Black, answer.Item2);
+                string fullCode = Field<Label>(sheet, "lblFullCode").Text;
+                Assert.Matches("^TT960631-[0-9]{14}$", fullCode);
+                Assert.StartsWith("Prinditud " + fullCode, answer.Item1);
+                Assert.Equal("TT960631", Field<Label>(sheet, "lblMainCode").Text);
+                Assert.Equal("Toode TT960631", Field<Label>(sheet, "lblItemName").Text);
+
+                Bitmap page = PreviewPage(sheet);
+                AssertBarcodeAt(page, new Rectangle(12, 80, 200, 40), fullCode);
+                AssertInkIn(page, new Rectangle(20, 9, 100, 30));
+                AssertInkIn(page, new Rectangle(20, 40, 190, 40));
+                AssertInkIn(page, new Rectangle(20, 130, 190, 15));
+            }
+        }
+
+        [Fact]
+        public void BigLabelPageCarriesItsBarcodesAndTexts()
+        {
+            AppSettings.NORVANIXPrinterName = "NORVANIX_Label";
+            UserControlWorkSheet sheet = new UserControlWorkSheet("960632");
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                Scan(sheet, "TT960632", out pages);
+                Assert.Equal(1, pages);
+
+                UserControlBigPrintLabel label = Field<UserControlBigPrintLabel>(sheet, "userControlBigPrintLabel");
+                string fullCode = label.labelBarcodeTop.Text;
+                Assert.Matches("^TT960632-[0-9]{14}$", fullCode);
+                // The page is printed again: the label's parts outlive the first page.
+                Bitmap page = PreviewPage(sheet);
+                foreach (Panel panel in new[] { label.panelBarcodeTop, label.panelBarcodeCenterLeft, label.panelBarcodeCenter, label.panelBarcodeBottom })
+                {
+                    AssertBarcodeAt(page, panel.Bounds, fullCode);
+                }
+                AssertInkIn(page, label.panelBarcodeCenterRight.Bounds);
+                foreach (Label text in new[] { label.labelBarcodeTop, label.labelCode, label.labelDateTime, label.labelArtNo, label.labelWeight, label.labelBarcodeBottom })
+                {
+                    AssertInkIn(page, text.Bounds);
+                }
+                Assert.Equal("TT960632", label.labelCode.Text);
+            }
+        }
+
+        [Fact]
+        public void FailedAnswerIsShownNotPrinted()
+        {
+            AppSettings.NORVANIXPrinterName = string.Empty;
+            // Without a worker the intranet refuses the print.
+            UserControlWorkSheet sheet = new UserControlWorkSheet(string.Empty);
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                var answer = Scan(sheet, "TT960633", out pages);
+
+                Assert.Equal(0, pages);
+                Assert.Equal(Tuple.Create("Töötaja või kood puudub", Color.Red), answer);
+            }
+        }
+    }
+}
