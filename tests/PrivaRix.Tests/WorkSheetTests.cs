@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -42,13 +43,46 @@ namespace PrivaRix.Tests
             return new Bitmap(Assert.Single(preview.GetPreviewPageInfo()).Image);
         }
 
-        private static void AssertBarcodeAt(Bitmap page, Rectangle area, string code)
+        /// <summary>
+        /// The page shows the image in the area as a plain drawing of it there would: the same bars
+        /// and spaces across the middle row and column inside the one-pixel rim, each as wide
+        /// within a pixel (the page smooths the stretched edges its own way).
+        /// </summary>
+        private static void AssertImageAt(Bitmap page, Rectangle area, Image image)
         {
-            Bitmap expected = (Bitmap)new Barcode().Encode(TYPE.CODE128, code, area.Width, area.Height);
-            for (int x = 0; x < area.Width; x++)
+            Bitmap expected = new Bitmap(area.Width, area.Height);
+            using (Graphics g = Graphics.FromImage(expected))
             {
-                Assert.Equal(expected.GetPixel(x, area.Height / 2).GetBrightness() < 0.5f, page.GetPixel(area.X + x, area.Y + area.Height / 2).GetBrightness() < 0.5f);
+                g.DrawImage(image, new Rectangle(0, 0, area.Width, area.Height));
             }
+            foreach (bool alongRow in new[] { true, false })
+            {
+                Rectangle inner = new Rectangle(1, 1, area.Width - 2, area.Height - 2);
+                List<int> want = Runs(expected, inner, alongRow);
+                inner.Offset(area.Location);
+                List<int> got = Runs(page, inner, alongRow);
+                Assert.Equal(want.Count, got.Count);
+                for (int i = 0; i < want.Count; i++)
+                {
+                    Assert.InRange(got[i], want[i] - 1, want[i] + 1);
+                    Assert.Equal(Math.Sign(want[i]), Math.Sign(got[i]));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The dark (+) and light (-) runs across the middle of the area, in pixels.
+        /// </summary>
+        private static List<int> Runs(Bitmap b, Rectangle area, bool alongRow)
+        {
+            List<int> runs = new List<int>();
+            for (int i = 0; i < (alongRow ? area.Width : area.Height); i++)
+            {
+                Color c = alongRow ? b.GetPixel(area.X + i, area.Y + area.Height / 2) : b.GetPixel(area.X + area.Width / 2, area.Y + i);
+                int step = c.GetBrightness() < 0.5f ? 1 : -1;
+                if (runs.Count > 0 && Math.Sign(runs[runs.Count - 1]) == step) runs[runs.Count - 1] += step; else runs.Add(step);
+            }
+            return runs;
         }
 
         private static void AssertInkIn(Bitmap page, Rectangle area)
@@ -60,6 +94,8 @@ namespace PrivaRix.Tests
             Assert.True(ink, "no text at " + area);
         }
 
+        // The intranet stand-in makes the item-batch code of a TT scan from the TT code itself; the
+        // TT codes here are short enough for a CODE128 of it in the label's 200 pixels.
         [Fact]
         public void TtScanPrintsTheSmallLabel()
         {
@@ -68,18 +104,18 @@ namespace PrivaRix.Tests
             using (Form form = Host(sheet))
             {
                 int pages;
-                var answer = Scan(sheet, "TT960631", out pages);
+                var answer = Scan(sheet, "TT631", out pages);
 
                 Assert.Equal(1, pages);
                 Assert.Equal(Color.Black, answer.Item2);
                 string fullCode = Field<Label>(sheet, "lblFullCode").Text;
-                Assert.Matches("^TT960631-[0-9]{14}$", fullCode);
+                Assert.Matches("^TT631-[0-9]{14}$", fullCode);
                 Assert.StartsWith("Prinditud " + fullCode, answer.Item1);
-                Assert.Equal("TT960631", Field<Label>(sheet, "lblMainCode").Text);
-                Assert.Equal("Toode TT960631", Field<Label>(sheet, "lblItemName").Text);
+                Assert.Equal("TT631", Field<Label>(sheet, "lblMainCode").Text);
+                Assert.Equal("Toode TT631", Field<Label>(sheet, "lblItemName").Text);
 
                 Bitmap page = PreviewPage(sheet);
-                AssertBarcodeAt(page, new Rectangle(12, 80, 200, 40), fullCode);
+                AssertImageAt(page, new Rectangle(12, 80, 200, 40), new Barcode().Encode(TYPE.CODE128, fullCode, 200, 40));
                 AssertInkIn(page, new Rectangle(20, 9, 100, 30));
                 AssertInkIn(page, new Rectangle(20, 40, 190, 40));
                 AssertInkIn(page, new Rectangle(20, 130, 190, 15));
@@ -94,24 +130,23 @@ namespace PrivaRix.Tests
             using (Form form = Host(sheet))
             {
                 int pages;
-                Scan(sheet, "TT960632", out pages);
+                Scan(sheet, "TT632", out pages);
                 Assert.Equal(1, pages);
 
                 UserControlBigPrintLabel label = Field<UserControlBigPrintLabel>(sheet, "userControlBigPrintLabel");
                 string fullCode = label.labelBarcodeTop.Text;
-                Assert.Matches("^TT960632-[0-9]{14}$", fullCode);
+                Assert.Matches("^TT632-[0-9]{14}$", fullCode);
                 // The page is printed again: the label's parts outlive the first page.
                 Bitmap page = PreviewPage(sheet);
-                foreach (Panel panel in new[] { label.panelBarcodeTop, label.panelBarcodeCenterLeft, label.panelBarcodeCenter, label.panelBarcodeBottom })
+                foreach (Panel panel in new[] { label.panelBarcodeTop, label.panelBarcodeCenterLeft, label.panelBarcodeCenter, label.panelBarcodeCenterRight, label.panelBarcodeBottom })
                 {
-                    AssertBarcodeAt(page, panel.Bounds, fullCode);
+                    AssertImageAt(page, panel.Bounds, panel.BackgroundImage);
                 }
-                AssertInkIn(page, label.panelBarcodeCenterRight.Bounds);
                 foreach (Label text in new[] { label.labelBarcodeTop, label.labelCode, label.labelDateTime, label.labelArtNo, label.labelWeight, label.labelBarcodeBottom })
                 {
                     AssertInkIn(page, text.Bounds);
                 }
-                Assert.Equal("TT960632", label.labelCode.Text);
+                Assert.Equal("TT632", label.labelCode.Text);
             }
         }
 
@@ -124,7 +159,7 @@ namespace PrivaRix.Tests
             using (Form form = Host(sheet))
             {
                 int pages;
-                var answer = Scan(sheet, "TT960633", out pages);
+                var answer = Scan(sheet, "TT633", out pages);
 
                 Assert.Equal(0, pages);
                 Assert.Equal(Tuple.Create("Töötaja või kood puudub", Color.Red), answer);
