@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using BarcodeLib;
+using Xunit;
+using static PrivaRix.Tests.Helpers;
+
+namespace PrivaRix.Tests
+{
+    public class WorkSheetTests
+    {
+        public WorkSheetTests()
+        {
+            AppSettings.PrinterUrl = "http://127.0.0.1:8081/r/toiming.php";
+            AppSettings.PrinterName = "ZDesigner_GK420t";
+            AppSettings.StoreId = string.Empty;
+        }
+
+        /// <summary>
+        /// Scans a code on a shown work sheet; returns the answers shown and the pages printed.
+        /// </summary>
+        private static Tuple<string, Color> Scan(UserControlWorkSheet sheet, string code, out int pages)
+        {
+            int printed = 0;
+            Field<PrintDocument>(sheet, "printDocument1").PrintPage += (s, e) => printed++;
+            sheet.ShowMe();
+            var answer = Assert.Single(Answers(() => PressEnter(sheet, "textBoxOperationId", code)));
+            pages = printed;
+            return answer;
+        }
+
+        /// <summary>
+        /// Prints the sheet's last label again through a preview print controller.
+        /// </summary>
+        private static Bitmap PreviewPage(UserControlWorkSheet sheet)
+        {
+            PrintDocument document = Field<PrintDocument>(sheet, "printDocument1");
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+            document.Print();
+            return new Bitmap(Assert.Single(preview.GetPreviewPageInfo()).Image);
+        }
+
+        /// <summary>
+        /// The page shows the image in the area as a plain drawing of it there would: the same bars
+        /// and spaces across the middle row and column inside the one-pixel rim, each as wide
+        /// within a pixel (the page smooths the stretched edges its own way).
+        /// </summary>
+        private static void AssertImageAt(Bitmap page, Rectangle area, Image image)
+        {
+            Bitmap expected = new Bitmap(area.Width, area.Height);
+            using (Graphics g = Graphics.FromImage(expected))
+            {
+                g.DrawImage(image, new Rectangle(0, 0, area.Width, area.Height));
+            }
+            foreach (bool alongRow in new[] { true, false })
+            {
+                Rectangle inner = new Rectangle(1, 1, area.Width - 2, area.Height - 2);
+                List<int> want = Runs(expected, inner, alongRow);
+                inner.Offset(area.Location);
+                List<int> got = Runs(page, inner, alongRow);
+                Assert.Equal(want.Count, got.Count);
+                for (int i = 0; i < want.Count; i++)
+                {
+                    Assert.InRange(got[i], want[i] - 1, want[i] + 1);
+                    Assert.Equal(Math.Sign(want[i]), Math.Sign(got[i]));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The dark (+) and light (-) runs across the middle of the area, in pixels.
+        /// </summary>
+        private static List<int> Runs(Bitmap b, Rectangle area, bool alongRow)
+        {
+            List<int> runs = new List<int>();
+            for (int i = 0; i < (alongRow ? area.Width : area.Height); i++)
+            {
+                Color c = alongRow ? b.GetPixel(area.X + i, area.Y + area.Height / 2) : b.GetPixel(area.X + area.Width / 2, area.Y + i);
+                int step = c.GetBrightness() < 0.5f ? 1 : -1;
+                if (runs.Count > 0 && Math.Sign(runs[runs.Count - 1]) == step) runs[runs.Count - 1] += step; else runs.Add(step);
+            }
+            return runs;
+        }
+
+        private static void AssertInkIn(Bitmap page, Rectangle area)
+        {
+            bool ink = false;
+            for (int x = area.Left; x < area.Right && !ink; x++)
+                for (int y = area.Top; y < area.Bottom && !ink; y++)
+                    ink = page.GetPixel(x, y).GetBrightness() < 0.5f;
+            Assert.True(ink, "no text at " + area);
+        }
+
+        // The intranet stand-in makes the item-batch code of a TT scan from the TT code itself; the
+        // TT codes here are short enough for a CODE128 of it in the label's 200 pixels.
+        [Fact]
+        public void TtScanPrintsTheSmallLabel()
+        {
+            AppSettings.NORVANIXPrinterName = string.Empty;
+            UserControlWorkSheet sheet = new UserControlWorkSheet("960631");
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                var answer = Scan(sheet, "TT631", out pages);
+
+                Assert.Equal(1, pages);
+                Assert.Equal(Color.Black, answer.Item2);
+                string fullCode = Field<Label>(sheet, "lblFullCode").Text;
+                Assert.Matches("^TT631-[0-9]{14}$", fullCode);
+                Assert.StartsWith("Prinditud " + fullCode, answer.Item1);
+                Assert.Equal("TT631", Field<Label>(sheet, "lblMainCode").Text);
+                Assert.Equal("Toode TT631", Field<Label>(sheet, "lblItemName").Text);
+
+                Bitmap page = PreviewPage(sheet);
+                AssertImageAt(page, new Rectangle(12, 80, 200, 40), new Barcode().Encode(TYPE.CODE128, fullCode, 200, 40));
+                AssertInkIn(page, new Rectangle(20, 9, 100, 30));
+                AssertInkIn(page, new Rectangle(20, 40, 190, 40));
+                AssertInkIn(page, new Rectangle(20, 130, 190, 15));
+            }
+        }
+
+        [Fact]
+        public void BigLabelPageCarriesItsBarcodesAndTexts()
+        {
+            AppSettings.NORVANIXPrinterName = "NORVANIX_Label";
+            UserControlWorkSheet sheet = new UserControlWorkSheet("960632");
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                Scan(sheet, "TT632", out pages);
+                Assert.Equal(1, pages);
+
+                UserControlBigPrintLabel label = Field<UserControlBigPrintLabel>(sheet, "userControlBigPrintLabel");
+                string fullCode = label.labelBarcodeTop.Text;
+                Assert.Matches("^TT632-[0-9]{14}$", fullCode);
+                // The page is printed again: the label's parts outlive the first page.
+                Bitmap page = PreviewPage(sheet);
+                foreach (Panel panel in new[] { label.panelBarcodeTop, label.panelBarcodeCenterLeft, label.panelBarcodeCenter, label.panelBarcodeCenterRight, label.panelBarcodeBottom })
+                {
+                    AssertImageAt(page, panel.Bounds, panel.BackgroundImage);
+                }
+                foreach (Label text in new[] { label.labelBarcodeTop, label.labelCode, label.labelDateTime, label.labelArtNo, label.labelWeight, label.labelBarcodeBottom })
+                {
+                    AssertInkIn(page, text.Bounds);
+                }
+                Assert.Equal("TT632", label.labelCode.Text);
+            }
+        }
+
+        [Fact]
+        public void FailedAnswerIsShownNotPrinted()
+        {
+            AppSettings.NORVANIXPrinterName = string.Empty;
+            // Without a worker the intranet refuses the print.
+            UserControlWorkSheet sheet = new UserControlWorkSheet(string.Empty);
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                var answer = Scan(sheet, "TT633", out pages);
+
+                Assert.Equal(0, pages);
+                Assert.Equal(Tuple.Create("Töötaja või kood puudub", Color.Red), answer);
+            }
+        }
+    }
+}
