@@ -16,6 +16,8 @@ CREATE TABLE [dbo].[log] (
     [Date] datetime NULL,
     [Text] nvarchar(max) NULL,
     [sname] nvarchar(50) NULL
+)
+GO
 -- axdb_new2 (Axapta): the tables and columns that 003 SyncService reads and writes
 -- EMPLTABLE, INVENTLOCATION: the columns of 003's entity classes (EF reads them all)
 CREATE TABLE EMPLTABLE (
