@@ -122,7 +122,7 @@ namespace BurningApp
                     {
                         command.Parameters.AddWithValue("@candleId", candleId);
                         command.Parameters.AddWithValue("@measureTime", DateTime.Now);
-                        command.Parameters.AddWithValue("@burnTime", TimeSpan.FromTicks(DateTime.Now.Ticks - ((DateTime)row["first_candle_event"]).Ticks).Seconds);
+                        command.Parameters.AddWithValue("@burnTime", (int)TimeSpan.FromTicks(DateTime.Now.Ticks - ((DateTime)row["first_candle_event"]).Ticks).TotalSeconds);
                         foreach (var dataField in this.dataControls)
                         {
                             var data = dataField.getData();
