@@ -92,6 +92,25 @@ namespace BurningApp.Tests
         }
 
         [Fact]
+        public void LoginAcceptsOnlyAnActiveEmployeesPin()
+        {
+            Scalar("delete from axdb_new2.dbo.EMPLTABLE where EMPLID in ('BT9001','BT9002')");
+            Scalar("insert into axdb_new2.dbo.EMPLTABLE (EMPLID,NAME,HCDOLPHINPASSWORD,EMPLACTIVE) values ('BT9001','Mari','90017',1)");
+            Scalar("insert into axdb_new2.dbo.EMPLTABLE (EMPLID,NAME,HCDOLPHINPASSWORD,EMPLACTIVE) values ('BT9002','Jüri','90027',0)");
+            var login = new FormLogin();
+            var password = (TextBox)Get(login, "textBoxPassword");
+
+            password.Text = "90027";
+            Call(login, "buttonOk_Click");
+            Assert.Equal(DialogResult.Retry, login.DialogResult);
+
+            password.Text = " 90017 ";
+            Call(login, "buttonOk_Click");
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            Scalar("delete from axdb_new2.dbo.EMPLTABLE where EMPLID in ('BT9001','BT9002')");
+        }
+
+        [Fact]
         public void MainListsOnlyBurningsDueForACheck()
         {
             var due = NewBurning(50, 1, 0);
