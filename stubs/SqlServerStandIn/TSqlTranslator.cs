@@ -10,7 +10,8 @@
 // - = <> < <= > >= on (citext, text) and (text, citext) compare case-insensitively, as do
 //   ltrim/rtrim of citext (they stay citext), so text parameters compare as SQL Server's collation does;
 // - datediff/datepart/dateadd (first argument a unit name the translator quotes), str, len,
-//   charindex, round(float, n), tsql_trunc (CONVERT/CAST to an integer type truncates).
+//   charindex, round(float, n), tsql_trunc (CONVERT/CAST to an integer type truncates), tsql_sum
+//   (SUM of int stays int, as on SQL Server; COUNT is cast to int).
 // Identifiers fold to lower case; column aliases keep their case (quoted); a plain column in a select
 // list gets its case from the CREATE TABLE scripts translated before (as SQL Server names it).
 using System;
@@ -38,7 +39,7 @@ namespace SqlServerStandIn
 
         class Ctx { public Dictionary<string, string> Aliases = new Dictionary<string, string>(), Auto = new Dictionary<string, string>(); public HashSet<string> Derived = new HashSet<string>(); }
 
-        class Frame { public string Limit; public bool Order, OnTrue; }
+        class Frame { public string Limit; public bool Order, OnTrue; public int Start; }
 
         static readonly HashSet<string> Keywords = new HashSet<string>((
             "select from where and or not in is null like between case when then else end as on join inner left right " +
@@ -110,6 +111,12 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
             "CREATE OR REPLACE FUNCTION public.len(text) RETURNS int LANGUAGE sql IMMUTABLE AS 'select length(pg_catalog.rtrim($1))'",
             "CREATE OR REPLACE FUNCTION public.charindex(text, text, int DEFAULT 1) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when strpos(substr($2, greatest($3, 1)), $1) = 0 then 0 else strpos(substr($2, greatest($3, 1)), $1) + greatest($3, 1) - 1 end'",
             "CREATE OR REPLACE FUNCTION public.round(double precision, int) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'select round($1::numeric, $2)::double precision'",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(int) (SFUNC = int4pl, STYPE = int)",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(smallint) (SFUNC = int42pl, STYPE = int)",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(bigint) (SFUNC = int8pl, STYPE = bigint)",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(numeric) (SFUNC = numeric_add, STYPE = numeric)",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(real) (SFUNC = float4pl, STYPE = real)",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(double precision) (SFUNC = float8pl, STYPE = double precision)",
             "CREATE OR REPLACE FUNCTION public.tsql_trunc(numeric) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'select trunc($1)'",
             "CREATE OR REPLACE FUNCTION public.tsql_trunc(double precision) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'select trunc($1::numeric)'",
             "CREATE OR REPLACE FUNCTION public.tsql_trunc(text) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'select trunc(trim($1)::numeric)'",
@@ -275,9 +282,11 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
         static Ctx Mark(List<Tok> t)
         {
             var cx = new Ctx();
+            var open = new Stack<int>();
             for (int i = 0; i < t.Count; i++)
             {
-                if (t[i].K == K.RP && i + 1 < t.Count)
+                if (t[i].K == K.LP) open.Push(i);
+                if (t[i].K == K.RP && open.Count > 0 && t[open.Pop() + 1].W("select") && i + 1 < t.Count)
                 {
                     int j = t[i + 1].W("as") ? i + 2 : i + 1;
                     if (j < t.Count && IsIdent(t[j]) && !t[j].Alias) { t[j].Derived = true; cx.Derived.Add(t[j].L); }
@@ -349,7 +358,13 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
             var frames = new List<Frame> { new Frame() };
             bool glue = true;
             Action<string> put = s => { if (!glue && sb.Length > 0) sb.Append(' '); sb.Append(s); glue = false; };
-            Action flush = () => { var f = frames[frames.Count - 1]; if (f.Limit != null) put("limit " + f.Limit); f.Limit = null; };
+            // A TOP before UNION needs its SELECT in parentheses.
+            Action<bool> flush = union =>
+            {
+                var f = frames[frames.Count - 1];
+                if (f.Limit != null) { if (union) sb.Insert(f.Start, "("); put("limit " + f.Limit + (union ? ")" : "")); }
+                f.Limit = null;
+            };
             for (int i = a; i < b; i++)
             {
                 var k = t[i];
@@ -359,12 +374,12 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
                 switch (k.K)
                 {
                     case K.LP: put("("); glue = true; frames.Add(new Frame()); continue;
-                    case K.RP: flush(); if (frames.Count > 1) frames.RemoveAt(frames.Count - 1); glue = true; put(")"); continue;
+                    case K.RP: flush(false); if (frames.Count > 1) frames.RemoveAt(frames.Count - 1); glue = true; put(")"); continue;
                     case K.Comma: glue = true; put(","); continue;
                     case K.Dot: glue = true; put("."); glue = true; continue;
                     case K.Str: put("'" + k.T + "'"); continue;
                     case K.Num: put(l.StartsWith("0x") ? "'\\x" + k.T.Substring(2) + "'::bytea" : k.T); continue;
-                    case K.Param: put(k.T); continue;
+                    case K.Param: put(k.T + (i + 1 < b && t[i + 1].W("is") ? "::text" : "")); continue;
                     case K.Op: put(k.T == "!<" ? ">=" : k.T == "!>" ? "<=" : k.T); continue;
                 }
                 // three-part names: db.dbo.t, db..t -> "db".t; dbo.t -> t
@@ -391,6 +406,8 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
                         case "isnull": f = "coalesce(" + arg(0) + ", " + arg(1) + ")"; break;
                         case "iif": f = "(case when " + arg(0) + " then " + arg(1) + " else " + arg(2) + " end)"; break;
                         case "count_big": f = "count(" + Emit(t, i + 2, m, cx) + ")"; break;
+                        case "count": if (m + 1 >= b || !t[m + 1].W("over")) f = "count(" + Emit(t, i + 2, m, cx) + ")::int"; break;
+                        case "sum": if (m + 1 >= b || !t[m + 1].W("over")) f = "public.tsql_sum(" + Emit(t, i + 2, m, cx) + ")"; break;
                         case "datediff": case "datepart": case "dateadd": case "datename":
                             f = (l == "datename" ? "datepart" : l) + "('" + (Units.TryGetValue(t[i + 2].L, out var u) ? u : t[i + 2].L) + "'"
                                 + string.Concat(args.Skip(1).Select((p, x) => ", " + arg(x + 1))) + ")";
@@ -424,6 +441,8 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
                 {
                     if (l == "select")
                     {
+                        if (!glue && sb.Length > 0) sb.Append(' ');
+                        fr.Start = sb.Length;
                         put("select");
                         if (i + 1 < b && (t[i + 1].W("distinct") || t[i + 1].W("all"))) put(t[++i].L);
                         if (i + 1 < b && t[i + 1].W("top"))
@@ -436,7 +455,7 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
                         }
                         continue;
                     }
-                    if (l == "union" || l == "except" || l == "intersect") { flush(); fr.Order = false; }
+                    if (l == "union" || l == "except" || l == "intersect") { flush(true); fr.Order = false; }
                     if (l == "order" && i + 1 < b && t[i + 1].W("by")) fr.Order = true;
                     if ((l == "cross" || l == "outer") && i + 1 < b && t[i + 1].W("apply"))
                     {
@@ -463,7 +482,7 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
                 if (k.Derived && fr.OnTrue) { put("on true"); fr.OnTrue = false; }
             }
             while (frames.Count > 1) frames.RemoveAt(frames.Count - 1);
-            flush();
+            flush(false);
             return sb.ToString();
         }
 
