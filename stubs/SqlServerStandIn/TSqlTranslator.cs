@@ -103,8 +103,8 @@ select (case u when 'year' then date_part('year', b) - date_part('year', a)
             @"CREATE OR REPLACE FUNCTION public.datepart(u text, d timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS $$
 select case u when 'weekday' then date_part('dow', d)::int + 1 when 'dayofyear' then date_part('doy', d)::int
   when 'millisecond' then floor(date_part('milliseconds', d))::int % 1000 else floor(date_part(u, d))::int end $$",
-            @"CREATE OR REPLACE FUNCTION public.dateadd(u text, n int, d timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
-select d + n * (case u when 'quarter' then interval '3 month' when 'week' then interval '7 day' when 'weekday' then interval '1 day'
+            @"CREATE OR REPLACE FUNCTION public.dateadd(u text, n double precision, d timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
+select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week' then interval '7 day' when 'weekday' then interval '1 day'
   when 'dayofyear' then interval '1 day' else ('1 ' || u)::interval end) $$",
             "CREATE OR REPLACE FUNCTION public.str(numeric, int DEFAULT 10, int DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS 'select lpad(round($1, $3)::text, $2)'",
             "CREATE OR REPLACE FUNCTION public.str(double precision, int DEFAULT 10, int DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS 'select public.str($1::numeric, $2, $3)'",
@@ -112,7 +112,8 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
             "CREATE OR REPLACE FUNCTION public.charindex(text, text, int DEFAULT 1) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when strpos(substr($2, greatest($3, 1)), $1) = 0 then 0 else strpos(substr($2, greatest($3, 1)), $1) + greatest($3, 1) - 1 end'",
             "CREATE OR REPLACE FUNCTION public.round(double precision, int) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'select round($1::numeric, $2)::double precision'",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(int) (SFUNC = int4pl, STYPE = int)",
-            "CREATE OR REPLACE AGGREGATE public.tsql_sum(smallint) (SFUNC = int42pl, STYPE = int)",
+            "CREATE OR REPLACE FUNCTION public.tsql_add(int, smallint) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when $2 is null then $1 else coalesce($1, 0) + $2 end'",
+            "CREATE OR REPLACE AGGREGATE public.tsql_sum(smallint) (SFUNC = public.tsql_add, STYPE = int)",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(bigint) (SFUNC = int8pl, STYPE = bigint)",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(numeric) (SFUNC = numeric_add, STYPE = numeric)",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(real) (SFUNC = float4pl, STYPE = real)",
@@ -426,7 +427,7 @@ select d + n * (case u when 'quarter' then interval '3 month' when 'week' then i
                                 string style = args.Count > 2 ? t[args[2].Item1].T : null;
                                 string ty = TypeName(t, args[0].Item1, args[0].Item2, false, out _);
                                 if (style != null && Styles.TryGetValue(style, out var fmt))
-                                    f = ty.StartsWith("timestamp") || ty == "date" ? "to_timestamp(" + e + ", '" + fmt + "')::" + ty
+                                    f = ty.StartsWith("timestamp") || ty == "date" ? (fmt.StartsWith("YYYY-") ? "cast(" + e + " as " + ty + ")" : "to_timestamp(" + e + ", '" + fmt + "')::" + ty)
                                         : Cast("to_char((" + e + ")::timestamp, '" + fmt + "')", t, args[0].Item1, args[0].Item2);
                                 else f = Cast(e, t, args[0].Item1, args[0].Item2);
                                 break;
