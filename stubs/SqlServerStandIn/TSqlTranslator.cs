@@ -31,7 +31,7 @@ namespace SqlServerStandIn
 
         class Tok
         {
-            public K K; public string T; public bool Alias; public string Auto; public bool Derived;
+            public K K; public string T; public bool Alias, Derived, Unnamed; public string Auto;
             public Tok(K k, string t) { K = k; T = t; }
             public string L => T.ToLowerInvariant();
             public bool W(string w) => K == K.Word && string.Equals(T, w, StringComparison.OrdinalIgnoreCase);
@@ -328,11 +328,12 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 last.Alias = true;
                 cx.Aliases[last.L] = last.T;
             }
-            else if (IsIdent(last) && t.Skip(a).Take(n).All(x => IsIdent(x) || x.K == K.Dot) && KnownColumns.TryGetValue(last.L, out var orig) && orig != last.L)
+            else if (t.Skip(a).Take(n).All(x => IsIdent(x) || x.K == K.Dot || x.T == "*"))
             {
-                last.Auto = orig;
-                cx.Auto[last.L] = orig;
+                if (KnownColumns.TryGetValue(last.L, out var orig) && orig != last.L) { last.Auto = orig; cx.Auto[last.L] = orig; }
             }
+            else last.Unnamed = true; // SQL Server names no expression column; PostgreSQL's "?column?" stands for that
+
         }
 
         static string Q(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
@@ -366,8 +367,10 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 if (f.Limit != null) { if (union) sb.Insert(f.Start, "("); put("limit " + f.Limit + (union ? ")" : "")); }
                 f.Limit = null;
             };
-            for (int i = a; i < b; i++)
+            for (int i = a; i <= b; i++)
             {
+                if (i > a && t[i - 1].Unnamed) put("as \"?column?\"");
+                if (i == b) break;
                 var k = t[i];
                 var fr = frames[frames.Count - 1];
                 string l = k.L;
