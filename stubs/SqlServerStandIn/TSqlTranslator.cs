@@ -37,7 +37,7 @@ namespace SqlServerStandIn
             public bool W(string w) => K == K.Word && string.Equals(T, w, StringComparison.OrdinalIgnoreCase);
         }
 
-        class Ctx { public Dictionary<string, string> Aliases = new Dictionary<string, string>(), Auto = new Dictionary<string, string>(); public HashSet<string> Derived = new HashSet<string>(); }
+        class Ctx { public Dictionary<string, string> Aliases = new Dictionary<string, string>(), Auto = new Dictionary<string, string>(), Tables = new Dictionary<string, string>(); public HashSet<string> Derived = new HashSet<string>(); }
 
         class Frame { public string Limit; public bool Order, OnTrue; public int Start; }
 
@@ -74,8 +74,8 @@ namespace SqlServerStandIn
             {"20","YYYY-MM-DD HH24:MI:SS"},{"120","YYYY-MM-DD HH24:MI:SS"},{"21","YYYY-MM-DD HH24:MI:SS.MS"},{"121","YYYY-MM-DD HH24:MI:SS.MS"},
             {"23","YYYY-MM-DD"},{"126","YYYY-MM-DD\"T\"HH24:MI:SS.MS"}};
 
-        // Column names as the CREATE TABLE scripts spell them (lower case -> as written).
-        static readonly ConcurrentDictionary<string, string> KnownColumns = new ConcurrentDictionary<string, string>();
+        // Column names as the CREATE TABLE scripts spell them: table -> column (both lower case) -> as written.
+        static readonly ConcurrentDictionary<string, ConcurrentDictionary<string, string>> KnownColumns = new ConcurrentDictionary<string, ConcurrentDictionary<string, string>>();
         static int preludeDone;
 
         public static readonly string[] Prelude = {
@@ -150,7 +150,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 {
                     int a = s.FindIndex(x => x.W("add"));
                     if (a > 0 && !s[a + 1].W("constraint") && !s[a + 1].W("primary") && !s[a + 1].W("foreign"))
-                        sql = "alter table " + Name(s, 2, a, database) + " " + string.Join(", ", Parts(s, a + 1, s.Count).Select(p => "add column if not exists " + ColumnDef(s, p.Item1, p.Item2, true)));
+                        sql = "alter table " + Name(s, 2, a, database) + " " + string.Join(", ", Parts(s, a + 1, s.Count).Select(p => "add column if not exists " + ColumnDef(s, p.Item1, p.Item2, true, s[a - 1].L)));
                 }
                 else if (w0 == "drop" && (w1 == "table" || w1 == "view")) sql = "drop " + w1 + " if exists " + Name(s, 2, s.Count, database);
                 else if (w0 == "insert" || w0 == "delete" || w0 == "update" || w0 == "select" || w0 == "truncate" || w0 == "with" || w0 == "(")
@@ -285,6 +285,19 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
             var cx = new Ctx();
             var open = new Stack<int>();
             for (int i = 0; i < t.Count; i++)
+                if (t[i].W("from") || t[i].W("join") || t[i].W("into") || t[i].W("update"))
+                    for (int j = i + 1; j < t.Count && IsIdent(t[j]); j++)
+                    {
+                        // table references: name [AS alias] [, name [AS alias]]...
+                        while (j + 2 < t.Count && t[j + 1].K == K.Dot) j += t[j + 2].K == K.Dot ? 3 : 2;
+                        string tb = t[j].L;
+                        cx.Tables[tb] = tb;
+                        if (j + 1 < t.Count && t[j + 1].W("as")) j++;
+                        if (j + 1 < t.Count && IsIdent(t[j + 1])) cx.Tables[t[++j].L] = tb;
+                        if (j + 1 >= t.Count || t[j + 1].K != K.Comma) break;
+                        j++;
+                    }
+            for (int i = 0; i < t.Count; i++)
             {
                 if (t[i].K == K.LP) open.Push(i);
                 if (t[i].K == K.RP && open.Count > 0 && t[open.Pop() + 1].W("select") && i + 1 < t.Count)
@@ -330,7 +343,10 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
             }
             else if (t.Skip(a).Take(n).All(x => IsIdent(x) || x.K == K.Dot || x.T == "*"))
             {
-                if (KnownColumns.TryGetValue(last.L, out var orig) && orig != last.L) { last.Auto = orig; cx.Auto[last.L] = orig; }
+                string q = n >= 3 && t[b - 2].K == K.Dot ? t[b - 3].L : null, orig = null;
+                foreach (var tb in q == null ? cx.Tables.Values.Distinct() : new[] { cx.Tables.TryGetValue(q, out var x) ? x : q })
+                    if (KnownColumns.TryGetValue(tb, out var cols) && cols.TryGetValue(last.L, out orig)) break;
+                if (orig != null && orig != last.L) { last.Auto = orig; cx.Auto[last.L] = orig; }
             }
             else last.Unnamed = true; // SQL Server names no expression column; PostgreSQL's "?column?" stands for that
 
@@ -481,7 +497,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 else if (k.Auto != null) { put(Id(k)); put("as"); put(Q(k.Auto)); }
                 else if (i > a && t[i - 1].K == K.Dot && i > a + 1 && cx.Derived.Contains(t[i - 2].L) && (cx.Aliases.TryGetValue(l, out o) || cx.Auto.TryGetValue(l, out o))) put(Q(o));
                 else if (!(i > a && t[i - 1].K == K.Dot) && !(i + 1 < b && t[i + 1].K == K.Dot) && cx.Aliases.TryGetValue(l, out o) && o != l
-                    && (fr.Order || cx.Derived.Count > 0 && !KnownColumns.ContainsKey(l))) put(Q(o));
+                    && (fr.Order || cx.Derived.Count > 0 && !KnownColumns.Values.Any(c => c.ContainsKey(l)))) put(Q(o));
                 else put(Id(k));
                 if (k.Derived && fr.OnTrue) { put("on true"); fr.OnTrue = false; }
             }
@@ -550,8 +566,8 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 }
                 else if (IsIdent(s[a]) && !s[a + 1].W("as") && !s[a].W("index"))
                 {
-                    cols.Add(ColumnDef(s, a, b, false));
-                    adds.Add("add column if not exists " + ColumnDef(s, a, b, true));
+                    cols.Add(ColumnDef(s, a, b, false, s[lp - 1].L));
+                    adds.Add("add column if not exists " + ColumnDef(s, a, b, true, s[lp - 1].L));
                 }
             }
             var r = new List<PgStatement>();
@@ -562,9 +578,9 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
         }
 
         // One column of CREATE TABLE / ALTER TABLE ADD; `add` leaves out PRIMARY KEY and NOT NULL (rows may exist).
-        static string ColumnDef(List<Tok> s, int a, int b, bool add)
+        static string ColumnDef(List<Tok> s, int a, int b, bool add, string table)
         {
-            KnownColumns[s[a].L] = s[a].T;
+            KnownColumns.GetOrAdd(table, _ => new ConcurrentDictionary<string, string>())[s[a].L] = s[a].T;
             int e = a + 2;
             if (e < b && s[e].K == K.LP) e = Match(s, e) + 1;
             string ty = TypeName(s, a + 1, e, true, out _);
