@@ -109,7 +109,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
             "CREATE OR REPLACE FUNCTION public.str(numeric, int DEFAULT 10, int DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS 'select lpad(round($1, $3)::text, $2)'",
             "CREATE OR REPLACE FUNCTION public.str(double precision, int DEFAULT 10, int DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS 'select public.str($1::numeric, $2, $3)'",
             "CREATE OR REPLACE FUNCTION public.len(text) RETURNS int LANGUAGE sql IMMUTABLE AS 'select length(pg_catalog.rtrim($1))'",
-            "CREATE OR REPLACE FUNCTION public.charindex(text, text, int DEFAULT 1) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when strpos(substr($2, greatest($3, 1)), $1) = 0 then 0 else strpos(substr($2, greatest($3, 1)), $1) + greatest($3, 1) - 1 end'",
+            "CREATE OR REPLACE FUNCTION public.charindex(text, text, int DEFAULT 1) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when strpos(lower(substr($2, greatest($3, 1))), lower($1)) = 0 then 0 else strpos(lower(substr($2, greatest($3, 1))), lower($1)) + greatest($3, 1) - 1 end'",
             "CREATE OR REPLACE FUNCTION public.round(double precision, int) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'select round($1::numeric, $2)::double precision'",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(int) (SFUNC = int4pl, STYPE = int)",
             "CREATE OR REPLACE FUNCTION public.tsql_add(int, smallint) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when $2 is null then $1 else coalesce($1, 0) + $2 end'",
@@ -152,7 +152,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                     if (a > 0 && !s[a + 1].W("constraint") && !s[a + 1].W("primary") && !s[a + 1].W("foreign"))
                         sql = "alter table " + Name(s, 2, a, database) + " " + string.Join(", ", Parts(s, a + 1, s.Count).Select(p => "add column if not exists " + ColumnDef(s, p.Item1, p.Item2, true, s[a - 1].L)));
                 }
-                else if (w0 == "drop" && (w1 == "table" || w1 == "view")) sql = "drop " + w1 + " if exists " + Name(s, 2, s.Count, database);
+                else if (w0 == "drop" && (w1 == "table" || w1 == "view")) sql = "drop " + w1 + " if exists " + Name(s, s[2].W("if") ? 4 : 2, s.Count, database);
                 else if (w0 == "insert" || w0 == "delete" || w0 == "update" || w0 == "select" || w0 == "truncate" || w0 == "with" || w0 == "(")
                 {
                     if (w0 == "insert" && !s[1].W("into")) s.Insert(1, new Tok(K.Word, "into"));
