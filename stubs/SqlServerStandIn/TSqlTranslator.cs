@@ -159,9 +159,10 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                     if (w0 == "delete" && !s[1].W("from")) s.Insert(1, new Tok(K.Word, "from"));
                     var cx = Mark(s);
                     sql = Emit(s, 0, s.Count, cx);
-                    // EF (and code) read an inserted identity back with a SELECT ... scope_identity() after the INSERT.
-                    if (w0 == "insert" && i + 1 < stmts.Count && stmts[i + 1][0].W("select")
-                        && stmts[i + 1].Any(x => x.W("scope_identity") || x.W("@@identity")))
+                    // EF (and code) read an inserted identity (or store-generated columns) back with a SELECT
+                    // ... scope_identity() / @@ROWCOUNT right after the INSERT or UPDATE.
+                    if ((w0 == "insert" || w0 == "update") && i + 1 < stmts.Count && stmts[i + 1][0].W("select")
+                        && stmts[i + 1].Any(x => x.W("scope_identity") || x.W("@@identity") || x.W("@@rowcount")))
                     {
                         var n = stmts[++i];
                         var ncx = Mark(n);
