@@ -350,7 +350,6 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 if (orig != null && orig != last.L) { last.Auto = orig; cx.Auto[last.L] = orig; }
             }
             else last.Unnamed = true; // SQL Server names no expression column; PostgreSQL's "?column?" stands for that
-
         }
 
         static string Q(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
