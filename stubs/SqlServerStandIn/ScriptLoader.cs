@@ -15,7 +15,7 @@ namespace SqlServerStandIn
             using (var conn = Open())
             {
                 Run(conn, "CREATE EXTENSION IF NOT EXISTS citext SCHEMA public");
-                Run(conn, "CREATE TABLE IF NOT EXISTS public.standin_column_names (lower_name text PRIMARY KEY, name text NOT NULL)");
+                Run(conn, "CREATE TABLE IF NOT EXISTS public.standin_columns (schema_name text, lower_name text, name text NOT NULL, PRIMARY KEY (schema_name, lower_name))");
             }
         }
 
@@ -42,8 +42,9 @@ namespace SqlServerStandIn
                         }
                         foreach (var column in ColumnNamesOf(batch))
                         {
-                            using (var cmd = new NpgsqlCommand("INSERT INTO public.standin_column_names VALUES (@l, @n) ON CONFLICT (lower_name) DO NOTHING", conn))
+                            using (var cmd = new NpgsqlCommand("INSERT INTO public.standin_columns VALUES (@s, @l, @n) ON CONFLICT (schema_name, lower_name) DO UPDATE SET name = @n", conn))
                             {
+                                cmd.Parameters.AddWithValue("s", schema);
                                 cmd.Parameters.AddWithValue("l", column.ToLowerInvariant());
                                 cmd.Parameters.AddWithValue("n", column);
                                 cmd.ExecuteNonQuery();
@@ -142,23 +143,31 @@ namespace SqlServerStandIn
     }
 
     // Result column names: PostgreSQL hands back unquoted names lower-cased; a lower-case name that
-    // is a column of the loaded scripts gets the script's spelling back.
+    // is a column of the loaded scripts gets the script's spelling back (the current database's
+    // script first).
     public static class ColumnNames
     {
-        private static volatile Dictionary<string, string> _names = new Dictionary<string, string>();
+        private static volatile Dictionary<string, Dictionary<string, string>> _names = new Dictionary<string, Dictionary<string, string>>();
 
         public static void Refresh()
         {
             try
             {
-                var names = new Dictionary<string, string>();
+                var names = new Dictionary<string, Dictionary<string, string>>();
+                names[""] = new Dictionary<string, string>();
                 using (var conn = ScriptLoader.Open())
-                using (var cmd = new NpgsqlCommand("SELECT lower_name, name FROM public.standin_column_names", conn))
+                using (var cmd = new NpgsqlCommand("SELECT schema_name, lower_name, name FROM public.standin_columns ORDER BY schema_name", conn))
                 using (var reader = cmd.ExecuteReader())
                 {
                     while (reader.Read())
                     {
-                        names[reader.GetString(0)] = reader.GetString(1);
+                        Dictionary<string, string> map;
+                        if (!names.TryGetValue(reader.GetString(0), out map))
+                        {
+                            names[reader.GetString(0)] = map = new Dictionary<string, string>();
+                        }
+                        map[reader.GetString(1)] = reader.GetString(2);
+                        names[""].TryAdd(reader.GetString(1), reader.GetString(2));
                     }
                 }
                 _names = names;
@@ -169,14 +178,21 @@ namespace SqlServerStandIn
             }
         }
 
-        public static string Restore(string name)
+        public static string Restore(string name, string database)
         {
             if (name == "?column?")
             {
                 return "";
             }
+            if (name != name.ToLowerInvariant())
+            {
+                return name;
+            }
+            var names = _names;
+            Dictionary<string, string> map;
             string original;
-            if (name == name.ToLowerInvariant() && _names.TryGetValue(name, out original))
+            if ((database != null && names.TryGetValue(database.ToLowerInvariant(), out map) && map.TryGetValue(name, out original))
+                || (names.TryGetValue("", out map) && map.TryGetValue(name, out original)))
             {
                 return original;
             }

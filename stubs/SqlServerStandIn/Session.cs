@@ -493,25 +493,20 @@ namespace SqlServerStandIn
             public bool Long;
         }
 
-        private static long WriteResultSet(NpgsqlDataReader reader, TdsWriter w)
+        private long WriteResultSet(NpgsqlDataReader reader, TdsWriter w)
         {
             var n = reader.FieldCount;
             var columns = new Column[n];
+            System.Collections.ObjectModel.ReadOnlyCollection<Npgsql.Schema.NpgsqlDbColumn> schema = null;
             for (int i = 0; i < n; i++)
             {
-                columns[i] = new Column { Name = ColumnNames.Restore(reader.GetName(i)), Kind = KindOf(reader.GetFieldType(i), reader.GetDataTypeName(i)) };
+                columns[i] = new Column { Name = ColumnNames.Restore(reader.GetName(i), _database), Kind = KindOf(reader.GetFieldType(i), reader.GetDataTypeName(i)) };
                 if (columns[i].Kind == Kind.Decimal)
                 {
-                    var m = Regex.Match(reader.GetDataTypeName(i), @"\((\d+),(\d+)\)");
-                    if (m.Success)
-                    {
-                        columns[i].Precision = Math.Min(38, int.Parse(m.Groups[1].Value));
-                        columns[i].Scale = int.Parse(m.Groups[2].Value);
-                    }
-                    else
-                    {
-                        columns[i].Precision = -1;
-                    }
+                    // numeric(p,s) keeps its precision and scale; plain numeric gets them from the values.
+                    schema = schema ?? reader.GetColumnSchema();
+                    columns[i].Precision = schema[i].NumericPrecision.HasValue && schema[i].NumericPrecision > 0 ? Math.Min(38, schema[i].NumericPrecision.Value) : -1;
+                    columns[i].Scale = schema[i].NumericScale ?? 0;
                 }
             }
             var rows = new List<object[]>();
