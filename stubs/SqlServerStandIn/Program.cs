@@ -38,6 +38,12 @@ namespace SqlServerStandIn
                 }
             }
 
+            // GETDATE() and friends give this machine's local time, as SQL Server gives its own.
+            if (PgConnectionString.IndexOf("Timezone", StringComparison.OrdinalIgnoreCase) < 0)
+            {
+                PgConnectionString += ";Timezone=" + TimeZoneInfo.Local.Id;
+            }
+
             if (load != null)
             {
                 return ScriptLoader.LoadFile(load) ? 0 : 1;

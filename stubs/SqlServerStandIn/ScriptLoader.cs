@@ -143,8 +143,7 @@ namespace SqlServerStandIn
     }
 
     // Result column names: PostgreSQL hands back unquoted names lower-cased; a lower-case name that
-    // is a column of the loaded scripts gets the script's spelling back (the current database's
-    // script first).
+    // is a column in the current database's script gets the script's spelling back.
     public static class ColumnNames
     {
         private static volatile Dictionary<string, Dictionary<string, string>> _names = new Dictionary<string, Dictionary<string, string>>();
@@ -154,9 +153,8 @@ namespace SqlServerStandIn
             try
             {
                 var names = new Dictionary<string, Dictionary<string, string>>();
-                names[""] = new Dictionary<string, string>();
                 using (var conn = ScriptLoader.Open())
-                using (var cmd = new NpgsqlCommand("SELECT schema_name, lower_name, name FROM public.standin_columns ORDER BY schema_name", conn))
+                using (var cmd = new NpgsqlCommand("SELECT schema_name, lower_name, name FROM public.standin_columns", conn))
                 using (var reader = cmd.ExecuteReader())
                 {
                     while (reader.Read())
@@ -167,7 +165,6 @@ namespace SqlServerStandIn
                             names[reader.GetString(0)] = map = new Dictionary<string, string>();
                         }
                         map[reader.GetString(1)] = reader.GetString(2);
-                        names[""].TryAdd(reader.GetString(1), reader.GetString(2));
                     }
                 }
                 _names = names;
@@ -191,8 +188,7 @@ namespace SqlServerStandIn
             var names = _names;
             Dictionary<string, string> map;
             string original;
-            if ((database != null && names.TryGetValue(database.ToLowerInvariant(), out map) && map.TryGetValue(name, out original))
-                || (names.TryGetValue("", out map) && map.TryGetValue(name, out original)))
+            if (database != null && names.TryGetValue(database.ToLowerInvariant(), out map) && map.TryGetValue(name, out original))
             {
                 return original;
             }
