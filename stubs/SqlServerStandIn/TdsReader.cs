@@ -12,7 +12,6 @@ namespace SqlServerStandIn
         public string Name;
         public NpgsqlDbType Type;
         public object Value;
-        public bool Output;
     }
 
     // Reads the payload of a request message (SQL batch, RPC, LOGIN7, transaction manager).
@@ -40,8 +39,8 @@ namespace SqlServerStandIn
         public string BVarchar() { return Unicode(Byte()); }
         public string UsVarchar() { return Unicode(UShort()); }
 
-        // ALL_HEADERS (TDS 7.2+): a DWORD total length, headers included. Returns the transaction
-        // descriptor, if any.
+        // ALL_HEADERS (TDS 7.2+): a DWORD total length, headers included (transaction descriptor,
+        // outstanding requests); the session keeps its own transaction state.
         public void SkipAllHeaders()
         {
             var start = Pos;
@@ -54,8 +53,7 @@ namespace SqlServerStandIn
             var p = new RpcParam();
             var name = BVarchar();
             p.Name = name.StartsWith("@") ? name.Substring(1) : name;
-            var status = Byte();
-            p.Output = (status & 1) != 0;
+            Byte(); // status (output parameters are not sent back)
             var type = Byte();
             switch (type)
             {
