@@ -402,10 +402,7 @@ namespace SqlServerStandIn
                 failed = true;
                 if (!_attention)
                 {
-                    if (!(e is PostgresException || e is StandInException))
-                    {
-                        Program.Log("session " + _spid + ": " + e.Message + " in: " + text);
-                    }
+                    Program.Log("session " + _spid + ": " + ErrorText(e) + " in: " + text);
                     w.Error(ErrorNumber(e), ErrorText(e));
                     w.Done(done, (ushort)(TdsWriter.DoneError | TdsWriter.DoneMore), 0, 0);
                 }
