@@ -444,7 +444,7 @@ namespace SqlServerStandIn
                         {
                             if (reader.FieldCount > 0)
                             {
-                                var rows = WriteResultSet(reader, w);
+                                var rows = WriteResultSet(reader, w, sql);
                                 w.Done(done, (ushort)(TdsWriter.DoneMore | TdsWriter.DoneCount), CurCmd(reader.Statements.LastOrDefault()?.StatementType ?? StatementType.Select), rows);
                                 hadRows = true;
                             }
@@ -490,14 +490,16 @@ namespace SqlServerStandIn
             public bool Long;
         }
 
-        private long WriteResultSet(NpgsqlDataReader reader, TdsWriter w)
+        private long WriteResultSet(NpgsqlDataReader reader, TdsWriter w, string sql)
         {
             var n = reader.FieldCount;
             var columns = new Column[n];
             System.Collections.ObjectModel.ReadOnlyCollection<Npgsql.Schema.NpgsqlDbColumn> schema = null;
             for (int i = 0; i < n; i++)
             {
-                columns[i] = new Column { Name = ColumnNames.Restore(reader.GetName(i), _database), Kind = KindOf(reader.GetFieldType(i), reader.GetDataTypeName(i)) };
+                // A name the query gives as an alias keeps the alias' own case.
+                var name = reader.GetName(i);
+                columns[i] = new Column { Name = sql.IndexOf("as \"" + name + "\"", StringComparison.OrdinalIgnoreCase) >= 0 ? name : ColumnNames.Restore(name, _database), Kind = KindOf(reader.GetFieldType(i), reader.GetDataTypeName(i)) };
                 if (columns[i].Kind == Kind.Decimal)
                 {
                     // numeric(p,s) keeps its precision and scale; plain numeric gets them from the values.

@@ -93,6 +93,8 @@ BEGIN
 END $$",
             "CREATE OR REPLACE FUNCTION public.ltrim(public.citext) RETURNS public.citext LANGUAGE sql IMMUTABLE AS 'select pg_catalog.ltrim($1::text)::public.citext'",
             "CREATE OR REPLACE FUNCTION public.rtrim(public.citext) RETURNS public.citext LANGUAGE sql IMMUTABLE AS 'select pg_catalog.rtrim($1::text)::public.citext'",
+            "CREATE OR REPLACE FUNCTION public.ltrim(bigint) RETURNS public.citext LANGUAGE sql IMMUTABLE AS 'select $1::text::public.citext'",
+            "CREATE OR REPLACE FUNCTION public.rtrim(bigint) RETURNS public.citext LANGUAGE sql IMMUTABLE AS 'select $1::text::public.citext'",
             @"CREATE OR REPLACE FUNCTION public.datediff(u text, a timestamp, b timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS $$
 select (case u when 'year' then date_part('year', b) - date_part('year', a)
   when 'quarter' then (date_part('year', b) - date_part('year', a)) * 4 + date_part('quarter', b) - date_part('quarter', a)
@@ -383,6 +385,12 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 if (f.Limit != null) { if (union) sb.Insert(f.Start, "("); put("limit " + f.Limit + (union ? ")" : "")); }
                 f.Limit = null;
             };
+            // SQL Server sorts NULLs lowest: first ascending, last descending.
+            Action<Frame> nulls = f =>
+            {
+                string e = sb.ToString().TrimEnd();
+                if (f.Order && !e.EndsWith(" nulls first") && !e.EndsWith(" nulls last")) put("nulls first");
+            };
             for (int i = a; i <= b; i++)
             {
                 if (i > a && t[i - 1].Unnamed) put("as \"?column?\"");
@@ -394,8 +402,8 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 switch (k.K)
                 {
                     case K.LP: put("("); glue = true; frames.Add(new Frame()); continue;
-                    case K.RP: flush(false); if (frames.Count > 1) frames.RemoveAt(frames.Count - 1); glue = true; put(")"); continue;
-                    case K.Comma: glue = true; put(","); continue;
+                    case K.RP: nulls(fr); flush(false); if (frames.Count > 1) frames.RemoveAt(frames.Count - 1); glue = true; put(")"); continue;
+                    case K.Comma: nulls(fr); glue = true; put(","); continue;
                     case K.Dot: glue = true; put("."); glue = true; continue;
                     case K.Str: put("'" + k.T + "'"); continue;
                     case K.Num: put(l.StartsWith("0x") ? "'\\x" + k.T.Substring(2) + "'::bytea" : k.T); continue;
@@ -477,6 +485,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                     }
                     if (l == "union" || l == "except" || l == "intersect") { flush(true); fr.Order = false; }
                     if (l == "order" && i + 1 < b && t[i + 1].W("by")) fr.Order = true;
+                    if (fr.Order && (l == "asc" || l == "desc")) { put(l == "desc" ? "desc nulls last" : "asc nulls first"); continue; }
                     if ((l == "cross" || l == "outer") && i + 1 < b && t[i + 1].W("apply"))
                     {
                         put(l == "cross" ? "cross join lateral" : "left join lateral");
@@ -501,6 +510,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 else put(Id(k));
                 if (k.Derived && fr.OnTrue) { put("on true"); fr.OnTrue = false; }
             }
+            nulls(frames[frames.Count - 1]);
             while (frames.Count > 1) frames.RemoveAt(frames.Count - 1);
             flush(false);
             return sb.ToString();

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Suite.Tests.Util
 {
+    [Collection("CurrentDirectory")]
     public class PlcConnectorTests
     {
         // A FINS peer opened by the test: answers one command with its header and SID echoed,
