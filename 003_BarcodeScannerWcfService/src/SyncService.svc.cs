@@ -17,7 +17,7 @@ namespace BarcodeScannerWcfService
 
         #region Sync methods
 
-        private const string WICK_URL = "http://192.168.5.3/r/toiming.php?action=wick&";
+        private string WICK_URL = BarcodeScannerWcfService.Properties.Settings.Default.TOIMING_URL + "action=wick&";
         private string URL = BarcodeScannerWcfService.Properties.Settings.Default.AXAPTA_URL;
 
         public string GetUsers()
@@ -845,7 +845,7 @@ namespace BarcodeScannerWcfService
 
         public ResponceData TestingQuery(string code, string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&emplid={0}&code={1}", userId,
+            string url = string.Format(WICK_URL + "emplid={0}&code={1}", userId,
                                        code);
 
             return parseResponce(SendQueryToAxapta(url));
@@ -853,7 +853,7 @@ namespace BarcodeScannerWcfService
 
         public ResponceData TestingQueryOperation(string code, string operationCode, string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&emplid={0}&code={1}&oprid={2}", userId,
+            string url = string.Format(WICK_URL + "emplid={0}&code={1}&oprid={2}", userId,
                                        code, operationCode);
 
             return parseResponce(SendQueryToAxapta(url));
@@ -861,14 +861,14 @@ namespace BarcodeScannerWcfService
 
         public ResponceData CheckQuery(string code, string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&task=check&emplid={0}&code={1}",
+            string url = string.Format(WICK_URL + "task=check&emplid={0}&code={1}",
                                        userId, code);
             return parseResponce(SendQueryToAxapta(url));
         }
 
         public DataTable GetCheckLogs(string code, string userId)
         {
-            string url =string.Format("http://192.168.5.3/r/toiming.php?action=wick&task=check&emplid={0}&code={1}&grid=1", userId, code);
+            string url =string.Format(WICK_URL + "task=check&emplid={0}&code={1}&grid=1", userId, code);
             
             string responce = SendQueryToAxapta(url);
 
@@ -879,14 +879,14 @@ namespace BarcodeScannerWcfService
 
         public ResponceData MovementQuery(string code, string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&task=move&emplid={0}&code={1}", userId,
+            string url = string.Format(WICK_URL + "task=move&emplid={0}&code={1}", userId,
                                        code);
             return parseResponce(SendQueryToAxapta(url));
         }
 
         public ResponceData MovementQueryStore(string code, string storeCode, string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&task=move&emplid={0}&code={1}&store={2}", userId,
+            string url = string.Format(WICK_URL + "task=move&emplid={0}&code={1}&store={2}", userId,
                                        code, storeCode);
 
             return parseResponce(SendQueryToAxapta(url));
@@ -894,7 +894,7 @@ namespace BarcodeScannerWcfService
 
         public StatusData GetStatus(string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&task=stat&emplid={0}", userId);
+            string url = string.Format(WICK_URL + "task=stat&emplid={0}", userId);
 
             string responce = SendQueryToAxapta(url);
 
@@ -914,7 +914,7 @@ namespace BarcodeScannerWcfService
 
         public DataTable GetStatusGrid(string userId)
         {
-            string url = string.Format("http://192.168.5.3/r/toiming.php?action=wick&task=stat&emplid={0}&grid=1", userId);
+            string url = string.Format(WICK_URL + "task=stat&emplid={0}&grid=1", userId);
 
             string responce = SendQueryToAxapta(url);
 
