@@ -13,7 +13,8 @@
 //   used with task=buffer_using.
 // - Wick (action=wick): a scanned batch is kept as waiting (Alustamata); an operation makes it
 //   busy (Vabastamata), operation "OK" releases it (Vabastatud); "task=move" with a store moves it;
-//   "task=check"/"task=stat" report the kept batches, with grid=1 as '#'-separated rows. Texts
+//   "task=check" reports a batch, "task=stat" the batches of the employee (emplid), with grid=1
+//   as '#'-separated rows. Texts
 //   go out as the wick script sent them: UTF-8 bytes each sent as one character (003 decodes).
 using System.Net;
 using System.Text;
@@ -201,15 +202,16 @@ class IntranetStandIn
         switch (task)
         {
             case "stat":
+                var mine = Batches.Values.Where(b => emplid == "" || b.Emplid == emplid).ToList();
                 if (grid)
-                    return "Partii#Olek#Ladu#Töötaja" + string.Concat(Batches.Values.Select(b => "\n" + b.Code + "#" + b.State + "#" + b.Store + "#" + b.Emplid));
-                return Batches.Values.Count(b => b.State == "Vabastamata") + ";" + Batches.Values.Count(b => b.State == "Vabastatud") + ";" + Batches.Values.Count(b => b.State == "Alustamata");
+                    return "Partii#Olek#Ladu#Töötaja" + string.Concat(mine.Select(b => "\n" + b.Code + "#" + b.State + "#" + b.Store + "#" + b.Emplid));
+                return mine.Count(b => b.State == "Vabastamata") + ";" + mine.Count(b => b.State == "Vabastatud") + ";" + mine.Count(b => b.State == "Alustamata");
             case "check":
                 if (grid)
                     return "Aeg#Töötaja#Toiming" + (batch == null ? "" : string.Concat(batch.Log.Select(l => "\n" + string.Join("#", l))));
                 if (batch == null)
                     return "err=1;" + WickText("Partii " + code + " puudub");
-                return "err=0;" + WickText("Partii " + code + ": " + batch.State + (batch.Store == "" ? "" : ", ladu " + batch.Store));
+                return "err=0;" + WickText("Partii " + code + ": " + batch.State + ", töötaja " + batch.Emplid + (batch.Store == "" ? "" : ", ladu " + batch.Store));
             case "move":
                 if (batch == null)
                     return "err=1;" + WickText("Partii " + code + " puudub");
