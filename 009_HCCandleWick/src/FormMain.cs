@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Data;
 
 using HC_CommonLib.Services;
+using EventArgs = System.EventArgs;
 
 namespace HC_CandleWick
 {

@@ -6,6 +6,115 @@ namespace HC_CommonLib.BarcodeScannerWebService {
     using System.Xml.Serialization;
     
     
+    /// <summary>
+    /// Client of 003's SyncService (basicHttpBinding, SOAP 1.1, contract ISyncService in the
+    /// default namespace), with the operations this library calls.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="BasicHttpBinding_ISyncService", Namespace="http://tempuri.org/")]
+    public partial class SyncService : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        public SyncService() {
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/Login", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void Login([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string password, out bool LoginResult, [System.Xml.Serialization.XmlIgnoreAttribute()] out bool LoginResultSpecified) {
+            object[] results = this.Invoke("Login", new object[] {
+                        password});
+            LoginResult = ((bool)(results[0]));
+            LoginResultSpecified = ((bool)(results[1]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/GetMeltingStationData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public MeltingStationDataType GetMeltingStationData([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code) {
+            object[] results = this.Invoke("GetMeltingStationData", new object[] {
+                        code});
+            return ((MeltingStationDataType)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/SetPallette", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SetPallette([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string palletteCode) {
+            object[] results = this.Invoke("SetPallette", new object[] {
+                        code, palletteCode});
+            return ((string)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/LoginWick", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public LoginData LoginWick([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string password) {
+            object[] results = this.Invoke("LoginWick", new object[] {
+                        password});
+            return ((LoginData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/TestingQuery", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public ResponceData TestingQuery([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("TestingQuery", new object[] {
+                        code, userId});
+            return ((ResponceData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/TestingQueryOperation", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public ResponceData TestingQueryOperation([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string operationCode, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("TestingQueryOperation", new object[] {
+                        code, operationCode, userId});
+            return ((ResponceData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/CheckQuery", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public ResponceData CheckQuery([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("CheckQuery", new object[] {
+                        code, userId});
+            return ((ResponceData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/GetCheckLogs", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Data.DataTable GetCheckLogs([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("GetCheckLogs", new object[] {
+                        code, userId});
+            return ((System.Data.DataTable)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/MovementQuery", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public ResponceData MovementQuery([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("MovementQuery", new object[] {
+                        code, userId});
+            return ((ResponceData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/MovementQueryStore", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public ResponceData MovementQueryStore([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string code, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string storeCode, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("MovementQueryStore", new object[] {
+                        code, storeCode, userId});
+            return ((ResponceData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/GetStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public StatusData GetStatus([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("GetStatus", new object[] {
+                        userId});
+            return ((StatusData)(results[0]));
+        }
+    
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ISyncService/GetStatusGrid", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Data.DataTable GetStatusGrid([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string userId) {
+            object[] results = this.Invoke("GetStatusGrid", new object[] {
+                        userId});
+            return ((System.Data.DataTable)(results[0]));
+        }
+    }
+
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/BarcodeScannerWcfService")]

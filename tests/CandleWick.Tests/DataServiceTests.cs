@@ -1,0 +1,81 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using HC_CommonLib.Services;
+using Xunit;
+
+namespace CandleWick.Tests
+{
+    /// <summary>
+    /// 002's DataService against 003's host (stubs/SyncServiceHost) and the intranet stand-in; the
+    /// employee is an EMPLTABLE row the test inserts. DataService keeps the logged-in user in a
+    /// static field, so these tests run one after another.
+    /// </summary>
+    public class DataServiceTests
+    {
+        private const string CONNECTION = "Data Source=127.0.0.1,1433;Initial Catalog=axdb_new2;User ID=sa;Password=sa";
+        private readonly string run = (DateTime.Now.Ticks / 10000 % 100000000).ToString();
+
+        public DataServiceTests()
+        {
+            Logger.APPLICATION_PATH = Path.GetTempPath();
+            DataService.InitWebService("127.0.0.1:8080");
+        }
+
+        private string InsertEmployee()
+        {
+            using (SqlConnection con = new SqlConnection(CONNECTION))
+            using (SqlCommand cmd = new SqlCommand("insert into EMPLTABLE (EMPLID, NAME, HCDOLPHINPASSWORD, DATAAREAID) values (@id, @name, @password, 'hc')", con))
+            {
+                con.Open();
+                cmd.Parameters.AddWithValue("@id", "C" + run);
+                cmd.Parameters.AddWithValue("@name", "Küünla Mari " + run);
+                cmd.Parameters.AddWithValue("@password", "cw" + run);
+                cmd.ExecuteNonQuery();
+            }
+            return "cw" + run;
+        }
+
+        [Fact]
+        public void LoginWickGivesTheNameAndLoginChecksThePassword()
+        {
+            string password = InsertEmployee();
+
+            Assert.Equal("Küünla Mari " + run, DataService.LoginWick(password));
+            Assert.Equal("", DataService.LoginWick("xx" + run));
+            Assert.Equal("ok", DataService.Login(password));
+            Assert.Equal("err", DataService.Login("xx" + run));
+        }
+
+        [Fact]
+        public void TestingQueryThenOperation()
+        {
+            DataService.LoginWick(InsertEmployee());
+
+            ResponceData batch = DataService.TestingQuery("CB" + run);
+            Assert.True(batch.isValid);
+            Assert.Equal("Partii CB" + run + ": skaneeri operatsioon", batch.Text);
+            ResponceData operation = DataService.TestingQueryOperation("CB" + run, "T1");
+            Assert.True(operation.isValid);
+            Assert.False(DataService.TestingQueryOperation("XX" + run, "T1").isValid);
+        }
+
+        [Fact]
+        public void StatusCountsAndGrid()
+        {
+            DataService.LoginWick(InsertEmployee());
+            DataService.TestingQuery("CA" + run);
+            DataService.TestingQuery("CB" + run);
+            DataService.TestingQueryOperation("CB" + run, "T1");
+
+            StatusData status = DataService.GetStatus();
+            Assert.Equal(1, status.numBusy);
+            Assert.Equal(0, status.numFree);
+            Assert.Equal(1, status.numWaiting);
+            DataTable grid = DataService.GetStatusGrid();
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("Töötaja", grid.Columns[3].ColumnName);
+        }
+    }
+}
