@@ -3,6 +3,7 @@
 // The service's settings and the axdb_new2 connection string are in SyncServiceHost.exe.config.
 using System;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading;
 using BarcodeScannerWcfService;
 
@@ -19,6 +20,8 @@ namespace SyncServiceHost
             BasicHttpBinding binding = new BasicHttpBinding();
             binding.MaxReceivedMessageSize = int.MaxValue;
             host.AddServiceEndpoint(typeof(ISyncService), binding, address);
+            // Faults carry the exception text, so that a failing call says why.
+            host.Description.Behaviors.Find<ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
             host.Open();
             Console.WriteLine("SyncService listening on " + address);
             Thread.Sleep(Timeout.Infinite);

@@ -2,28 +2,44 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using HC_CommonLib.Services;
 using Xunit;
 
 namespace CandleWick.Tests
 {
     /// <summary>
-    /// 002's DataService against 003's host (stubs/SyncServiceHost) and the intranet stand-in; the
-    /// employee is an EMPLTABLE row the test inserts. DataService keeps the logged-in user in a
-    /// static field, so these tests run one after another.
+    /// Runs 002's DataService against 003's host (stubs/SyncServiceHost) and the intranet
+    /// stand-in. The employee is an EMPLTABLE row that the test inserts.
     /// </summary>
-    public class DataServiceTests
+    public abstract class WickTestBase : IDisposable
     {
         private const string CONNECTION = "Data Source=127.0.0.1,1433;Initial Catalog=axdb_new2;User ID=sa;Password=sa";
-        private readonly string run = (DateTime.Now.Ticks / 10000 % 100000000).ToString();
+        protected readonly string run = (DateTime.Now.Ticks / 10000 % 100000000).ToString();
+        private readonly Timer messageBoxCloser = new Timer();
 
-        public DataServiceTests()
+        protected WickTestBase()
         {
             Logger.APPLICATION_PATH = Path.GetTempPath();
             DataService.InitWebService("127.0.0.1:8080");
+            // A failed call shows DataService's modal message box; closing it lets the test fail
+            // instead of waiting for a click.
+            messageBoxCloser.Interval = 1000;
+            messageBoxCloser.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Assembly == typeof(Form).Assembly).ToList())
+                    form.Close();
+            };
+            messageBoxCloser.Start();
         }
 
-        private string InsertEmployee()
+        public void Dispose()
+        {
+            messageBoxCloser.Dispose();
+        }
+
+        protected string InsertEmployee()
         {
             using (SqlConnection con = new SqlConnection(CONNECTION))
             using (SqlCommand cmd = new SqlCommand("insert into EMPLTABLE (EMPLID, NAME, HCDOLPHINPASSWORD, DATAAREAID) values (@id, @name, @password, 'hc')", con))
@@ -36,7 +52,15 @@ namespace CandleWick.Tests
             }
             return "cw" + run;
         }
+    }
 
+    /// <summary>
+    /// DataService keeps the logged-in user in a static field, so every test that logs in is in
+    /// one collection and they run one after another.
+    /// </summary>
+    [Collection("DataService")]
+    public class DataServiceTests : WickTestBase
+    {
         [Fact]
         public void LoginWickGivesTheNameAndLoginChecksThePassword()
         {

@@ -93,7 +93,7 @@ namespace SyncService.Tests
             DocumentDataType selling = service.GetSellingDocuments();
             Assert.Contains("S" + run + "-#-SO" + run + "-#-", selling.Document);
             // A batch on the line means picked (inventqty), none means ordered.
-            Assert.Matches("S" + run + "-#-" + item + "-#-B" + item + "-#-2[,.]?0*-#-0###", selling.Rows);
+            Assert.Matches("S" + run + "-#-" + item + "-#-B" + item + "-#-2[,.]?0*-#-0[,.]?0*###", selling.Rows);
         }
 
         [Fact]
@@ -107,8 +107,8 @@ namespace SyncService.Tests
 
             DocumentDataType doc = service.GetBuyingDocument(" P" + run + " ");
             Assert.Equal("P" + run + "-#-Vahatarne-#-A1-#-09.03.2026", doc.Document);
-            Assert.Matches("P" + run + "-#-" + item + "-#-B" + item + "-#-L" + item + "-#-0-#-3[,.]?0*###", doc.Rows);
-            Assert.Matches("P" + run + "-#-" + item + "-#-B" + item + "-#-L" + item + "-#-8[,.]?0*-#-0###", doc.Rows);
+            Assert.Matches("P" + run + "-#-" + item + "-#-B" + item + "-#-L" + item + "-#-0[,.]?0*-#-3[,.]?0*###", doc.Rows);
+            Assert.Matches("P" + run + "-#-" + item + "-#-B" + item + "-#-L" + item + "-#-8[,.]?0*-#-0[,.]?0*###", doc.Rows);
         }
 
         [Fact]
