@@ -16,7 +16,7 @@ namespace BRARENEX.BarcodeScanner
         static void Main()
         {
             // määrata jooksev directory
-            string currentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string currentDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             // Set first so that the exception handler below can write the log.
             Logger.APPLICATION_PATH = currentDirectory;
 

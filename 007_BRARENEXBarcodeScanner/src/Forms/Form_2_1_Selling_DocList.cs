@@ -8,6 +8,7 @@ namespace BRARENEX.BarcodeScanner.Forms
     using System.Windows.Forms;
 
     using BRARENEX.BarcodeScanner.Services;
+    using EventArgs = System.EventArgs;
     using BRARENEX.BarcodeScanner.UserControls;
     
     #endregion
@@ -217,8 +218,8 @@ namespace BRARENEX.BarcodeScanner.Forms
         {
 			// The grid and _dtDocs hold the same table, so CurrentRowIndex indexes _dtDocs.Rows
 			// directly; this holds only while the grid stays unsorted.
-			_dtDocs =
 			dataGridData.DataSource = 
+			_dtDocs =
 				DataService.GetDocs
 				(
 					 "1", 

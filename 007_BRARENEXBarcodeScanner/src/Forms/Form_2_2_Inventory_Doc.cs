@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using BRARENEX.BarcodeScanner.Services;
+using EventArgs = System.EventArgs;
 using BRARENEX.BarcodeScanner.UserControls;
 
 namespace BRARENEX.BarcodeScanner.Forms

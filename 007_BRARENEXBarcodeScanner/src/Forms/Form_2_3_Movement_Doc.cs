@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BRARENEX.BarcodeScanner.Services;
+using EventArgs = System.EventArgs;
 
 namespace BRARENEX.BarcodeScanner.Forms
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BRARENEX.BarcodeScanner.Services;
+using EventArgs = System.EventArgs;
 using BRARENEX.BarcodeScanner.UserControls;
 using System.Data;
 

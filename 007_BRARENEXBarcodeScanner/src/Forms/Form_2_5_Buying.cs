@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BRARENEX.BarcodeScanner.Services;
+using EventArgs = System.EventArgs;
 
 namespace BRARENEX.BarcodeScanner.Forms
 {

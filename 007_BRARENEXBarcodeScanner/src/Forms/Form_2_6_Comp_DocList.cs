@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using BRARENEX.BarcodeScanner.Services;
+using EventArgs = System.EventArgs;
 
 namespace BRARENEX.BarcodeScanner.Forms
 {

@@ -8,6 +8,7 @@ using System.Data.SqlServerCe;
 using BRARENEX.BarcodeScanner.WCFService;
 using System.Text.RegularExpressions;
 using System.Globalization;
+using System.Configuration;
 
 namespace BRARENEX.BarcodeScanner.Services
 {
@@ -2310,9 +2311,10 @@ namespace BRARENEX.BarcodeScanner.Services
         public static void CreateMovementDoc(String locationId)
         {
             SqlCeConnection connection = ConnectionPool.GetPooledConnection(_connectionString);
-            using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [doc] ([id],[name],[type],[is_local]) VALUES (@id,@name,'3',1)", connection))
+            using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [doc] ([id],[name],[type],[is_local],[usrid]) VALUES (@id,@name,'3',1,@usrid)", connection))
             {
                 command.Parameters.AddWithValue("@id", "LOCAL-" + DateTime.Now.Ticks);
+                command.Parameters.AddWithValue("@usrid", UserId);
                 command.Parameters.AddWithValue("@name", String.Format("Liikumine lattu {0} {1}", locationId, DateTime.Now.ToString("dd.MM.yyyy")));
                 command.ExecuteNonQuery();
             }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using System.Data.SqlServerCe;
 
-using BRARENEX.BarcodeScanner.WebServices1;
 
 
 namespace BRARENEX.BarcodeScanner.Services

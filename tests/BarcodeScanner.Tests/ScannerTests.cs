@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRARENEX.BarcodeScanner.Forms;
+using BRARENEX.BarcodeScanner.Services;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BarcodeScanner.Tests
+{
+    /// <summary>
+    /// 007 through its DataService and forms, on a local database in a temporary folder (what the
+    /// server would have synced is written into it by the test), against 003's host on 8080.
+    /// </summary>
+    public class ScannerTests
+    {
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "scanner-tests-" + Guid.NewGuid().ToString("N"));
+        static readonly string Run = DateTime.Now.Ticks.ToString();
+
+        static ScannerTests()
+        {
+            Directory.CreateDirectory(Dir);
+            Logger.APPLICATION_PATH = Dir;
+            DataService.CheckDatabase(Dir);
+            DataService.InitInternetConnectionCheck();
+            DataService.InitWebService();
+        }
+
+        static void Exec(string sql, params object[] values)
+        {
+            using (SqlCeConnection c = new SqlCeConnection("Data Source=" + Path.Combine(Dir, "db.sdf")))
+            {
+                c.Open();
+                using (SqlCeCommand cmd = new SqlCeCommand(sql, c))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        static void LogIn(bool onlyMyData)
+        {
+            Exec("DELETE FROM [empltable] WHERE [emplid]=@p0", "T12U");
+            Exec("INSERT INTO [empltable] ([emplid],[name],[hcdolphinpassword],[submit]) VALUES (@p0,'Testija','Pw12',0)", "T12U");
+            Assert.True(DataService.Login("Pw12", onlyMyData));
+        }
+
+        static void Call(object form, string method, params object[] args)
+        {
+            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        /// <summary>Runs the action, closing each message box it shows; returns their texts.</summary>
+        static List<string> Dismissing(Action action)
+        {
+            List<string> shown = new List<string>();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return shown;
+        }
+
+        static DataRow Doc(string type, string select, string id)
+        {
+            return DataService.GetDocs(type, select, "[id]").Rows.Cast<DataRow>().First(r => r[0].ToString() == id);
+        }
+
+        [Fact]
+        public void LocalDatabaseIsCreatedAndLoginNeedsTheRightPassword()
+        {
+            Assert.True(File.Exists(Path.Combine(Dir, "db.sdf")));
+            LogIn(false);
+            Assert.Equal("T12U", DataService.UserId);
+            Assert.Equal("Testija", DataService.UserName);
+            Assert.False(DataService.Login("vale", false));
+        }
+
+        [Fact]
+        public void SellingRowIsAddedAndTheSamePalletRefused()
+        {
+            LogIn(false);
+            string docId = "T12S" + Run;
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I12','Küünal',24,'tk','U12')");
+            Exec("INSERT INTO [doc] ([id],[name],[type],[salesid],[deliverydate],[deliveryaddress]) VALUES (@p0,'Klient: 1','1','MT12','01.01.2027','Tallinn')", docId);
+            Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[qty_ordered],[qty_scanned]) VALUES (@p0,'I12','',48,0)", docId);
+            Form_2_1_Selling_Doc form = new Form_2_1_Selling_Doc(Doc("1", "[id],[salesid],LTRIM([id]) AS [comp_id],LTRIM([salesid]) AS [doc_id],[deliverydate] AS [month],[name] AS [client],[deliveryaddress] AS [addr],[is_entered] AS [sisestatud]", docId));
+
+            form.textBoxCode.Text = "i12+B1";
+            Assert.Empty(Dismissing(() => Call(form, "CodeEntered")));
+            form.textBoxCode.Text = "I12-B1";
+            Assert.Equal(new[] { "Alus on juba loetud" }, Dismissing(() => Call(form, "CodeEntered")));
+
+            DataRow row = DataService.GetSellingDocRows(docId).Rows[0];
+            Assert.Equal(24.0, Convert.ToDouble(row["Tegi"]));
+            Assert.Equal(24.0, Convert.ToDouble(row["Teha"]));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void MovementDocumentIsCreatedForTheStoreAndFound()
+        {
+            LogIn(true);
+            Exec("INSERT INTO [inventlocation] ([inventlocationid],[name]) VALUES (@p0,'Ladu')", "L12" + Run);
+            Form_2_3_Movement_DocList list = new Form_2_3_Movement_DocList();
+            list.textBoxCode.Text = "l12" + Run;
+            Call(list, "CodeEntered");
+
+            Form_2_3_Movement_Doc opened = Application.OpenForms.OfType<Form_2_3_Movement_Doc>().Single();
+            Assert.StartsWith("Liikumine lattu l12" + Run, DataService.GetDocs("3", "[name]", "[id]").Rows[0][0].ToString());
+            opened.Close();
+            list.Dispose();
+        }
+
+        [Fact]
+        public void ScannedInventoryRowIsStoredAndSentBySync()
+        {
+            LogIn(false);
+            string docId = "T13I" + Run;
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13','Küünal',10,'tk','U13')");
+            Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Inventuur','5')", docId);
+            Form_2_2_Inventory_Doc form = new Form_2_2_Inventory_Doc(Doc("5", "[id] AS [Kood],[name] AS [Kirjeldus]", docId), "L13");
+            form.textBoxCode.Text = "I13-B1";
+            Call(form, "CodeEntered");
+            Assert.Equal("10", form.textBoxAmount.Text);
+            form.textBoxAmount.Text = "7,5";
+            Call(form, "AmountEntered");
+            form.Dispose();
+            Assert.Equal(7.5, Convert.ToDouble(DataService.GetInventoryDocRows(docId).Rows[0]["Loetud"]));
+
+            Form_3_1_Online sync = new Form_3_1_Online();
+            Call(sync, "buttonSync_Click", sync, System.EventArgs.Empty);
+            sync.Dispose();
+            Assert.DoesNotContain(DataService.GetDocRowsToSend("5").Rows.Cast<DataRow>(), r => r["docid"].ToString() == docId);
+        }
+
+        [Fact]
+        public void KitAmountAboveTheSalesDocumentsIsRefused()
+        {
+            LogIn(false);
+            string salesId = "T13M" + Run;
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13K','Küünal',5,'tk','U13K')");
+            Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Klient: 2','1')", salesId);
+            Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[qty_ordered],[qty_scanned]) VALUES (@p0,'I13K','',10,0)", salesId);
+            DataService.CreateComplectDoc("KL" + Run);
+            DataRow kit = DataService.GetDocs("4", "[id] AS [Kood],[name] AS [Kirjeldus],[is_entered] AS [Sisestatud]", "[id]").Rows[0];
+            Form_2_6_Comp form = new Form_2_6_Comp(kit, "L13", salesId);
+
+            form.textBoxCode.Text = "I13K-B1";
+            form.textBoxAmount.Text = "11";
+            Assert.Equal(new[] { "Kogus ületab MT koguse" }, Dismissing(() => Call(form, "AmountEntered")));
+            form.textBoxCode.Text = "I13K-B1";
+            form.textBoxAmount.Text = "10";
+            Assert.Empty(Dismissing(() => Call(form, "AmountEntered")));
+            Assert.Equal(10.0, Convert.ToDouble(DataService.GetComplectDocRows(kit[0].ToString()).Rows[0]["Kogus"]));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void OnlineWorkSheetRowReachesTheService()
+        {
+            LogIn(false);
+            string docId = "T13W" + Run;
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13W','Küünal',5,'tk','U13W')");
+            Exec("INSERT INTO [doc] ([id],[name],[type],[is_force_submit]) VALUES (@p0,'Tööleht','2',1)", docId);
+            Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[inventlocationid],[qty_ordered],[qty_scanned]) VALUES (@p0,'I13W','','L13',5,0)", docId);
+            Form_2_4_Work_Doc form = new Form_2_4_Work_Doc(Doc("2", "[id] AS [Kood],[name] AS [Kirjeldus],[is_entered] AS [Sisestatud],[is_force_submit] AS [Online]", docId), "L13");
+
+            form.textBoxCode.Text = "I13W-B1";
+            Assert.Empty(Dismissing(() => Call(form, "CodeEntered")));
+            form.Dispose();
+            // Sent at once, not kept for later: and the intranet behind the service now holds a row
+            // of this sheet, so the sheet can be submitted.
+            Assert.DoesNotContain(DataService.GetDocRowsToSend("2").Rows.Cast<DataRow>(), r => r["docid"].ToString() == docId);
+            Assert.Equal("OK", DataService.SendWorkDocDataRow(docId, "", "", "L13", null));
+        }
+    }
+}
