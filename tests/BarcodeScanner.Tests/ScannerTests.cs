@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -25,6 +26,14 @@ namespace BarcodeScanner.Tests
 
         static ScannerTests()
         {
+            // Mono's System.Web, once a web service client is made in an AppDomain other than the
+            // first (as the test runner's), puts its web configuration in place of the domain's
+            // config file, so that AppSettings come back empty; the domain's own is put back.
+            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object own = system.GetValue(null);
+            new BRARENEX.BarcodeScanner.WCFService.SyncService().Dispose();
+            system.SetValue(null, own);
+
             Directory.CreateDirectory(Dir);
             Logger.APPLICATION_PATH = Dir;
             DataService.CheckDatabase(Dir);
@@ -120,6 +129,7 @@ namespace BarcodeScanner.Tests
             LogIn(true);
             Exec("INSERT INTO [inventlocation] ([inventlocationid],[name]) VALUES (@p0,'Ladu')", "L12" + Run);
             Form_2_3_Movement_DocList list = new Form_2_3_Movement_DocList();
+            list.Show();
             list.textBoxCode.Text = "l12" + Run;
             Call(list, "CodeEntered");
 
@@ -156,7 +166,7 @@ namespace BarcodeScanner.Tests
         {
             LogIn(false);
             string salesId = "T13M" + Run;
-            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13K','Küünal',5,'tk','U13K')");
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13K','Küünal',15,'tk','U13K')");
             Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Klient: 2','1')", salesId);
             Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[qty_ordered],[qty_scanned]) VALUES (@p0,'I13K','',10,0)", salesId);
             DataService.CreateComplectDoc("KL" + Run);
