@@ -34,7 +34,6 @@ namespace BRARENEX.BarcodeScanner.Forms
 			// With no documents there is no row to select, so focus goes to the close button.
 			if (_dtDocs.Rows.Count > 0) {
                 dataGridData.Select(0);
-                dataGridData.CurrentRowIndex = 0;
 			} else {
 				buttonClose.Focus();
 			}
