@@ -6,6 +6,7 @@ using System.Configuration;
 using System.Net;
 using System.IO;
 using HC_DbUtilityLibrary;
+using PersonEntity = HC_DbUtilityLibrary.EntityPerson;
 
 namespace PrivaRix
 {
@@ -50,9 +51,9 @@ namespace PrivaRix
         /// secondsToLookInPast seconds, or null. Example: with 10 seconds and database time
         /// 12:00:30, events created from 12:00:20 on are considered.
         /// </summary>
-        public static EntityPerson ReadFingerprintEvents(string configSection, int readerId, int secondsToLookInPast)
+        public static PersonEntity ReadFingerprintEvents(string configSection, int readerId, int secondsToLookInPast)
         {
-            EntityPerson person = null;
+            PersonEntity person = null;
             //if need to find events in the past
             SqlConnection conn = new SqlConnection(_connectionStringBioStar);
             conn.Open();
@@ -79,7 +80,7 @@ namespace PrivaRix
                 SqlDataReader reader = comm.ExecuteReader();
                 while (reader.Read())
                 {
-                    person = new EntityPerson();
+                    person = new PersonEntity();
                     person.Id = reader.GetInt32(reader.GetOrdinal("nUserID"));
                     person.ReaderId = readerId.ToString();
 
@@ -127,9 +128,9 @@ namespace PrivaRix
         /// Returns null when no active employee has this PIN. If several match, the last row read
         /// wins.
         /// </summary>
-        public static EntityPerson LoginWithPin(string pin)
+        public static PersonEntity LoginWithPin(string pin)
         {
-            EntityPerson person = null;
+            PersonEntity person = null;
             using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
                 conn.Open();
@@ -143,7 +144,7 @@ namespace PrivaRix
                     {
                         while (reader.Read())
                         {
-                            person = new EntityPerson();
+                            person = new PersonEntity();
                             // EMPLID is stored as text. int.Parse throws if it is not a plain
                             // integer.
                             person.Id = int.Parse(reader.GetString(reader.GetOrdinal("EMPLID")));

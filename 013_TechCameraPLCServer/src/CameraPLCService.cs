@@ -27,13 +27,8 @@ namespace TechCameraPLCServer
             timer = new System.Timers.Timer(ITERATION_INTERVAL);
             timer.Elapsed += (sender, e) =>
             {
-                // A tick that comes while a poll still runs waits for it, so the connectors
-                // never poll twice at once.
-                lock (timer)
-                {
-                    PLCConnector.StartProcessing();
-                    PLCPictureConnector.StartProcessing();
-                }
+                PLCConnector.StartProcessing();
+                PLCPictureConnector.StartProcessing();
             };
             timer.Start();
         }

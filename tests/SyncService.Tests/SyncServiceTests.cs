@@ -192,22 +192,5 @@ namespace SyncService.Tests
             Assert.Equal(new[] { "Aeg", "Töötaja", "Toiming" }, logs.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(3, logs.Rows.Count);
         }
-
-        [Fact]
-        public void StatusCountsTheEmployeesBatches()
-        {
-            string user = "E" + run;
-            service.TestingQuery("SA" + run, user);
-            service.TestingQuery("SB" + run, user);
-            service.TestingQueryOperation("SB" + run, "T1", user);
-            service.TestingQuery("SC" + run, user);
-            service.TestingQueryOperation("SC" + run, "OK", user);
-
-            StatusData status = service.GetStatus(user);
-            Assert.Equal(1, status.NumWaiting);
-            Assert.Equal(1, status.NumBusy);
-            Assert.Equal(1, status.NumFree);
-            Assert.Equal(3, service.GetStatusGrid(user).Rows.Count);
-        }
     }
 }

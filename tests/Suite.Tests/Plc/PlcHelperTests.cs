@@ -24,7 +24,7 @@ namespace Suite.Tests.Plc
         {
             DbUtilityLibrary.SocketPlcHelper.WriteIntData(Plc, 5, 4321);
 
-            Assert.Equal(4321, DbUtilityLibrary.UnitronicsHelper.ReadInt(UnitronicsPeer, "MI:5"));
+            Assert.Equal(4321, HC_PlcUtilityLibrary.UnitronicsHelper.ReadInt(UnitronicsPeer, "MI:5"));
         }
 
         [Fact]
