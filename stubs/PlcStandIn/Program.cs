@@ -8,7 +8,7 @@
 //   0101 memory read:  area, word address (2 bytes), bit (1 byte), count (2 bytes)
 //   0102 memory write: the same, then the data
 //   0701 clock read:   YY MM DD hh mm ss weekday, BCD, this machine's local time
-// Areas: 82 DM words, 02 DM bits, B0/30 CIO, B1/31 WR, B2/32 HR (words/bits). Words go as two bytes,
+// Areas: 82 DM words, B1/31 WR (words/bits). Words go as two bytes,
 // high byte first; bits one byte each (00/01), bit n of a word address being that word's bit n.
 //
 // The Unitronics peer (TCP, ports of --unitronics, default 20256): the line protocol of the driver
@@ -241,10 +241,8 @@ static class Program
             char kind;
             switch (code)
             {
-                case 0x82: case 0x02: kind = 'D'; break;
-                case 0xB0: case 0x30: kind = 'C'; break;
+                case 0x82: kind = 'D'; break;
                 case 0xB1: case 0x31: kind = 'W'; break;
-                case 0xB2: case 0x32: kind = 'H'; break;
                 default: return null;
             }
             lock (this)
