@@ -67,7 +67,10 @@ namespace CandleWick.Tests
             string password = InsertEmployee();
 
             Assert.Equal("Küünla Mari " + run, DataService.LoginWick(password));
+            Logger.APPLICATION_PATH = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cw" + run)).FullName;
             Assert.Equal("", DataService.LoginWick("xx" + run));
+            // A wrong password is no connection failure: nothing is logged.
+            Assert.False(File.Exists(Path.Combine(Logger.APPLICATION_PATH, "log.txt")));
             Assert.Equal("ok", DataService.Login(password));
             Assert.Equal("err", DataService.Login("xx" + run));
         }

@@ -135,7 +135,8 @@ namespace HC_CommonLib.Services
             try
             {
                 LoginData data = _syncService.LoginWick(password);
-                if (!string.IsNullOrEmpty(data.Id))
+                // The service answers an unknown password with no LoginData at all.
+                if (data != null && !string.IsNullOrEmpty(data.Id))
                 {
                     _loggedInUserId = data.Id;
                     login = data.Name;
