@@ -181,6 +181,12 @@ namespace BarcodeScanner.Tests
             Assert.Empty(Dismissing(() => Call(form, "AmountEntered")));
             Assert.Equal(10.0, Convert.ToDouble(DataService.GetComplectDocRows(kit[0].ToString()).Rows[0]["Kogus"]));
             form.Dispose();
+
+            // The sync sends the row under the kit's number, so that kit can then be submitted.
+            Form_3_1_Online sync = new Form_3_1_Online();
+            Call(sync, "buttonSync_Click", sync, System.EventArgs.Empty);
+            sync.Dispose();
+            Assert.Equal("OK", DataService.SendComplectDocDataRow("KL" + Run, "", "", "L13", null, "0"));
         }
 
         [Fact]

@@ -59,7 +59,9 @@ namespace BRARENEX.BarcodeScanner.Forms
                 case "1": return DataService.SendSellingDocDataRow(docId, artId, batchId, userId);
                 case "2": return DataService.SendWorkDocDataRow(docId, artId, batchId, locationId, userId);
                 case "3": return DataService.SendMovementDocDataRow(artId, batchId, locationId, userId);
-                case "4": return DataService.SendComplectDocDataRow(docId, artId, batchId, locationId, userId, amount);
+                // A kit is named by its number, the second word of its description (as Form_2_6_Comp
+                // shows it); a local kit's "LOCAL-" id means nothing to the server.
+                case "4": return DataService.SendComplectDocDataRow(dr["doc_desc"].ToString().Split(' ')[1], artId, batchId, locationId, userId, amount);
                 case "5": return DataService.SendInventoryDocDataRow(docId, artId, batchId, locationId, userId, amount);
                 default: return DataService.SendBuyingDocDataRow(docId, artId, batchId, locationId, userId, amount);
             }
