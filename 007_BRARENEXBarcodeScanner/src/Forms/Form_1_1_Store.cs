@@ -353,7 +353,7 @@ namespace BRARENEX.BarcodeScanner.Forms
 
 			// The warning comes after the cursor is reset, so the message box is not shown under a
 			// busy cursor.
-			if (data != null && data.Rows.Count >= 10)
+			if (data != null && data.Rows.Count >= 500)
 				MessageBox.Show("Tulemusi on rohkem kui 500. Kuvame esimesed 500. Täpsusta otsingut.", "Info");
 		}
 
