@@ -15,6 +15,8 @@ namespace SqlServerStandIn
             using (var conn = Open())
             {
                 Run(conn, "CREATE EXTENSION IF NOT EXISTS citext SCHEMA public");
+                // A citext just created is not yet among the types this connection string's pool loaded.
+                conn.ReloadTypes();
                 Run(conn, "CREATE TABLE IF NOT EXISTS public.standin_columns (schema_name text, lower_name text, name text NOT NULL, PRIMARY KEY (schema_name, lower_name))");
             }
         }

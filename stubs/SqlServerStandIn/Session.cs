@@ -497,9 +497,9 @@ namespace SqlServerStandIn
             System.Collections.ObjectModel.ReadOnlyCollection<Npgsql.Schema.NpgsqlDbColumn> schema = null;
             for (int i = 0; i < n; i++)
             {
-                // A name the query gives as an alias keeps the alias' own case.
+                // A name the query gives as an alias keeps the alias' own case ("?column?" is the translator's, for no name).
                 var name = reader.GetName(i);
-                columns[i] = new Column { Name = sql.IndexOf("as \"" + name + "\"", StringComparison.OrdinalIgnoreCase) >= 0 ? name : ColumnNames.Restore(name, _database), Kind = KindOf(reader.GetFieldType(i), reader.GetDataTypeName(i)) };
+                columns[i] = new Column { Name = name != "?column?" && sql.IndexOf("as \"" + name + "\"", StringComparison.OrdinalIgnoreCase) >= 0 ? name : ColumnNames.Restore(name, _database), Kind = KindOf(reader.GetFieldType(i), reader.GetDataTypeName(i)) };
                 if (columns[i].Kind == Kind.Decimal)
                 {
                     // numeric(p,s) keeps its precision and scale; plain numeric gets them from the values.

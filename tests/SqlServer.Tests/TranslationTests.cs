@@ -114,20 +114,22 @@ namespace SqlServer.Tests
             }
         }
 
-        // 003's `name = expr` select items name their columns.
+        // 003's `name = expr` select items name their columns; other expressions stay unnamed.
         [Fact]
         public void AliasEqualsExpressionNamesTheColumn()
         {
             using (var conn = Open())
             {
                 var burnId = EfInsertBurning(conn, 7, DateTime.Today, "");
-                using (var reader = Command(conn, "select inventqty = case when  burnerID<>'' then group_nr else 0 end, Kogus = group_nr * 2 from burning_new where burnID=@id", "@id", burnId).ExecuteReader())
+                using (var reader = Command(conn, "select inventqty = case when  burnerID<>'' then group_nr else 0 end, Kogus = group_nr * 2, group_nr + 1 from burning_new where burnID=@id", "@id", burnId).ExecuteReader())
                 {
                     Assert.True(reader.Read());
                     Assert.Equal("inventqty", reader.GetName(0));
                     Assert.Equal(0, reader.GetInt32(0));
                     Assert.Equal("Kogus", reader.GetName(1));
                     Assert.Equal(14, reader.GetInt32(1));
+                    // An expression without a name has none, as on SQL Server.
+                    Assert.Equal("", reader.GetName(2));
                 }
             }
         }
