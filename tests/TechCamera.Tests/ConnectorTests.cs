@@ -4,7 +4,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using TechCameraPLCServer;
 using TechCameraPLCServer.Properties;
 using Util;
@@ -84,6 +86,34 @@ namespace TechCamera.Tests
             Assert.Equal(new byte[] { 0xFF, 0xD8 }, ((byte[])m[7]).Take(2));
             Assert.Empty(Directory.GetFiles(Settings.Default.FTPFolder));
             Assert.Equal("0001", Plc(p => p.ExecuteCommand("820031000001", 16, true)));
+        }
+
+        [Fact]
+        public void ServicePollsFromStartToStop()
+        {
+            Settings.Default["PLCIterationInterval"] = 200;
+            StartGroup(4, 6);
+            var service = new CameraPLCService();
+            Func<string, object> call = name => typeof(CameraPLCService).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(service, name == "OnStart" ? new object[] { new string[0] } : null);
+            call("OnStart");
+            try
+            {
+                for (int i = 0; i < 50 && Count("SELECT COUNT(*) FROM [burning_new] WHERE [group_nr]=4 AND [first_candle_event]=@p") == 0; i++)
+                {
+                    Thread.Sleep(200);
+                }
+            }
+            finally
+            {
+                call("OnStop");
+            }
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM [burning_new] WHERE [group_nr]=4 AND [first_candle_event]=@p"));
+        }
+
+        private int Count(string sql)
+        {
+            return (int)Row(sql, start)[0];
         }
 
         private void StartGroup(int group, int candle)
