@@ -313,6 +313,16 @@ namespace PrivaRix
             // Settings are written to disk here, before any database connection is tested, so a
             // later connection failure still leaves these values saved; only the connection
             // strings are held back.
+            // An empty value is written as an empty element: Mono writes <value></value> with a
+            // line break inside, which reads back as a non-empty setting (e.g. the big label
+            // printer name).
+            foreach (SettingElement setting in section.Settings)
+            {
+                if (setting.Value.ValueXml.InnerText.Length == 0)
+                {
+                    ((System.Xml.XmlElement)setting.Value.ValueXml).IsEmpty = true;
+                }
+            }
             config.Save(ConfigurationSaveMode.Modified, true);
             ConfigurationManager.RefreshSection("PrivaRix.Properties.Settings");
 

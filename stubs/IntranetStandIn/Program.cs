@@ -7,16 +7,17 @@
 // - 7200 rows are kept per document, "submit=1" closes it; the answer is "OK" or an error text.
 // - SetPallette: "0" the first time a pallet is set (the caller then writes the bag count to the
 //   PLC), "2" when that pallet was already set.
-// - Print tasks answer "0;text;item-batch;name" and give each printed batch a ULL code (00 + 18
-//   digits) that "task=refactory" turns back into its item-batch code (unknown codes come back
-//   unchanged); ullinfo tells what is kept of a ULL code; hc_isbuffer answers "1" for items once
-//   used with task=buffer_using.
+// - Print tasks answer "0;text;item-batch;name" (a TT's item read from Axapta's prodtable) and
+//   give each printed batch a ULL code (00 + 18 digits) that "task=refactory" turns back into its
+//   item-batch code (unknown codes come back unchanged); ullinfo tells what is kept of a ULL
+//   code; hc_isbuffer answers "1" for items once used with task=buffer_using.
 // - Wick (action=wick): a scanned batch is kept as waiting (Alustamata); an operation makes it
 //   busy (Vabastamata), operation "OK" releases it (Vabastatud); "task=move" with a store moves it;
 //   "task=check" reports a batch, "task=stat" the batches of the employee (emplid), with grid=1
 //   as '#'-separated rows. Texts
 //   go out as the wick script sent them: UTF-8 bytes each sent as one character (003 decodes).
 using System.Net;
+using Npgsql;
 using System.Text;
 
 class IntranetStandIn
@@ -174,15 +175,27 @@ class IntranetStandIn
             Material(Get(q, "code2"), code);
             return "0;" + ("Materjal " + code + " lisatud: " + Get(q, "code2"));
         }
-        // A print: the item is the code's part before '-' (a TT code as it is), the batch its time.
+        // A print: the item is a TT code's production order item in Axapta, else the code's part
+        // before '-' (a TT code unknown to Axapta as it is); the batch its time.
         string tt = q.ContainsKey("tt") ? Get(q, "tt") : Get(q, "code2");
         if (tt != "")
             Material(tt, code);
-        string item = code.Split('-')[0];
+        string item = ProdItem(code) ?? code.Split('-')[0];
         string itemBatch = item + "-" + DateTime.Now.ToString("yyyyMMddHHmmss");
         string ull = "00" + (++ullSerial).ToString("D18");
         Ull[ull] = new[] { itemBatch, "Toode " + item, tt };
         return "0;" + ("Prinditud " + itemBatch + ", ULL " + ull) + ";" + itemBatch + ";" + ("Toode " + item);
+    }
+
+    // The item of a production order (TT) in Axapta's prodtable, as the intranet reads it, here from
+    // the PostgreSQL schema that the SQL Server stand-in keeps Axapta's database in; null if none.
+    static string ProdItem(string tt)
+    {
+        using var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres");
+        conn.Open();
+        using var comm = new NpgsqlCommand("select trim(itemid) from axdb_new2.prodtable where trim(prodid)=@tt", conn);
+        comm.Parameters.AddWithValue("tt", tt);
+        return comm.ExecuteScalar() as string;
     }
 
     static void Material(string tt, string code)

@@ -94,25 +94,26 @@ namespace PrivaRix.Tests
             Assert.True(ink, "no text at " + area);
         }
 
-        // The intranet stand-in makes the item-batch code of a TT scan from the TT code itself; the
-        // TT codes here are short enough for a CODE128 of it in the label's 200 pixels.
+        // The label of a TT scan carries the item of the TT's production order.
         [Fact]
         public void TtScanPrintsTheSmallLabel()
         {
             AppSettings.NORVANIXPrinterName = string.Empty;
+            Sql("AxaptaDbConnectionString", "DELETE FROM PRODTABLE WHERE PRODID=@p0", "TT960631");
+            Sql("AxaptaDbConnectionString", "INSERT INTO PRODTABLE (PRODID, ITEMID, NAME, HCSHIFTNUMS) VALUES (@p0, '960631', 'Küünal', 3)", "TT960631");
             UserControlWorkSheet sheet = new UserControlWorkSheet("960631");
             using (Form form = Host(sheet))
             {
                 int pages;
-                var answer = Scan(sheet, "TT631", out pages);
+                var answer = Scan(sheet, "TT960631", out pages);
 
                 Assert.Equal(1, pages);
                 Assert.Equal(Color.Black, answer.Item2);
                 string fullCode = Field<Label>(sheet, "lblFullCode").Text;
-                Assert.Matches("^TT631-[0-9]{14}$", fullCode);
+                Assert.Matches("^960631-[0-9]{14}$", fullCode);
                 Assert.StartsWith("Prinditud " + fullCode, answer.Item1);
-                Assert.Equal("TT631", Field<Label>(sheet, "lblMainCode").Text);
-                Assert.Equal("Toode TT631", Field<Label>(sheet, "lblItemName").Text);
+                Assert.Equal("960631", Field<Label>(sheet, "lblMainCode").Text);
+                Assert.Equal("Toode 960631", Field<Label>(sheet, "lblItemName").Text);
 
                 Bitmap page = PreviewPage(sheet);
                 AssertImageAt(page, new Rectangle(12, 80, 200, 40), new Barcode().Encode(TYPE.CODE128, fullCode, 200, 40));
