@@ -55,6 +55,18 @@ namespace BurningApp
             dataGridViewBurnings.DataSource = burnings;
         }
 
+        private void dataGridViewBurnings_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            dataGridViewBurnings.Columns["burnID"].HeaderText = "Põletus";
+            dataGridViewBurnings.Columns["group_nr"].HeaderText = "Grupp";
+            dataGridViewBurnings.Columns["first_candle_event"].HeaderText = "Süüdatud";
+            dataGridViewBurnings.Columns["c_count"].HeaderText = "Küünlaid";
+            dataGridViewBurnings.Columns["last_check"].HeaderText = "Viimane kontroll";
+            dataGridViewBurnings.Columns["check_time"].HeaderText = "Vahe (min)";
+            dataGridViewBurnings.Columns["firstint"].HeaderText = "1. kontroll (min)";
+            dataGridViewBurnings.Columns["smolder"].HeaderText = "Hõõgumine";
+        }
+
         private void buttonOpen_Click(object sender, EventArgs e)
         {
             if (dataGridViewBurnings.CurrentRow == null)
@@ -109,6 +121,7 @@ namespace BurningApp
             this.dataGridViewBurnings.Size = new System.Drawing.Size(760, 383);
             this.dataGridViewBurnings.TabIndex = 0;
             this.dataGridViewBurnings.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.buttonOpen_Click);
+            this.dataGridViewBurnings.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridViewBurnings_DataBindingComplete);
             // 
             // buttonOpen
             // 
