@@ -9,8 +9,9 @@
 //   PLC), "2" when that pallet was already set.
 // - Print tasks answer "0;text;item-batch;name" (a TT's item read from Axapta's prodtable) and
 //   give each printed batch a ULL code (00 + 18 digits) that "task=refactory" turns back into its
-//   item-batch code (unknown codes come back unchanged); ullinfo tells what is kept of a ULL
-//   code; hc_isbuffer answers "1" for items once used with task=buffer_using.
+//   item-batch code (unknown codes come back unchanged); "task=reprint" prints again only what
+//   was printed; ullinfo tells what is kept of a ULL code; hc_isbuffer answers "1" for items
+//   once used with task=buffer_using.
 // - Wick (action=wick): a scanned batch is kept as waiting (Alustamata); an operation makes it
 //   busy (Vabastamata), operation "OK" releases it (Vabastatud); "task=move" with a store moves it;
 //   "task=check" reports a batch, "task=stat" the batches of the employee (emplid), with grid=1
@@ -167,6 +168,10 @@ class IntranetStandIn
                 BufferItems.Add(code.Split('-')[0]);
                 Material(Get(q, "tt"), code);
                 return "0;" + ("Puhver " + code + " kasutatud: " + Get(q, "tt"));
+            case "reprint":
+                if (!Ull.Values.Any(u => u[0] == code))
+                    return "1;" + ("Partii " + code + " pole prinditud");
+                break;
         }
         if (string.IsNullOrEmpty(Get(q, "user_id")) || string.IsNullOrEmpty(code))
             return "1;" + "Töötaja või kood puudub";
