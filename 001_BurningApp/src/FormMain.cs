@@ -18,7 +18,6 @@ namespace BurningApp
         private DataTable burnings;
         private DataGridView dataGridViewBurnings;
         private Button buttonOpen;
-        private Button buttonRefresh;
         private IContainer components = null;
 
         public FormMain()
@@ -81,11 +80,6 @@ namespace BurningApp
             loadBurnings();
         }
 
-        private void buttonRefresh_Click(object sender, EventArgs e)
-        {
-            loadBurnings();
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -101,7 +95,6 @@ namespace BurningApp
         {
             this.dataGridViewBurnings = new System.Windows.Forms.DataGridView();
             this.buttonOpen = new System.Windows.Forms.Button();
-            this.buttonRefresh = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBurnings)).BeginInit();
             this.SuspendLayout();
             // 
@@ -135,24 +128,11 @@ namespace BurningApp
             this.buttonOpen.UseVisualStyleBackColor = true;
             this.buttonOpen.Click += new System.EventHandler(this.buttonOpen_Click);
             // 
-            // buttonRefresh
-            // 
-            this.buttonRefresh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.buttonRefresh.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.buttonRefresh.Location = new System.Drawing.Point(168, 401);
-            this.buttonRefresh.Name = "buttonRefresh";
-            this.buttonRefresh.Size = new System.Drawing.Size(110, 28);
-            this.buttonRefresh.TabIndex = 2;
-            this.buttonRefresh.Text = "Värskenda";
-            this.buttonRefresh.UseVisualStyleBackColor = true;
-            this.buttonRefresh.Click += new System.EventHandler(this.buttonRefresh_Click);
-            // 
             // FormMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 441);
-            this.Controls.Add(this.buttonRefresh);
             this.Controls.Add(this.buttonOpen);
             this.Controls.Add(this.dataGridViewBurnings);
             this.Name = "FormMain";
