@@ -19,8 +19,7 @@ namespace HC_BioEntry_Security
         }
 
         /// <summary>
-        /// The highest event id in BioStar's event log, or 0 when the log is empty. Each
-        /// registration writes this id plus one.
+        /// The highest event id in BioStar's event log, or 0 when the log is empty.
         /// </summary>
         static int GetLastReadedId()
         {
