@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
@@ -47,6 +48,21 @@ namespace BarcodeScanner.Tests
             {
                 c.Open();
                 using (SqlCeCommand cmd = new SqlCeCommand(sql, c))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>A row of Axapta (axdb_new2 on the SQL Server stand-in), read by 003's host.</summary>
+        static void Axapta(string sql, params object[] values)
+        {
+            using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1,1433;Initial Catalog=axdb_new2;User ID=sa;Password=sa"))
+            {
+                c.Open();
+                using (SqlCommand cmd = new SqlCommand(sql, c))
                 {
                     for (int i = 0; i < values.Length; i++)
                         cmd.Parameters.AddWithValue("@p" + i, values[i]);
@@ -170,7 +186,7 @@ namespace BarcodeScanner.Tests
             Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Klient: 2','1')", salesId);
             Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[qty_ordered],[qty_scanned]) VALUES (@p0,'I13K','',10,0)", salesId);
             DataService.CreateComplectDoc("KL" + Run);
-            DataRow kit = DataService.GetDocs("4", "[id] AS [Kood],[name] AS [Kirjeldus],[is_entered] AS [Sisestatud]", "[id]").Rows[0];
+            DataRow kit = DataService.GetDocs("4", "[id] AS [Kood],[name] AS [Kirjeldus],[is_entered] AS [Sisestatud]", "[id]").Rows.Cast<DataRow>().Single(r => r[1].ToString().StartsWith("Komplektialus KL" + Run));
             Form_2_6_Comp form = new Form_2_6_Comp(kit, "L13", salesId);
 
             form.textBoxCode.Text = "I13K-B1";
@@ -206,6 +222,82 @@ namespace BarcodeScanner.Tests
             // of this sheet, so the sheet can be submitted.
             Assert.DoesNotContain(DataService.GetDocRowsToSend("2").Rows.Cast<DataRow>(), r => r["docid"].ToString() == docId);
             Assert.Equal("OK", DataService.SendWorkDocDataRow(docId, "", "", "L13", null));
+        }
+        [Fact]
+        public void SyncAtStartBringsUsersStoresArticlesUllAndDocuments()
+        {
+            string key = Run.Substring(8);
+            Axapta("insert into EMPLTABLE (EMPLID, NAME, HCDOLPHINPASSWORD, HC_DELPHIN, DATAAREAID) values (@p0, 'Sünkija', @p1, 1, 'hc')", "E" + key, "S" + key);
+            Axapta("insert into INVENTLOCATION (INVENTLOCATIONID, NAME, DATAAREAID) values (@p0, 'Ladu', 'hc')", "L" + key);
+            Axapta("insert into INVENTTABLE (ITEMID, ITEMNAME, DEFAULTPALLETQTY) values (@p0, 'Küünal', 12)", "A" + key);
+            Axapta("insert into INVENTBATCH (INVENTBATCHID, ITEMID, HC_INVENTBATCHID) values ('B1', @p0, @p1)", "A" + key, "00" + key);
+            Axapta("insert into HC_SUM_DIM (ITEMID, INVENTLOCATIONID, INVENTBATCHID, AVAILPHYSICAL) values (@p0, @p1, 'B1', 5)", "A" + key, "L" + key);
+            Axapta("insert into INVENTJOURNALTABLE (JOURNALID, DESCRIPTION, JOURNALTYPE, POSTED) values (@p0, 'Inventuur', 4, 0)", "V" + key);
+
+            using (FormSynchronization form = new FormSynchronization())
+                form.ShowDialog();
+
+            Assert.True(DataService.Login("S" + key, false));
+            Assert.Equal("Sünkija", DataService.UserName);
+            Assert.True(DataService.IsStorePresent("L" + key));
+            Assert.Equal(12f, DataService.GetArticleDefaultPaletteQty("A" + key));
+            Assert.Equal(new[] { "A" + key, "B1" }, DataService.checkUllCode("00" + key));
+            Assert.Equal("Inventuur", Doc("5", "[id],[name]", "V" + key)["name"]);
+        }
+
+        [Fact]
+        public void StockLookupShowsTheServersStock()
+        {
+            string item = "Q" + Run.Substring(8);
+            Axapta("insert into INVENTTABLE (ITEMID, ITEMNAME) values (@p0, 'Küünal')", item);
+            Axapta("insert into INVENTDIM (INVENTDIMID, INVENTBATCHID, INVENTLOCATIONID) values (@p0, 'B1', 'L12')", "D" + item);
+            Axapta("insert into INVENTSUM (ITEMID, INVENTDIMID, AVAILPHYSICAL) values (@p0, @p1, 7.5)", item, "D" + item);
+            Form_1_1_Store form = new Form_1_1_Store();
+            form.textBoxStore.Text = "L12";
+            form.textBoxItem.Text = item;
+            Call(form, "buttonShow_Click", form, System.EventArgs.Empty);
+
+            DataRow row = Assert.Single(((DataTable)((DataGrid)form.Controls["dataGridStore"]).DataSource).Rows.Cast<DataRow>());
+            Assert.Equal(item, row["Kood"]);
+            Assert.Equal("7.50", row["Kogus"]);
+            Assert.Equal("Küünal", row["Nimetus"]);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void UllLookupShowsTheArticleAndBatch()
+        {
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13U','Küünal',6,'tk','U13U')");
+            Exec("INSERT INTO [ulltable] ([itemid],[inventlocationid],[inventbatchid],[hc_inventbatchid],[availphysical]) VALUES ('I13U','L13','20270105',@p0,6)", "00" + Run);
+            Form_1_2_ULL form = new Form_1_2_ULL();
+            form.textBoxCode.Text = "00" + Run;
+            Call(form, "buttonShow_Click", form, System.EventArgs.Empty);
+            Assert.Equal("I13U-20270105\nKüünal\nU13U\n00" + Run, form.labelResult.Text);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void BuyingDocumentIsFetchedAndARowStored()
+        {
+            LogIn(false);
+            string docId = "P" + Run.Substring(8);
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I13B','Küünal',8,'tk','U13B')");
+            Axapta("insert into INVENTDIM (INVENTDIMID, INVENTLOCATIONID) values (@p0, 'L13')", "D" + docId);
+            Axapta("insert into PURCHTABLE (PURCHID, PURCHNAME, ORDERACCOUNT, DELIVERYDATE) values (@p0, 'Vahatarne', 'A1', @p1)", docId, new DateTime(2027, 1, 5));
+            Axapta("insert into PURCHLINE (PURCHID, ITEMID, INVENTDIMID, QTYORDERED) values (@p0, 'I13B', @p1, 8)", docId, "D" + docId);
+            Form_2_5_Buying form = new Form_2_5_Buying("L13");
+
+            form.textBoxCode.Text = docId;
+            Assert.Empty(Dismissing(() => Call(form, "CodeEntered")));
+            form.textBoxCode.Text = "I13B-B1";
+            Call(form, "CodeEntered");
+            Assert.Equal("8", form.textBoxAmount.Text);
+            form.textBoxAmount.Text = "5";
+            Assert.Empty(Dismissing(() => Call(form, "AmountEntered")));
+            form.Dispose();
+            Assert.Equal("Vahatarne", Doc("6", "[id],[name]", docId)["name"]);
+            // The ordered row (store L13, no batch) and the scanned one add up to one store line.
+            Assert.Equal(5.0, Convert.ToDouble(Assert.Single(DataService.GetBuyingDocRows(docId).Rows.Cast<DataRow>())["Kogus"]));
         }
     }
 }
