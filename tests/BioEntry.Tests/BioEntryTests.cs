@@ -59,11 +59,11 @@ namespace BioEntry.Tests
         }
 
         [Fact]
-        public void FormRegistersPersonBySUserIdAndCloses()
+        public void FormIgnoresEmptyCodeThenRegistersPersonBySUserIdAndCloses()
         {
             var form = new FormCarInfo(Reader, LastReadedId());
             form.Show();
-            form.Controls.OfType<TextBox>().First().Text = " 990101 ";
+            var register = form.GetType().GetMethod("buttonRegister_Click", BindingFlags.Instance | BindingFlags.NonPublic);
             string message = null;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -79,7 +79,13 @@ namespace BioEntry.Tests
             };
             timer.Start();
 
-            form.GetType().GetMethod("buttonRegister_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.Controls.OfType<TextBox>().First().Text = "  ";
+            register.Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Null(message);
+            Assert.False(form.IsDisposed);
+
+            form.Controls.OfType<TextBox>().First().Text = " 990101 ";
+            register.Invoke(form, new object[] { null, EventArgs.Empty });
             timer.Stop();
 
             Assert.Equal("Registreeritud Mari Maasikas", message);

@@ -58,7 +58,8 @@ namespace PrivaRix.Tests
         }
 
         /// <summary>
-        /// Runs the action and reads and closes every FormInfoMessage it opens: text and colour.
+        /// Runs the action and reads and closes every FormInfoMessage it opens: text and colour
+        /// (a message box: its text, no colour).
         /// </summary>
         public static List<Tuple<string, Color>> Answers(Action action)
         {
@@ -72,6 +73,11 @@ namespace PrivaRix.Tests
                     {
                         Label label = Field<Label>(f, "labelMessage");
                         answers.Add(Tuple.Create(label.Text, label.ForeColor));
+                        f.Close();
+                    }
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        answers.Add(Tuple.Create(Field<string>(f, "msgbox_text"), Color.Empty));
                         f.Close();
                     }
                 };

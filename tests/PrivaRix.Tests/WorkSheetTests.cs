@@ -80,6 +80,36 @@ namespace PrivaRix.Tests
         }
 
         [Fact]
+        public void StockGridShowsTheStoreAndRefreshesOnItsTimer()
+        {
+            AppSettings.StoreId = "PRX-S641";
+            foreach (string table in new[] { "INVENTSUM", "INVENTTABLE", "INVENTTABLEMODULE" })
+            {
+                Sql("AxaptaDbConnectionString", "DELETE FROM " + table + " WHERE ITEMID=@p0", "960641");
+            }
+            Sql("AxaptaDbConnectionString", "DELETE FROM INVENTDIM WHERE INVENTDIMID=@p0", "PRX-D641");
+            Sql("AxaptaDbConnectionString", "INSERT INTO INVENTTABLE (ITEMID, ITEMNAME) VALUES (@p0, 'Tahvelküünal')", "960641");
+            Sql("AxaptaDbConnectionString", "INSERT INTO INVENTTABLEMODULE (ITEMID, MODULETYPE, UNITID) VALUES (@p0, 1, 'tk')", "960641");
+            Sql("AxaptaDbConnectionString", "INSERT INTO INVENTDIM (INVENTDIMID, INVENTLOCATIONID) VALUES (@p0, 'PRX-S641')", "PRX-D641");
+            Sql("AxaptaDbConnectionString", "INSERT INTO INVENTSUM (ITEMID, INVENTDIMID, AVAILPHYSICAL) VALUES (@p0, 'PRX-D641', 12.5)", "960641");
+            UserControlWorkSheet sheet = new UserControlWorkSheet("960641");
+            using (Form form = Host(sheet))
+            {
+                sheet.ShowMe();
+                DataGridViewCellCollection cells = Field<DataGridView>(sheet, "dgwStoreState").Rows[0].Cells;
+                Assert.Equal(new object[] { "960641", "12.50", "Tahvelküünal", "tk" }, new[] { cells[0].Value, cells[1].Value, cells[2].Value, cells[3].Value });
+
+                Sql("AxaptaDbConnectionString", "INSERT INTO INVENTSUM (ITEMID, INVENTDIMID, AVAILPHYSICAL) VALUES (@p0, 'PRX-D641', 7.25)", "960641");
+                Timer timer = Field<Timer>(sheet, "_tRefreshData");
+                Assert.True(timer.Enabled);
+                Assert.Equal(AppSettings.StoreStateRefreshTimeout * 1000, timer.Interval);
+                Call(sheet, "tRefreshData_Tick", timer, EventArgs.Empty);
+
+                Assert.Equal("19.75", Field<DataGridView>(sheet, "dgwStoreState").Rows[0].Cells[1].Value);
+            }
+        }
+
+        [Fact]
         public void BigLabelPageCarriesItsBarcodesAndTexts()
         {
             AppSettings.NORVANIXPrinterName = "NORVANIX_Label";
