@@ -6,7 +6,7 @@ export LANG=et_EE.UTF-8 MONO_IOMAP=all
 bash stubs/start-standins.sh
 log=$(mktemp)
 status=0
-xvfb-run -a dotnet test Suite.sln "$@" 2>&1 | tee "$log" || status=$?
+xvfb-run -a dotnet test Suite.sln --no-build "$@" 2>&1 | tee "$log" || status=$?
 # One closing line for all test projects.
 grep -oE 'Failed: +[0-9]+, Passed: +[0-9]+' "$log" | awk '{f += $2; p += $4} END {print p " passed, " f " failed"}'
 rm -f "$log"

@@ -2,7 +2,7 @@
 # Starts (once) the services that stand in for the hosts these machines lack; see README.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build Suite.sln -v q -nologo >/dev/null
+dotnet build Suite.sln -v q -nologo
 
 # PLC stand-in (stubs/PlcStandIn): FINS on UDP 9600 and the Unitronics peer on TCP 20256, any 127.0.0.x.
 if ! (exec 3<>/dev/tcp/127.0.0.1/20256) 2>/dev/null; then
