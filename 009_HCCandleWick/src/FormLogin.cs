@@ -11,5 +11,13 @@ namespace HC_CandleWick
         {
             InitializeComponent();
         }
+
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            // Each showing starts with an empty password box.
+            if (Visible)
+                textBoxPassword.Text = string.Empty;
+            base.OnVisibleChanged(e);
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace HC_CandleWick
                 // The grid applies this style only while its MappingName equals the bound table's
                 // TableName; otherwise it falls back to default columns.
                 dataGridTableStyle1.MappingName = dt.TableName;
+                dataGridTableStyle1.GridColumnStyles.Clear();
 
                 // create columns
                 foreach (DataColumn dc in dt.Columns)

@@ -429,9 +429,9 @@ namespace TechCameraPLCServer
                     var candleId = reader.GetInt32(reader.GetOrdinal("candleID"));
                     var candleNr = reader.GetInt32(reader.GetOrdinal("candle_nr"));
 
-                    // Row candle_nr 10 is read from controller slot 0 of the group. For example,
-                    // group 2 candle 3 gives 13, and group 2 candle 10 gives 10.
-                    int number = (groupNr - 1) * 10 + (candleNr == 10 ? 0 : candleNr);
+                    // Candle c of group g is controller number (g - 1) * 10 + c. For example,
+                    // group 2 candle 3 gives 13, and group 2 candle 10 gives 20.
+                    int number = (groupNr - 1) * 10 + candleNr;
 
                     // This sends a request while the reader is still open. The reader holds the
                     // connection, not the socket.
@@ -455,9 +455,9 @@ namespace TechCameraPLCServer
                 }
             }
 
-            // Resets the ten slots of the group. For example, group 2 resets indexes 10 through
-            // 19.
-            for (int i = (groupNr - 1) * 10; i < groupNr * 10; i++)
+            // Resets the ten slots of the group. For example, group 2 resets indexes 11 through
+            // 20.
+            for (int i = (groupNr - 1) * 10 + 1; i <= groupNr * 10; i++)
             {
                 _candleStateByNumber[i] = CandleState.None;
             }

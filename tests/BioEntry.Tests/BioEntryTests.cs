@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using HC_BioEntry_Security;
 using HC_DbUtilityLibrary;
@@ -50,6 +51,7 @@ namespace BioEntry.Tests
             Scalar(Biostar, "delete from TB_USER_CUSTOMINFO where nUserIdn in (990101,990102)");
             Scalar(Biostar, "delete from TB_USER where nUserIdn in (990101,990102)");
             Scalar(Security, "delete from SecurityEntry where ReaderId like 'T99%'");
+            Scalar(Security, "delete from Settings where ReaderId=@p0", Reader);
         }
 
         static int LastReadedId()
@@ -127,6 +129,18 @@ namespace BioEntry.Tests
             Assert.Equal(new[] { 7, 8, 9 }, all.Select(p => p.Date.Hour));
             Assert.Equal(new[] { 9001, 9001, 9002 }, all.Select(p => p.Id));
             Assert.Equal(new[] { 7 }, filtered.Select(p => p.Date.Hour));
+        }
+
+        [Fact]
+        public async Task ReaderCheckingEveryScanDrawsScanOne()
+        {
+            Scalar(Security, "insert into Settings (ReaderId,ScanAmountWithinCheck,CurrentScanNumber,CalculatedScanNumberToCheck) values (@p0,1,1,1)", Reader);
+            DbLayer.Init("HC_BioEntry_Security.Properties.Settings");
+
+            var load = Task.Run(() => DbLayer.LoadSettings(Reader));
+            Assert.Same(load, await Task.WhenAny(load, Task.Delay(20000)));
+            Assert.Equal(1, Scalar(Security, "select CalculatedScanNumberToCheck from Settings where ReaderId=@p0", Reader));
+            Assert.Equal(0, Scalar(Security, "select CurrentScanNumber from Settings where ReaderId=@p0", Reader));
         }
     }
 }

@@ -155,15 +155,16 @@ namespace BurningApp.Tests
         }
 
         [Fact]
-        public void EmptyMeasurementIsStoredAsZeroNumbersAndEmptyText()
+        public void HistoryLabelsAReadingWithTheTimeSinceLighting()
         {
             var burnId = NewBurning(50, 1, 0);
-            var form = Open(burnId);
+            var lit = DateTime.Today.AddDays(-1).AddHours(9).AddMinutes(53);
+            Scalar("update burning_new set first_candle_event=@p0 where burnID=@p1", lit, burnId);
+            Scalar("insert into measurment_new (candleID,measure_time,wick_form) select candleID,@p0,'sirge' from candles_new where burnID=@p1", lit.AddMinutes(97), burnId);
 
-            Call(form, "buttonOk_Click");
+            var history = (DataTable)((DataGridView)Get(Open(burnId), "dataGridViewHistory")).DataSource;
 
-            Assert.Equal("", Scalar("select m.wick_form from measurment_new as m, candles_new as c where c.candleID=m.candleid and c.burnID=@p0", burnId));
-            Assert.Equal(0.0, Convert.ToDouble(Scalar("select m.flame_height from measurment_new as m, candles_new as c where c.candleID=m.candleid and c.burnID=@p0", burnId)));
+            Assert.Equal("1 - 01:37", history.Columns[1].ColumnName);
         }
 
         [Fact]

@@ -26,24 +26,40 @@ namespace CandleWick.Tests
             typeof(FormMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
         }
 
-        /// <summary>FormMain, logged in with a new employee's password.</summary>
+        /// <summary>
+        /// FormMain, logged in with a new employee's password, typed after a wrong one; a third
+        /// showing of the login dialog is cancelled.
+        /// </summary>
         private FormMain LoggedIn()
         {
             string password = InsertEmployee();
+            string[] typed = { "xx" + run, password };
+            int shown = 0;
+            bool answered = false;
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += (s, e) =>
             {
-                FormLogin login = Application.OpenForms.OfType<FormLogin>().FirstOrDefault();
-                if (login != null)
+                FormLogin login = Application.OpenForms.OfType<FormLogin>().FirstOrDefault(f => f.Visible);
+                if (login == null)
+                    answered = false;
+                else if (!answered)
                 {
-                    timer.Stop();
-                    login.textBoxPassword.Text = password;
-                    login.DialogResult = DialogResult.OK;
+                    answered = true;
+                    if (shown < typed.Length)
+                        login.textBoxPassword.Text += typed[shown];
+                    login.DialogResult = shown++ < typed.Length ? DialogResult.OK : DialogResult.Cancel;
                 }
             };
             timer.Start();
-            return new FormMain();
+            try
+            {
+                return new FormMain();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
         }
 
         [Fact]
@@ -63,17 +79,50 @@ namespace CandleWick.Tests
         }
 
         [Fact]
-        public void CheckTabShowsTheBatchStatusAndItsLog()
+        public void CheckTabShowsTheStatusAndLogOfEachBatchLookedUp()
         {
             using (FormMain form = LoggedIn())
             {
+                DataService.TestingQuery("KA" + run);
                 DataService.TestingQuery("KB" + run);
+                DataService.TestingQueryOperation("KB" + run, "T1");
                 Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                DataGrid grid = Field<DataGrid>(Field<UserControlDataGrid>(form, "userControlDataGridCheckLogs"), "dataGridCheck");
+                Field<TextBox>(form, "textBoxCheckCode").Text = "KA" + run;
+                Call(form, "textBoxCheckCode_KeyDown", form, new KeyEventArgs(Keys.Enter));
+                Assert.Equal("Partii KA" + run + ": Alustamata, töötaja C" + run, Field<Label>(form, "labelCheckStatus").Text);
+                Assert.Equal("Skaneeritud", Assert.Single(((DataTable)grid.DataSource).Rows.Cast<DataRow>())["Toiming"]);
                 Field<TextBox>(form, "textBoxCheckCode").Text = "KB" + run;
                 Call(form, "textBoxCheckCode_KeyDown", form, new KeyEventArgs(Keys.Enter));
-                Assert.Equal("Partii KB" + run + ": Alustamata, töötaja C" + run, Field<Label>(form, "labelCheckStatus").Text);
-                DataTable log = (DataTable)Field<DataGrid>(Field<UserControlDataGrid>(form, "userControlDataGridCheckLogs"), "dataGridCheck").DataSource;
-                Assert.Equal("Skaneeritud", Assert.Single(log.Rows.Cast<DataRow>())["Toiming"]);
+                Assert.StartsWith("Partii KB" + run + ": ", Field<Label>(form, "labelCheckStatus").Text);
+                Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void StatusTabCountsTheBatchesEachTimeItOpens()
+        {
+            using (FormMain form = LoggedIn())
+            {
+                DataService.TestingQuery("SA" + run);
+                DataService.TestingQuery("SB" + run);
+                DataService.TestingQueryOperation("SB" + run, "T1");
+                TabControl tabs = Field<TabControl>(form, "tabControl1");
+                DataGrid grid = Field<DataGrid>(Field<UserControlDataGrid>(form, "userControlDataGridStatus"), "dataGridCheck");
+                for (int opening = 0; opening < 2; opening++)
+                {
+                    // The form is not shown, so the tab control raises no SelectedIndexChanged.
+                    foreach (int tab in new[] { 0, 3 })
+                    {
+                        tabs.SelectedIndex = tab;
+                        Call(form, "tabControl1_SelectedIndexChanged", tabs, System.EventArgs.Empty);
+                    }
+                    Assert.Equal("Vabastamata: 1", Field<Label>(form, "labelStatusBusy").Text);
+                    Assert.Equal("Vabastatud: 0", Field<Label>(form, "labelStatusFree").Text);
+                    Assert.Equal("Alustamata: 1", Field<Label>(form, "labelStatusWaiting").Text);
+                    Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+                    Assert.Equal("Töötaja", ((DataTable)grid.DataSource).Columns[3].ColumnName);
+                }
             }
         }
 

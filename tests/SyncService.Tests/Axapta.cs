@@ -23,20 +23,8 @@ namespace SyncService.Tests
             return new ChannelFactory<ISyncService>(binding, new EndpointAddress(ADDRESS)).CreateChannel();
         }
 
-        /// <summary>Runs one statement; values go in as @p0, @p1, ...</summary>
-        public static void Exec(string sql, params object[] values)
-        {
-            using (SqlConnection con = new SqlConnection(CONNECTION))
-            using (SqlCommand cmd = new SqlCommand(sql, con))
-            {
-                con.Open();
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        public static object Scalar(string sql, params object[] values)
+        /// <summary>Runs one statement and gives its first value; values go in as @p0, @p1, ...</summary>
+        public static object Exec(string sql, params object[] values)
         {
             using (SqlConnection con = new SqlConnection(CONNECTION))
             using (SqlCommand cmd = new SqlCommand(sql, con))

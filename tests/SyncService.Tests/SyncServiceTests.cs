@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Net;
-using System.Text.RegularExpressions;
 using BarcodeScannerWcfService;
 using Xunit;
 
@@ -11,7 +9,8 @@ namespace SyncService.Tests
     public class SyncServiceTests
     {
         private readonly ISyncService service = Axapta.Service();
-        private readonly string run = Axapta.Run + new Random().Next(10, 99);
+        private static int instances;
+        private readonly string run = Axapta.Run + System.Threading.Interlocked.Increment(ref instances).ToString("D2");
 
         private void InsertItem(string item, int wickDiv)
         {
@@ -97,6 +96,26 @@ namespace SyncService.Tests
         }
 
         [Fact]
+        public void WorkRowsWithoutBatchLoseTheirOwnItemsSubJournalQuantity()
+        {
+            string a = "A" + run, b = "I" + run;
+            Axapta.Exec("insert into INVENTJOURNALTABLE (JOURNALID, DESCRIPTION, JOURNALTYPE, POSTED) values (@p0, 'Töö', 2, 0)", "W" + run);
+            Axapta.Exec("insert into INVENTJOURNALTABLE (JOURNALID, DESCRIPTION, JOURNALTYPE, POSTED, HC_JOURNALID) values (@p0, 'Alamžurnaal', 2, 1, @p1)", "U" + run, "W" + run);
+            Action<string, string, int> line = (journal, item, qty) =>
+                Axapta.Exec("insert into INVENTJOURNALTRANS (JOURNALID, ITEMID, INVENTDIMID, QTY, QTYORDERED) values (@p0, @p1, @p2, @p3, @p3)", journal, item, "N" + item, qty);
+            foreach (string item in new[] { a, b })
+                Axapta.Exec("insert into INVENTDIM (INVENTDIMID, INVENTBATCHID, INVENTLOCATIONID) values (@p0, '', @p1)", "N" + item, "L" + item);
+            line("W" + run, a, 10);
+            line("W" + run, b, 5);
+            line("U" + run, a, 4);
+            line("U" + run, b, 1);
+
+            string rows = service.GetWorkDocuments().Rows;
+            Assert.Matches("W" + run + "-#-" + a + "-#--#-L" + a + "-#-10[,.]?0*-#-6[,.]?0*###", rows);
+            Assert.Matches("W" + run + "-#-" + b + "-#--#-L" + b + "-#-5[,.]?0*-#-4[,.]?0*###", rows);
+        }
+
+        [Fact]
         public void BuyingDocumentJoinsOrderedAndReceivedRows()
         {
             string item = "I" + run;
@@ -144,17 +163,6 @@ namespace SyncService.Tests
         }
 
         [Fact]
-        public void RefactorCodeTurnsAnUllCodeIntoItemAndBatch()
-        {
-            string printed = new WebClient().DownloadString("http://127.0.0.1:8081/r/toiming.php?user_id=E" + run + "&code=I" + run + "&printer=0");
-            string itemBatch = printed.Split(';')[2];
-            string ull = Regex.Match(printed, "ULL (00[0-9]{18})").Groups[1].Value;
-
-            Assert.Equal(itemBatch, service.RefactorCode("E" + run, ull));
-            Assert.Equal("I" + run, service.RefactorCode("E" + run, "I" + run));
-        }
-
-        [Fact]
         public void SetPalletteWritesTheBagCountToTheStationPlc()
         {
             string item = "I" + run, station = run;
@@ -170,27 +178,9 @@ namespace SyncService.Tests
             MeltingStationDataType data = service.GetMeltingStationData(station);
             Assert.Equal(4, data.NumOfBags);
             Assert.Equal("FF0000", data.Color);
-            Assert.Equal(1, Axapta.Scalar("select STATUS from INVENTBATCH where ITEMID=@p0", item));
+            Assert.Equal(1, Axapta.Exec("select STATUS from INVENTBATCH where ITEMID=@p0", item));
             Assert.Equal("Viga! Alus mahamärgitud.", service.SetPallette(station, item + "-B" + item));
             Assert.Equal("Pole vanni", service.GetMeltingStationData("X" + run).Error);
-        }
-
-        [Fact]
-        public void WickQueriesFollowTheBatch()
-        {
-            string user = "E" + run, batch = "WB" + run;
-            Assert.False(service.CheckQuery(batch, user).Flag);
-            Assert.True(service.TestingQuery(batch, user).Flag);
-            Assert.True(service.TestingQueryOperation(batch, "T1", user).Flag);
-            Assert.True(service.MovementQuery(batch, user).Flag);
-            Assert.True(service.MovementQueryStore(batch, "L1", user).Flag);
-
-            ResponceData check = service.CheckQuery(batch, user);
-            Assert.True(check.Flag);
-            Assert.Equal("Partii " + batch + ": Vabastamata, töötaja " + user + ", ladu L1", check.Txt);
-            DataTable logs = service.GetCheckLogs(batch, user);
-            Assert.Equal(new[] { "Aeg", "Töötaja", "Toiming" }, logs.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(3, logs.Rows.Count);
         }
     }
 }

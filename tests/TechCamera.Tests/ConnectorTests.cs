@@ -43,6 +43,21 @@ namespace TechCamera.Tests
         }
 
         [Fact]
+        public void GroupStopReadsItsOwnCandleTen()
+        {
+            StartGroup(5, 10);
+            PLCConnector.StartProcessing();
+            object burnId = Row("SELECT [burnID] FROM [burning_new] WHERE [group_nr]=5 AND [first_candle_event]=@p", start)[0];
+
+            Write("B1", 5, 0);   // group 5 stops with candle 10 still burning
+            Write("82", 111 + 49 * 10, 987);   // its candle 10's timer
+            Write("82", 111 + 39 * 10, 555);   // group 4's candle 10's timer
+            PLCConnector.StartProcessing();
+
+            Assert.Equal(987, Row("SELECT [burn_time] FROM [candles_new] WHERE [burnID]=@p AND [candle_nr]=10", burnId)[0]);
+        }
+
+        [Fact]
         public void CandleLightsThenGoesOut()
         {
             StartGroup(2, 4);

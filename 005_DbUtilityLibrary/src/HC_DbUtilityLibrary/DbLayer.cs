@@ -96,15 +96,11 @@ namespace HC_DbUtilityLibrary
               // Setting both to zero makes the loop below run at least once.
               settingSource.CurrentScanNumber = calculatedScanNumberToCheck = newScanNumber = 0;
 
-              // The loop repeats until the draw is above zero, so the result is in
-              // 1..scanAmountWithinCheck-1. For example, with 10 it is 1 to 9. If
-              // scanAmountWithinCheck is 1, Next(1) always returns 0 and the loop never ends.
+              // The draw is in 1..scanAmountWithinCheck. For example, with 10 it is 1 to 10.
               while (calculatedScanNumberToCheck <= newScanNumber)
               {
-                // A new Random made in a tight loop can repeat the same seed, so one draw of zero
-                // may repeat for many passes.
                 Random r = new Random();
-                calculatedScanNumberToCheck = r.Next(scanAmountWithinCheck);                
+                calculatedScanNumberToCheck = r.Next(scanAmountWithinCheck) + 1;                
               }
 
               settingSource.CalculatedScanNumberToCheck = calculatedScanNumberToCheck;

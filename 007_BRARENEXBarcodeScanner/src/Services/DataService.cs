@@ -243,10 +243,7 @@ namespace BRARENEX.BarcodeScanner.Services
                     command.Parameters.Clear();
                     command.ExecuteNonQuery();
 
-                    // This adds is_auto to [doc], while CreateDB puts is_auto on [row]. Upgraded
-                    // databases therefore have no [row].[is_auto], which
-                    // TrySyncWorkDocumentRowOnline and AddWorkAndMovementDocumentRow both use.
-                    command.CommandText = "ALTER TABLE [doc] ADD COLUMN [is_auto] [bit] DEFAULT 0;";
+                    command.CommandText = "ALTER TABLE [row] ADD COLUMN [is_auto] [bit] DEFAULT 0;";
                     command.Parameters.Clear();
                     command.ExecuteNonQuery();
 
@@ -258,11 +255,8 @@ namespace BRARENEX.BarcodeScanner.Services
                     command.Parameters.Clear();
                     command.ExecuteNonQuery();
 
-                    // This ulltable makes itemid the primary key, unlike CreateDB, so on upgraded
-                    // databases a second batch of the same item fails to insert in SyncULL and is
-                    // only logged.
                     command.CommandText = "CREATE TABLE [ulltable]" +
-                        "([itemid] [nvarchar](255) NOT NULL PRIMARY KEY," +
+                        "([itemid] [nvarchar](255)," +
                         "[inventlocationid] [nvarchar](255)," +
                         "[inventbatchid] [nvarchar](255)," +
                         "[hc_inventbatchid] [nvarchar](255)," +
