@@ -113,7 +113,6 @@ namespace BurningApp
             this.dataGridViewBurnings.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewBurnings.Size = new System.Drawing.Size(760, 383);
             this.dataGridViewBurnings.TabIndex = 0;
-            this.dataGridViewBurnings.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.buttonOpen_Click);
             this.dataGridViewBurnings.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridViewBurnings_DataBindingComplete);
             // 
             // buttonOpen

@@ -8,7 +8,7 @@ namespace PrivaRix
 {
     public class UserControlBigPrintLabel : UserControl
     {
-        private Panel panelToPrintNew;
+        public Panel panelToPrintNew;
         public Label labelDateTime;
         public Label labelCode;
         public Label labelBarcodeTop;

@@ -242,6 +242,7 @@ namespace PrivaRix
                                     label2.Text = "TT kood:";
                                     labelScannedTTCode.Text = "Materjaali kood: {0}";
                                     labelScannedTTCode.Text = string.Format(labelScannedTTCode.Text, scannedCode);
+                                    labelScannedTTCode.Visible = true;
                                     clearInput();
 
                                     return;
@@ -255,6 +256,7 @@ namespace PrivaRix
                                 label2.Text = "TT kood:";
                                 labelScannedTTCode.Text = "Materjaali kood: {0}";
                                 labelScannedTTCode.Text = string.Format(labelScannedTTCode.Text, scannedCode);
+                                labelScannedTTCode.Visible = true;
                                 clearInput();
                                 return;
                             }
@@ -382,9 +384,9 @@ namespace PrivaRix
                     }
                 }
             }
-            // The dialog is built from the raw response parts, while the local status only decides
-            // whether the stock table is refreshed afterwards.
-            ShowInfoMessage(responce);
+            // The dialog shows the local status and text, so an answer that could not be printed
+            // shows in red.
+            ShowInfoMessage(responceParts.Length > 1 ? status + ";" + text : responce);
             if (status.Equals("0"))
             {
                 RefreshData();
@@ -449,16 +451,19 @@ namespace PrivaRix
                 Bitmap bitmap = new Bitmap(panelToPrint.Width, panelToPrint.Height);
                 try
                 {
+                    Graphics graphics = Graphics.FromImage(bitmap);
                     StringFormat sf = new StringFormat();
                     sf.LineAlignment = StringAlignment.Center;
                     sf.Alignment = StringAlignment.Center;
-                    // Positions follow the small label panel layout, in page units of the print
-                    // graphics, with the same text taken from the labels set in PrintData.
-                    e.Graphics.DrawString(lblMainCode.Text, new Font(FontFamily.GenericSansSerif, 18, FontStyle.Bold), Brushes.Black, new Rectangle(20, 9, 100, 30));
-                    e.Graphics.DrawString(lblDate.Text, new Font(FontFamily.GenericSansSerif, 8), Brushes.Black, new Rectangle(150, 14, 89, 13));
-                    e.Graphics.DrawString(lblItemName.Text, new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold), Brushes.Black, new Rectangle(20, 40, 190, 40), sf);
-                    e.Graphics.DrawImage(panelBarcode.BackgroundImage, new Rectangle(12, 80, 200, 40));
-                    e.Graphics.DrawString(lblFullCode.Text, new Font(FontFamily.GenericSansSerif, 8), Brushes.Black, new Rectangle(20, 130, 190, 15), sf);
+                    // Positions follow the small label panel layout, in pixels of the label's bitmap
+                    // (one page unit each on the page), with the text of the labels set in PrintData.
+                    graphics.DrawString(lblMainCode.Text, new Font(FontFamily.GenericSansSerif, 18, FontStyle.Bold), Brushes.Black, new Rectangle(20, 9, 100, 30));
+                    graphics.DrawString(lblDate.Text, new Font(FontFamily.GenericSansSerif, 8), Brushes.Black, new Rectangle(150, 14, 89, 13));
+                    graphics.DrawString(lblItemName.Text, new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold), Brushes.Black, new Rectangle(20, 40, 190, 40), sf);
+                    graphics.DrawImage(panelBarcode.BackgroundImage, new Rectangle(12, 80, 200, 40));
+                    graphics.DrawString(lblFullCode.Text, new Font(FontFamily.GenericSansSerif, 8), Brushes.Black, new Rectangle(20, 130, 190, 15), sf);
+                    graphics.Dispose();
+                    e.Graphics.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
                 }
                 finally
                 {
@@ -467,9 +472,12 @@ namespace PrivaRix
             }
             else
             {
-                Bitmap bitmap = new Bitmap(userControlBigPrintLabel.Width, userControlBigPrintLabel.Height);
+                // The label's parts lie on its panel, which grows with the screen font's scaling;
+                // the panel's picture is drawn at the label's own size.
+                Bitmap bitmap = new Bitmap(userControlBigPrintLabel.panelToPrintNew.Width, userControlBigPrintLabel.panelToPrintNew.Height);
                 try
                 {
+                    Graphics graphics = Graphics.FromImage(bitmap);
                     StringFormat center_sf = new StringFormat();
                     center_sf.LineAlignment = StringAlignment.Center;
                     center_sf.Alignment = StringAlignment.Center;
@@ -479,92 +487,94 @@ namespace PrivaRix
 
                     {
                         Panel panel = userControlBigPrintLabel.panelBarcodeTop;
-                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
+                        graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelBarcodeTop;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
                     {
                         Label label = userControlBigPrintLabel.labelCode;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
                     {
                         Label label = userControlBigPrintLabel.labelDateTime;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
                     {
                         Label label = userControlBigPrintLabel.labelArtNoLabel;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelArtNo;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelSupplierLabel;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelSupplier;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
                     {
                         Label label = userControlBigPrintLabel.labelDateStampLabel;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelDateStamp;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
                     {
                         Label label = userControlBigPrintLabel.labelQuantityLabel;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelQuantity;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), right_sf);
                     }
                     {
                         Label label = userControlBigPrintLabel.labelWeightLabel;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelWeight;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height));
                     }
 
                     {
                         Panel panel = userControlBigPrintLabel.panelBarcodeCenterRight;
-                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
+                        graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
 
                     {
                         Panel panel = userControlBigPrintLabel.panelBarcodeCenterLeft;
-                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
+                        graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelBarcodeCenterLeft;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
 
                     {
                         Panel panel = userControlBigPrintLabel.panelBarcodeCenter;
-                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
+                        graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelBarcodeCenter;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
 
                     {
                         Panel panel = userControlBigPrintLabel.panelBarcodeBottom;
-                        e.Graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
+                        graphics.DrawImage(panel.BackgroundImage, new Rectangle(panel.Location.X, panel.Location.Y, panel.Width, panel.Height));
                     }
                     {
                         Label label = userControlBigPrintLabel.labelBarcodeBottom;
-                        e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
+                        graphics.DrawString(label.Text, label.Font, Brushes.Black, new Rectangle(label.Location.X, label.Location.Y, label.Width, label.Height), center_sf);
                     }
+                    graphics.Dispose();
+                    e.Graphics.DrawImage(bitmap, 0, 0, userControlBigPrintLabel.Width, userControlBigPrintLabel.Height);
                 }
                 finally
                 {

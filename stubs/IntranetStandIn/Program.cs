@@ -1,17 +1,19 @@
 // Stand-in for the intranet PHP scripts that the suite calls over HTTP and that cannot be had:
 // Axapta's index.php (003's "toiming=7200..." document rows and SetPallette), r/toiming.php
-// (code refactoring, 006's print tasks, ullinfo, buffer checks and the wick tasks of 003/009),
-// r/regnew.php and r/vajadused.php (006). A plain HTTP server on 127.0.0.1:8081 (an argument may
-// change the prefix) that logs each request and answers in the formats the callers parse, from
-// what it was sent and keeps in memory:
-// - 7200 rows are kept per document, "submit=1" closes it; the answer is "OK" or an error text.
+// (code refactoring, 006's print tasks, buffer checks and the wick tasks of 003/009) and
+// r/regnew.php (006). A plain HTTP server on 127.0.0.1:8081 that logs each request and answers in
+// the formats the callers parse, from what it was sent and keeps in memory:
+// - 7200 documents with rows are kept, "submit=1" closes one; the answer is "OK" or an error text.
 // - SetPallette: "0" the first time a pallet is set (the caller then writes the bag count to the
 //   PLC), "2" when that pallet was already set.
 // - Print tasks answer "0;text;item-batch;name" (a TT's item read from Axapta's prodtable) and
 //   give each printed batch a ULL code (00 + 18 digits) that "task=refactory" turns back into its
-//   item-batch code (unknown codes come back unchanged); "task=reprint" prints again only what
-//   was printed; ullinfo tells what is kept of a ULL code; hc_isbuffer answers "1" for items
-//   once used with task=buffer_using.
+//   item-batch code (unknown codes come back unchanged); "task=reprint" prints a printed batch
+//   again, with its own name and ULL code; hc_isbuffer answers "1" for the items listed, one a
+//   line, in /tmp/intranet-buffer-items.txt (the buffer items that a user of the stand-in sets).
+// - regnew.php writes the registration (date, shift, work centre and operation, or those of the
+//   TT's route operation opr_num, TT, the employee's contract) into Axapta's
+//   hcaemplregistrationprod, in the PostgreSQL schema that the SQL Server stand-in keeps it in.
 // - Wick (action=wick): a scanned batch is kept as waiting (Alustamata); an operation makes it
 //   busy (Vabastamata), operation "OK" releases it (Vabastatud); "task=move" with a store moves it;
 //   "task=check" reports a batch, "task=stat" the batches of the employee (emplid), with grid=1
@@ -26,22 +28,18 @@ class IntranetStandIn
     class Batch { public string Code, State = "Alustamata", Store = "", Emplid = ""; public List<string[]> Log = new List<string[]>(); }
 
     static readonly object Lock = new object();
-    static readonly Dictionary<string, List<string>> Docs = new Dictionary<string, List<string>>();
+    static readonly HashSet<string> Docs = new HashSet<string>();
     static readonly HashSet<string> Pallets = new HashSet<string>();
-    static readonly Dictionary<string, string[]> Ull = new Dictionary<string, string[]>(); // ULL -> item-batch, name, tt
-    static readonly Dictionary<string, List<string>> TtMaterials = new Dictionary<string, List<string>>();
-    static readonly HashSet<string> BufferItems = new HashSet<string>();
+    static readonly Dictionary<string, string[]> Ull = new Dictionary<string, string[]>(); // ULL -> item-batch, name
     static readonly Dictionary<string, Batch> Batches = new Dictionary<string, Batch>();
-    static readonly List<string> Registrations = new List<string>();
     static long ullSerial = DateTime.Now.Ticks % 1000000000L;
 
-    static void Main(string[] args)
+    static void Main()
     {
-        string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8081/";
         HttpListener listener = new HttpListener();
-        listener.Prefixes.Add(prefix);
+        listener.Prefixes.Add("http://127.0.0.1:8081/");
         listener.Start();
-        Console.WriteLine("Intranet stand-in listening on " + prefix);
+        Console.WriteLine("Intranet stand-in listening on http://127.0.0.1:8081/");
         while (true)
         {
             HttpListenerContext ctx = listener.GetContext();
@@ -95,8 +93,6 @@ class IntranetStandIn
                 return q.ContainsKey("toiming") ? Axapta7200(q) : SetPallette(q);
             case "regnew.php":
                 return RegNew(q);
-            case "vajadused.php":
-                return Needs(Get(q, "tt"));
             case "toiming.php":
                 return Toiming(q);
         }
@@ -120,9 +116,7 @@ class IntranetStandIn
         string[] alus = Get(q, "alus").Split('-');
         if (alus.Length != 2 || alus[0].Length == 0 || alus[1].Length == 0)
             return ("Viga! Alus vales formaadis: " + Get(q, "alus"));
-        if (!Docs.TryGetValue(doc, out List<string> rows))
-            Docs[doc] = rows = new List<string>();
-        rows.Add(Get(q, "alus") + ";" + Get(q, "sihtladu") + ";" + Get(q, "kogus"));
+        Docs.Add(doc);
         return "OK";
     }
 
@@ -138,16 +132,28 @@ class IntranetStandIn
     {
         if (string.IsNullOrEmpty(Get(q, "user_id")) || string.IsNullOrEmpty(Get(q, "tt")))
             return "1" + "Töötaja või TT puudub";
-        string what = q.ContainsKey("opr_num") ? "operatsioon " + Get(q, "opr_num") : Get(q, "work") + " " + Get(q, "operation");
-        Registrations.Add(Get(q, "user_id") + ";" + Get(q, "tt") + ";" + Get(q, "shift") + ";" + Get(q, "date") + ";" + what);
+        using NpgsqlConnection conn = Axapta();
+        string contract = Scalar(conn, "select contractid from axdb_new2.pclcontracttable where trim(employee)=@p0", Get(q, "user_id"));
+        if (contract == null)
+            return "1" + ("Töötaja " + Get(q, "user_id") + " leping puudub");
+        string work = Get(q, "work"), operation = Get(q, "operation"), what = work + " " + operation;
+        if (q.ContainsKey("opr_num"))
+        {
+            work = Scalar(conn, "select wrkctrid from axdb_new2.prodroute where trim(prodid)=@p0 and oprnum=@p1::int", Get(q, "tt"), Get(q, "opr_num"));
+            operation = Scalar(conn, "select oprid from axdb_new2.prodroute where trim(prodid)=@p0 and oprnum=@p1::int", Get(q, "tt"), Get(q, "opr_num"));
+            if (work == null)
+                return "1" + ("TT " + Get(q, "tt") + " operatsioon " + Get(q, "opr_num") + " puudub");
+            what = "operatsioon " + Get(q, "opr_num");
+        }
+        using var insert = new NpgsqlCommand("insert into axdb_new2.hcaemplregistrationprod (transdate, shift, wrkctrid, prodid, oprid, contractid) values (@date, @shift, @work, @tt, @operation, @contract)", conn);
+        insert.Parameters.AddWithValue("date", DateTime.ParseExact(Get(q, "date"), "dd.MM.yyyy", null));
+        insert.Parameters.AddWithValue("shift", int.Parse(Get(q, "shift")));
+        insert.Parameters.AddWithValue("work", work);
+        insert.Parameters.AddWithValue("tt", Get(q, "tt"));
+        insert.Parameters.AddWithValue("operation", operation);
+        insert.Parameters.AddWithValue("contract", contract);
+        insert.ExecuteNonQuery();
         return "0" + ("Registreeritud: " + Get(q, "tt") + ", vahetus " + Get(q, "shift") + ", " + what);
-    }
-
-    static string Needs(string tt)
-    {
-        if (!TtMaterials.TryGetValue(tt, out List<string> materials) || materials.Count == 0)
-            return "1;" + ("TT " + tt + " materjalid puuduvad");
-        return "0;" + string.Join(",", materials);
     }
 
     static string Toiming(Dictionary<string, string> q)
@@ -160,55 +166,53 @@ class IntranetStandIn
         {
             case "refactory":
                 return Ull.TryGetValue(code, out string[] known) ? known[0] : code;
-            case "ullinfo":
-                return Ull.TryGetValue(code, out string[] info) ? "0;" + (info[0] + " " + info[1] + (info[2] == "" ? "" : ", " + info[2])) : "1;" + ("ULL " + code + " puudub");
             case "hc_isbuffer":
-                return BufferItems.Contains(code) ? "1" : "0";
+                string items = Path.Combine(Path.GetTempPath(), "intranet-buffer-items.txt");
+                return File.Exists(items) && File.ReadLines(items).Any(l => l.Trim() == code) ? "1" : "0";
             case "buffer_using":
-                BufferItems.Add(code.Split('-')[0]);
-                Material(Get(q, "tt"), code);
                 return "0;" + ("Puhver " + code + " kasutatud: " + Get(q, "tt"));
             case "reprint":
-                if (!Ull.Values.Any(u => u[0] == code))
+                var printed = Ull.FirstOrDefault(u => u.Value[0] == code);
+                if (printed.Key == null)
                     return "1;" + ("Partii " + code + " pole prinditud");
-                break;
+                return "0;" + ("Prinditud " + code + ", ULL " + printed.Key) + ";" + code + ";" + printed.Value[1];
         }
         if (string.IsNullOrEmpty(Get(q, "user_id")) || string.IsNullOrEmpty(code))
             return "1;" + "Töötaja või kood puudub";
         if (q.ContainsKey("done") && Get(q, "done") == "0")
         {
-            Material(Get(q, "code2"), code);
             return "0;" + ("Materjal " + code + " lisatud: " + Get(q, "code2"));
         }
         // A print: the item is a TT code's production order item in Axapta, else the code's part
         // before '-' (a TT code unknown to Axapta as it is); the batch its time.
-        string tt = q.ContainsKey("tt") ? Get(q, "tt") : Get(q, "code2");
-        if (tt != "")
-            Material(tt, code);
         string item = ProdItem(code) ?? code.Split('-')[0];
         string itemBatch = item + "-" + DateTime.Now.ToString("yyyyMMddHHmmss");
         string ull = "00" + (++ullSerial).ToString("D18");
-        Ull[ull] = new[] { itemBatch, "Toode " + item, tt };
+        Ull[ull] = new[] { itemBatch, "Toode " + item };
         return "0;" + ("Prinditud " + itemBatch + ", ULL " + ull) + ";" + itemBatch + ";" + ("Toode " + item);
     }
 
-    // The item of a production order (TT) in Axapta's prodtable, as the intranet reads it, here from
-    // the PostgreSQL schema that the SQL Server stand-in keeps Axapta's database in; null if none.
+    // The item of a production order (TT) in Axapta's prodtable, as the intranet reads it; null if none.
     static string ProdItem(string tt)
     {
-        using var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres");
-        conn.Open();
-        using var comm = new NpgsqlCommand("select trim(itemid) from axdb_new2.prodtable where trim(prodid)=@tt", conn);
-        comm.Parameters.AddWithValue("tt", tt);
-        return comm.ExecuteScalar() as string;
+        using NpgsqlConnection conn = Axapta();
+        return Scalar(conn, "select trim(itemid) from axdb_new2.prodtable where trim(prodid)=@p0", tt);
     }
 
-    static void Material(string tt, string code)
+    // Axapta's database: the PostgreSQL schema axdb_new2 that the SQL Server stand-in keeps it in.
+    static NpgsqlConnection Axapta()
     {
-        if (tt == "") return;
-        if (!TtMaterials.TryGetValue(tt, out List<string> list))
-            TtMaterials[tt] = list = new List<string>();
-        list.Add(code);
+        var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres");
+        conn.Open();
+        return conn;
+    }
+
+    static string Scalar(NpgsqlConnection conn, string sql, params string[] values)
+    {
+        using var comm = new NpgsqlCommand(sql, conn);
+        for (int i = 0; i < values.Length; i++)
+            comm.Parameters.AddWithValue("p" + i, values[i]);
+        return comm.ExecuteScalar() as string;
     }
 
     static string Wick(Dictionary<string, string> q, string task)

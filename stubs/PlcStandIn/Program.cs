@@ -2,7 +2,7 @@
 // these machines lack. Every local address 127.0.0.x is one PLC with its own memory, which starts
 // at zero and changes only through FINS writes (from a test, a try or a program).
 //
-// FINS (UDP, port 9600 or --fins-port): a 10-byte header (ICF RSV GCT DNA DA1 DA2 SNA SA1 SA2 SID),
+// FINS (UDP, port 9600): a 10-byte header (ICF RSV GCT DNA DA1 DA2 SNA SA1 SA2 SID),
 // the command code and its parameters. Answered, with the header turned round, the SID echoed, the
 // command code and an end code (0000 = OK), then the data:
 //   0101 memory read:  area, word address (2 bytes), bit (1 byte), count (2 bytes)
@@ -16,7 +16,7 @@
 // It shares the DM memory of the PLC at the address it was reached on: MI n = DM n (signed 16 bits),
 // ML n = DM n (low word) and DM n+1 (high word), signed 32 bits.
 //
-// Usage: dotnet PlcStandIn.dll [--fins-port 9600] [--unitronics 20256[,port...]]
+// Usage: dotnet PlcStandIn.dll [--unitronics 20256[,port...]]
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -32,24 +32,22 @@ static class Program
 
     static int Main(string[] args)
     {
-        int finsPort = 9600;
         int[] unitronicsPorts = { 20256 };
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
-            if (args[i] == "--fins-port") finsPort = int.Parse(args[i + 1]);
-            else if (args[i] == "--unitronics") unitronicsPorts = args[i + 1].Split(',').Select(int.Parse).ToArray();
-            else { Console.Error.WriteLine("usage: PlcStandIn [--fins-port 9600] [--unitronics 20256[,port...]]"); return 2; }
+            if (args[i] == "--unitronics") unitronicsPorts = args[i + 1].Split(',').Select(int.Parse).ToArray();
+            else { Console.Error.WriteLine("usage: PlcStandIn [--unitronics 20256[,port...]]"); return 2; }
         }
 
         var udp = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         udp.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.PacketInformation, true);
-        udp.Bind(new IPEndPoint(IPAddress.Any, finsPort));
+        udp.Bind(new IPEndPoint(IPAddress.Any, 9600));
         var listeners = unitronicsPorts.Select(p => { var l = new TcpListener(IPAddress.Any, p); l.Start(); return l; }).ToList();
         foreach (var listener in listeners)
         {
             new Thread(() => AcceptLoop(listener)) { IsBackground = true }.Start();
         }
-        Log("PLC stand-in ready: FINS UDP " + finsPort + ", Unitronics TCP " + string.Join(",", unitronicsPorts) + " on 127.0.0.x");
+        Log("PLC stand-in ready: FINS UDP 9600, Unitronics TCP " + string.Join(",", unitronicsPorts) + " on 127.0.0.x");
 
         byte[] buffer = new byte[4096];
         while (true)

@@ -4,10 +4,9 @@
 // Server database (the schema name is the database name lower-cased), T-SQL translated by
 // TSqlTranslator, results sent back with SQL Server's column types.
 // At start it loads the T-SQL schema scripts database/*.sql (one per database, GO-separated)
-// additively. `--load FILE.sql` loads one script and exits.
+// additively.
 //
-// Usage: dotnet SqlServerStandIn.dll [--port 1433] [--scripts DIR] [--pg CONNSTRING]
-//        dotnet SqlServerStandIn.dll --load FILE.sql [--pg CONNSTRING]
+// Usage: dotnet SqlServerStandIn.dll
 using System;
 using System.IO;
 using System.Net;
@@ -24,33 +23,12 @@ namespace SqlServerStandIn
         public static int Main(string[] args)
         {
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-            int port = 1433;
-            string scripts = null, load = null;
-            for (int i = 0; i < args.Length; i++)
-            {
-                switch (args[i])
-                {
-                    case "--port": port = int.Parse(args[++i]); break;
-                    case "--scripts": scripts = args[++i]; break;
-                    case "--load": load = args[++i]; break;
-                    case "--pg": PgConnectionString = args[++i]; break;
-                    default: Console.Error.WriteLine("unknown argument " + args[i]); return 2;
-                }
-            }
 
             // GETDATE() and friends give this machine's local time, as SQL Server gives its own.
-            if (PgConnectionString.IndexOf("Timezone", StringComparison.OrdinalIgnoreCase) < 0)
-            {
-                PgConnectionString += ";Timezone=" + TimeZoneInfo.Local.Id;
-            }
-
-            if (load != null)
-            {
-                return ScriptLoader.LoadFile(load) ? 0 : 1;
-            }
+            PgConnectionString += ";Timezone=" + TimeZoneInfo.Local.Id;
 
             ScriptLoader.Prepare();
-            scripts = scripts ?? FindScripts();
+            string scripts = FindScripts();
             if (scripts != null)
             {
                 foreach (var file in Directory.GetFiles(scripts, "*.sql"))
@@ -60,9 +38,9 @@ namespace SqlServerStandIn
             }
             ColumnNames.Refresh();
 
-            var listener = new TcpListener(IPAddress.Loopback, port);
+            var listener = new TcpListener(IPAddress.Loopback, 1433);
             listener.Start();
-            Log("listening on 127.0.0.1:" + port);
+            Log("listening on 127.0.0.1:1433");
             int spid = 50;
             while (true)
             {

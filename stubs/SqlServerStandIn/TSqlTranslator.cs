@@ -9,9 +9,9 @@
 //   literals (numbers keep PostgreSQL's own +);
 // - = <> < <= > >= on (citext, text) and (text, citext) compare case-insensitively, as do
 //   ltrim/rtrim of citext (they stay citext), so text parameters compare as SQL Server's collation does;
-// - datediff/datepart/dateadd (first argument a unit name the translator quotes), str, len,
-//   charindex, round(float, n), tsql_trunc (CONVERT/CAST to an integer type truncates), tsql_sum
-//   (SUM of int stays int, as on SQL Server; COUNT is cast to int).
+// - datediff/datepart/dateadd (first argument a unit name the translator quotes), str, tsql_trunc
+//   (CONVERT/CAST to an integer type truncates), tsql_sum (SUM of int stays int, as on SQL Server;
+//   COUNT is cast to int).
 // Identifiers fold to lower case; column aliases keep their case (quoted); a plain column in a select
 // list gets its case from the CREATE TABLE scripts translated before (as SQL Server names it).
 using System;
@@ -61,11 +61,9 @@ namespace SqlServerStandIn
         static readonly HashSet<string> ListEnd = new HashSet<string>("from into where group having order union except intersect option for".Split(' '));
 
         static readonly Dictionary<string, string> Units = new Dictionary<string, string> {
-            {"yy","year"},{"yyyy","year"},{"year","year"},{"qq","quarter"},{"q","quarter"},{"quarter","quarter"},{"mm","month"},{"m","month"},
-            {"month","month"},{"dy","dayofyear"},{"y","dayofyear"},{"dayofyear","dayofyear"},{"dd","day"},{"d","day"},{"day","day"},
-            {"wk","week"},{"ww","week"},{"week","week"},{"dw","weekday"},{"w","weekday"},{"weekday","weekday"},{"hh","hour"},{"hour","hour"},
-            {"mi","minute"},{"n","minute"},{"minute","minute"},{"ss","second"},{"s","second"},{"second","second"},{"ms","millisecond"},
-            {"millisecond","millisecond"}};
+            {"yy","year"},{"yyyy","year"},{"year","year"},{"mm","month"},{"m","month"},{"month","month"},{"dd","day"},{"d","day"},
+            {"day","day"},{"hh","hour"},{"hour","hour"},{"mi","minute"},{"n","minute"},{"minute","minute"},{"ss","second"},{"s","second"},
+            {"second","second"}};
 
         static readonly Dictionary<string, string> Styles = new Dictionary<string, string> {
             {"1","MM/DD/YY"},{"101","MM/DD/YYYY"},{"2","YY.MM.DD"},{"102","YYYY.MM.DD"},{"3","DD/MM/YY"},{"103","DD/MM/YYYY"},
@@ -97,22 +95,15 @@ END $$",
             "CREATE OR REPLACE FUNCTION public.rtrim(bigint) RETURNS public.citext LANGUAGE sql IMMUTABLE AS 'select $1::text::public.citext'",
             @"CREATE OR REPLACE FUNCTION public.datediff(u text, a timestamp, b timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS $$
 select (case u when 'year' then date_part('year', b) - date_part('year', a)
-  when 'quarter' then (date_part('year', b) - date_part('year', a)) * 4 + date_part('quarter', b) - date_part('quarter', a)
   when 'month' then (date_part('year', b) - date_part('year', a)) * 12 + date_part('month', b) - date_part('month', a)
-  when 'week' then ((b::date - date_part('dow', b)::int) - (a::date - date_part('dow', a)::int)) / 7
-  when 'day' then b::date - a::date when 'dayofyear' then b::date - a::date
-  else floor(extract(epoch from date_trunc(u, b) - date_trunc(u, a)) / case u when 'hour' then 3600 when 'minute' then 60 when 'second' then 1 else 0.001 end) end)::int $$",
+  when 'day' then b::date - a::date
+  else floor(extract(epoch from date_trunc(u, b) - date_trunc(u, a)) / case u when 'hour' then 3600 when 'minute' then 60 else 1 end) end)::int $$",
             @"CREATE OR REPLACE FUNCTION public.datepart(u text, d timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS $$
-select case u when 'weekday' then date_part('dow', d)::int + 1 when 'dayofyear' then date_part('doy', d)::int
-  when 'millisecond' then floor(date_part('milliseconds', d))::int % 1000 else floor(date_part(u, d))::int end $$",
+select floor(date_part(u, d))::int $$",
             @"CREATE OR REPLACE FUNCTION public.dateadd(u text, n double precision, d timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
-select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week' then interval '7 day' when 'weekday' then interval '1 day'
-  when 'dayofyear' then interval '1 day' else ('1 ' || u)::interval end) $$",
+select d + trunc(n) * ('1 ' || u)::interval $$",
             "CREATE OR REPLACE FUNCTION public.str(numeric, int DEFAULT 10, int DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS 'select lpad(round($1, $3)::text, $2)'",
             "CREATE OR REPLACE FUNCTION public.str(double precision, int DEFAULT 10, int DEFAULT 0) RETURNS text LANGUAGE sql IMMUTABLE AS 'select public.str($1::numeric, $2, $3)'",
-            "CREATE OR REPLACE FUNCTION public.len(text) RETURNS int LANGUAGE sql IMMUTABLE AS 'select length(pg_catalog.rtrim($1))'",
-            "CREATE OR REPLACE FUNCTION public.charindex(text, text, int DEFAULT 1) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when strpos(lower(substr($2, greatest($3, 1))), lower($1)) = 0 then 0 else strpos(lower(substr($2, greatest($3, 1))), lower($1)) + greatest($3, 1) - 1 end'",
-            "CREATE OR REPLACE FUNCTION public.round(double precision, int) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'select round($1::numeric, $2)::double precision'",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(int) (SFUNC = int4pl, STYPE = int)",
             "CREATE OR REPLACE FUNCTION public.tsql_add(int, smallint) RETURNS int LANGUAGE sql IMMUTABLE AS 'select case when $2 is null then $1 else coalesce($1, 0) + $2 end'",
             "CREATE OR REPLACE AGGREGATE public.tsql_sum(smallint) (SFUNC = public.tsql_add, STYPE = int)",
@@ -141,7 +132,6 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                 else if (w0 == "begin" && (w1 == "tran" || w1 == "transaction")) sql = "begin";
                 else if ((w0 == "commit" || w0 == "rollback") && s.All(x => x.K == K.Word)) sql = w0;
                 else if (w0 == "create" && w1 == "table") res.AddRange(CreateTable(s, database));
-                else if (w0 == "create" && (w1 == "database" || w1 == "schema")) sql = "create schema if not exists " + Q(s[2].L);
                 else if (w0 == "create" && (w1 == "index" || w1 == "unique" || w1 == "clustered" || w1 == "nonclustered")) sql = CreateIndex(s, database);
                 else if (w0 == "create" && w1 == "view")
                 {
@@ -154,7 +144,6 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                     if (a > 0 && !s[a + 1].W("constraint") && !s[a + 1].W("primary") && !s[a + 1].W("foreign"))
                         sql = "alter table " + Name(s, 2, a, database) + " " + string.Join(", ", Parts(s, a + 1, s.Count).Select(p => "add column if not exists " + ColumnDef(s, p.Item1, p.Item2, true, s[a - 1].L)));
                 }
-                else if (w0 == "drop" && (w1 == "table" || w1 == "view")) sql = "drop " + w1 + " if exists " + Name(s, s[2].W("if") ? 4 : 2, s.Count, database);
                 else if (w0 == "insert" || w0 == "delete" || w0 == "update" || w0 == "select" || w0 == "truncate" || w0 == "with" || w0 == "(")
                 {
                     if (w0 == "insert" && !s[1].W("into")) s.Insert(1, new Tok(K.Word, "into"));
@@ -436,8 +425,8 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                         case "count_big": f = "count(" + Emit(t, i + 2, m, cx) + ")"; break;
                         case "count": if (m + 1 >= b || !t[m + 1].W("over")) f = "count(" + Emit(t, i + 2, m, cx) + ")::int"; break;
                         case "sum": if (m + 1 >= b || !t[m + 1].W("over")) f = "public.tsql_sum(" + Emit(t, i + 2, m, cx) + ")"; break;
-                        case "datediff": case "datepart": case "dateadd": case "datename":
-                            f = (l == "datename" ? "datepart" : l) + "('" + (Units.TryGetValue(t[i + 2].L, out var u) ? u : t[i + 2].L) + "'"
+                        case "datediff": case "datepart": case "dateadd":
+                            f = l + "('" + (Units.TryGetValue(t[i + 2].L, out var u) ? u : t[i + 2].L) + "'"
                                 + string.Concat(args.Skip(1).Select((p, x) => ", " + arg(x + 1))) + ")";
                             break;
                         case "year": case "month": case "day": f = "datepart('" + l + "', " + arg(0) + ")"; break;
@@ -461,7 +450,7 @@ select d + trunc(n) * (case u when 'quarter' then interval '3 month' when 'week'
                             }
                     }
                     if (f != null) { put(f); i = m; continue; }
-                    put(l == "len" || l == "charindex" || l == "str" ? "public." + l : Id(k));
+                    put(l == "str" ? "public." + l : Id(k));
                     glue = true;
                     continue;
                 }

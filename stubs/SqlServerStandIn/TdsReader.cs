@@ -1,3 +1,4 @@
+// Part of the SQL Server stand-in (see Program.cs).
 using System;
 using System.IO;
 using System.Numerics;

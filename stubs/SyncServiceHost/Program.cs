@@ -3,7 +3,6 @@
 // The service's settings and the axdb_new2 connection string are in SyncServiceHost.exe.config.
 using System;
 using System.ServiceModel;
-using System.ServiceModel.Description;
 using System.Threading;
 using BarcodeScannerWcfService;
 
@@ -13,17 +12,14 @@ namespace SyncServiceHost
     {
         const string ADDRESS = "http://127.0.0.1:8080/BarcodeScanService/SyncService.svc";
 
-        static void Main(string[] args)
+        static void Main()
         {
-            string address = args.Length > 0 ? args[0] : ADDRESS;
             ServiceHost host = new ServiceHost(typeof(SyncService));
             BasicHttpBinding binding = new BasicHttpBinding();
             binding.MaxReceivedMessageSize = int.MaxValue;
-            host.AddServiceEndpoint(typeof(ISyncService), binding, address);
-            // Faults carry the exception text, so that a failing call says why.
-            host.Description.Behaviors.Find<ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
+            host.AddServiceEndpoint(typeof(ISyncService), binding, ADDRESS);
             host.Open();
-            Console.WriteLine("SyncService listening on " + address);
+            Console.WriteLine("SyncService listening on " + ADDRESS);
             Thread.Sleep(Timeout.Infinite);
         }
     }

@@ -58,16 +58,12 @@ namespace System.Data.SqlServerCe
             return b;
         }
 
-        public ConnectionState State { get { return Inner.State; } }
-
         public void Open()
         {
             if (!IO.File.Exists(_file))
                 throw new SqlCeException("The database file cannot be found: " + _file);
             Inner.Open();
         }
-
-        public void Close() { Inner.Close(); }
 
         public void Dispose() { Inner.Dispose(); }
     }
@@ -153,11 +149,8 @@ namespace System.Data.SqlServerCe
             switch (type)
             {
                 case SqlDbType.Int: t = DbType.Int32; break;
-                case SqlDbType.BigInt: t = DbType.Int64; break;
                 case SqlDbType.Float: t = DbType.Double; break;
-                case SqlDbType.Real: t = DbType.Single; break;
                 case SqlDbType.Bit: t = DbType.Boolean; break;
-                case SqlDbType.DateTime: t = DbType.DateTime; break;
                 default: t = DbType.String; break;
             }
             return _inner.Add(parameterName, t);

@@ -9,7 +9,7 @@ using Unitronics.ComDriver.Messages.DataRequest;
 
 namespace Unitronics.ComDriver
 {
-    public enum EthProtocol { TCP, UDP }
+    public enum EthProtocol { TCP }
 
     public class Ethernet
     {

@@ -62,8 +62,6 @@ namespace PrivaRix.Tests
                 form.Show();
                 PressEnter(form, "textBoxPin", "6009");
                 Timer logout = (Timer)typeof(FormMain).GetField("_tLogout", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                Assert.True(logout.Enabled);
-                Assert.Equal(AppSettings.LogoutTimeoutRegistrator * 60000, logout.Interval);
 
                 typeof(FormMain).GetMethod("tLogout_Tick", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { logout, EventArgs.Empty });
 

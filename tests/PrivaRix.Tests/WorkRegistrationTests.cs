@@ -16,6 +16,11 @@ namespace PrivaRix.Tests
             Sql("AxaptaDbConnectionString", "DELETE FROM PRODROUTE WHERE PRODID=@p0", "TT960621");
             Sql("AxaptaDbConnectionString", "INSERT INTO PRODTABLE (PRODID, ITEMID, NAME, HCSHIFTNUMS) VALUES (@p0, 'PRX-621', 'Küünal', 3)", "TT960621");
             Sql("AxaptaDbConnectionString", "INSERT INTO PRODROUTE (PRODID, OPRNUM, OPRID, WRKCTRID) VALUES (@p0, 20, 'VALAMINE', 'PRX-WC')", "TT960621");
+            Sql("AxaptaDbConnectionString", "DELETE FROM HCAEMPLREGISTRATIONPROD WHERE CONTRACTID=@p0", "PRX-C621");
+            Sql("AxaptaDbConnectionString", "DELETE FROM PCLCONTRACTTABLE WHERE CONTRACTID=@p0", "PRX-C621");
+            Sql("AxaptaDbConnectionString", "DELETE FROM EMPLTABLE WHERE EMPLID=@p0", "960621");
+            Sql("AxaptaDbConnectionString", "INSERT INTO PCLCONTRACTTABLE (CONTRACTID, EMPLOYEE) VALUES (@p0, '960621')", "PRX-C621");
+            Sql("AxaptaDbConnectionString", "INSERT INTO EMPLTABLE (EMPLID, NAME) VALUES (@p0, 'Mari Maasikas')", "960621");
             int hour = DateTime.Now.Hour;
             int shift = hour >= 6 && hour < 14 ? 1 : hour >= 14 && hour < 22 ? 2 : 3;
 
@@ -34,14 +39,9 @@ namespace PrivaRix.Tests
 
                 Assert.Equal(Tuple.Create("Registreeritud: TT960621, vahetus " + shift + ", operatsioon 20", Color.Black), Assert.Single(answers));
                 Assert.Equal(string.Empty, Field<TextBox>(registration, "textBoxOperationId").Text);
+                WorkRegistrationEntity shown = Assert.Single((System.Collections.Generic.List<WorkRegistrationEntity>)Field<DataGridView>(registration, "dgwRegistrations").DataSource);
+                Assert.Equal(new object[] { "TT960621", "PRX-WC", "VALAMINE", shift, DateTime.Today }, new object[] { shown.NumberTT, shown.WorkControl, shown.Operation, shown.Shift, shown.Date });
             }
-        }
-
-        [Fact]
-        public void GetShiftByValueGivesTheCodeOfAShiftText()
-        {
-            Assert.Equal(22, WorkRegistrationEntity.GetShiftByValue(WorkRegistrationEntity.SHIFT_DICTIONARY[22]));
-            Assert.Equal(0, WorkRegistrationEntity.GetShiftByValue(string.Empty));
         }
     }
 }

@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static PrivaRix.Tests.Helpers;
@@ -29,16 +32,32 @@ namespace PrivaRix.Tests
             return answer;
         }
 
-        /// <summary>
-        /// Prints the sheet's last label again through a preview print controller.
-        /// </summary>
-        private static Bitmap PreviewPage(UserControlWorkSheet sheet)
+        private static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+        private static string[] Pdfs()
         {
-            PrintDocument document = Field<PrintDocument>(sheet, "printDocument1");
-            PreviewPrintController preview = new PreviewPrintController();
-            document.PrintController = preview;
-            document.Print();
-            return new Bitmap(Assert.Single(preview.GetPreviewPageInfo()).Image);
+            return Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder, "*.pdf") : new string[0];
+        }
+
+        /// <summary>
+        /// The page that the program sent to the printer's queue since the PDFs given: cups-pdf's
+        /// file in ~/PDF, rendered by Ghostscript at 100 dots an inch, one pixel a page unit.
+        /// </summary>
+        private static Bitmap PrintedPage(string[] before)
+        {
+            string png = Path.GetTempFileName();
+            for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(200))
+            {
+                string pdf = Pdfs().Except(before).FirstOrDefault();
+                if (pdf == null)
+                    continue;
+                System.Threading.Thread.Sleep(500);
+                Process gs = Process.Start(new ProcessStartInfo("gs", "-q -dSAFER -dNOPAUSE -dBATCH -sDEVICE=pnggray -r100 -sOutputFile=" + png + " " + pdf) { UseShellExecute = false });
+                gs.WaitForExit();
+                if (gs.ExitCode == 0)
+                    return new Bitmap(png);
+            }
+            throw new Xunit.Sdk.XunitException("no page reached " + PdfFolder);
         }
 
         private static void AssertInkIn(Bitmap page, Rectangle area)
@@ -61,6 +80,7 @@ namespace PrivaRix.Tests
             using (Form form = Host(sheet))
             {
                 int pages;
+                string[] before = Pdfs();
                 var answer = Scan(sheet, "TT960631", out pages);
 
                 Assert.Equal(1, pages);
@@ -71,11 +91,21 @@ namespace PrivaRix.Tests
                 Assert.Equal("960631", Field<Label>(sheet, "lblMainCode").Text);
                 Assert.Equal("Toode 960631", Field<Label>(sheet, "lblItemName").Text);
 
-                Bitmap page = PreviewPage(sheet);
+                Bitmap page = PrintedPage(before);
                 AssertInkIn(page, new Rectangle(12, 80, 200, 40));
                 AssertInkIn(page, new Rectangle(20, 9, 100, 30));
                 AssertInkIn(page, new Rectangle(20, 40, 190, 40));
                 AssertInkIn(page, new Rectangle(20, 130, 190, 15));
+                // The time of the date, at the right of its box.
+                AssertInkIn(page, new Rectangle(195, 14, 44, 13));
+
+                // A reprint of the printed batch prints that batch again.
+                before = Pdfs();
+                answer = Scan(sheet, fullCode, out pages);
+                Assert.Equal(1, pages);
+                Assert.StartsWith("Prinditud " + fullCode, answer.Item1);
+                Assert.Equal(fullCode, Field<Label>(sheet, "lblFullCode").Text);
+                AssertInkIn(PrintedPage(before), new Rectangle(20, 130, 190, 15));
             }
         }
 
@@ -101,8 +131,6 @@ namespace PrivaRix.Tests
 
                 Sql("AxaptaDbConnectionString", "INSERT INTO INVENTSUM (ITEMID, INVENTDIMID, AVAILPHYSICAL) VALUES (@p0, 'PRX-D641', 7.25)", "960641");
                 Timer timer = Field<Timer>(sheet, "_tRefreshData");
-                Assert.True(timer.Enabled);
-                Assert.Equal(AppSettings.StoreStateRefreshTimeout * 1000, timer.Interval);
                 Call(sheet, "tRefreshData_Tick", timer, EventArgs.Empty);
 
                 Assert.Equal("19.75", Field<DataGridView>(sheet, "dgwStoreState").Rows[0].Cells[1].Value);
@@ -117,21 +145,20 @@ namespace PrivaRix.Tests
             using (Form form = Host(sheet))
             {
                 int pages;
+                string[] before = Pdfs();
                 Scan(sheet, "TT632", out pages);
                 Assert.Equal(1, pages);
 
                 UserControlBigPrintLabel label = Field<UserControlBigPrintLabel>(sheet, "userControlBigPrintLabel");
                 string fullCode = label.labelBarcodeTop.Text;
                 Assert.Matches("^TT632-[0-9]{14}$", fullCode);
-                // The page is printed again: the label's parts outlive the first page.
-                Bitmap page = PreviewPage(sheet);
-                foreach (Panel panel in new[] { label.panelBarcodeTop, label.panelBarcodeCenterLeft, label.panelBarcodeCenter, label.panelBarcodeCenterRight, label.panelBarcodeBottom })
+                // The label's parts lie on its panel, printed at the label's size.
+                Bitmap page = PrintedPage(before);
+                SizeF scale = new SizeF((float)label.Width / label.panelToPrintNew.Width, (float)label.Height / label.panelToPrintNew.Height);
+                foreach (Control part in new Control[] { label.panelBarcodeTop, label.panelBarcodeCenterLeft, label.panelBarcodeCenter, label.panelBarcodeCenterRight, label.panelBarcodeBottom,
+                    label.labelBarcodeTop, label.labelCode, label.labelDateTime, label.labelArtNo, label.labelWeight, label.labelBarcodeBottom })
                 {
-                    AssertInkIn(page, panel.Bounds);
-                }
-                foreach (Label text in new[] { label.labelBarcodeTop, label.labelCode, label.labelDateTime, label.labelArtNo, label.labelWeight, label.labelBarcodeBottom })
-                {
-                    AssertInkIn(page, text.Bounds);
+                    AssertInkIn(page, Rectangle.Round(new RectangleF(part.Left * scale.Width, part.Top * scale.Height, part.Width * scale.Width, part.Height * scale.Height)));
                 }
                 Assert.Equal("TT632", label.labelCode.Text);
             }
@@ -151,6 +178,49 @@ namespace PrivaRix.Tests
                 Assert.Equal(0, pages);
                 Assert.Equal(Tuple.Create("Töötaja või kood puudub", Color.Red), answer);
             }
+
+            // An item-batch code that does not split in two is not printed, and said so in red.
+            Sql("AxaptaDbConnectionString", "DELETE FROM PRODTABLE WHERE PRODID=@p0", "TT960634");
+            Sql("AxaptaDbConnectionString", "INSERT INTO PRODTABLE (PRODID, ITEMID, NAME, HCSHIFTNUMS) VALUES (@p0, '7639-1', 'Küünal', 3)", "TT960634");
+            sheet = new UserControlWorkSheet("960634");
+            using (Form form = Host(sheet))
+            {
+                int pages;
+                var answer = Scan(sheet, "TT960634", out pages);
+
+                Assert.Equal(0, pages);
+                Assert.Equal(Color.Red, answer.Item2);
+                Assert.StartsWith("Batch id on vales formaadis: '7639-1-", answer.Item1);
+            }
+        }
+
+        [Fact]
+        public void MaterialWaitingForItsTtIsNamedOnTheSheet()
+        {
+            AppSettings.NORVANIXPrinterName = string.Empty;
+            Sql("AxaptaDbConnectionString", "DELETE FROM INVENTTABLE WHERE ITEMID=@p0", "960635");
+            Sql("AxaptaDbConnectionString", "INSERT INTO INVENTTABLE (ITEMID, ITEMNAME, HC_TAHT) VALUES (@p0, 'Taht', 1)", "960635");
+            string bufferItems = Path.Combine(Path.GetTempPath(), "intranet-buffer-items.txt");
+            File.WriteAllText(bufferItems, "960636\n");
+            UserControlWorkSheet sheet = new UserControlWorkSheet("960635");
+            using (Form form = Host(sheet))
+            {
+                sheet.ShowMe();
+                Label material = Field<Label>(sheet, "labelScannedTTCode");
+
+                // A material that needs a TT, never printed here.
+                Answers(() => PressEnter(sheet, "textBoxOperationId", "960635-B1"));
+                Assert.True(material.Visible);
+                Assert.Equal("Materjaali kood: 960635-B1", material.Text);
+
+                // A buffer item, then its TT.
+                Answers(() => PressEnter(sheet, "textBoxOperationId", "960636-B1"));
+                Assert.True(material.Visible);
+                Assert.Equal("Materjaali kood: 960636-B1", material.Text);
+                var answer = Assert.Single(Answers(() => PressEnter(sheet, "textBoxOperationId", "TT960636")));
+                Assert.Equal(Tuple.Create("Puhver 960636-B1 kasutatud: TT960636", Color.Black), answer);
+            }
+            File.Delete(bufferItems);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using System.Drawing;
 
 using BRARENEX.BarcodeScanner.Services;
 using EventArgs = System.EventArgs;

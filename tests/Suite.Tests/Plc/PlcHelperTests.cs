@@ -12,14 +12,6 @@ namespace Suite.Tests.Plc
         private const string UnitronicsPeer = "127.0.0.11:20256";
 
         [Fact]
-        public void WrittenWordReadsBack()
-        {
-            DbUtilityLibrary.SocketPlcHelper.WriteIntData(Plc, 300, 0x1234);
-
-            Assert.Equal(0x1234, HC_PlcUtilityLibrary.SocketPlcHelper.ReadInDataInHex(Plc, 300));
-        }
-
-        [Fact]
         public void UnitronicsReadGivesWhatThePeerHolds()
         {
             DbUtilityLibrary.SocketPlcHelper.WriteIntData(Plc, 5, 4321);

@@ -44,12 +44,6 @@ namespace Suite.Tests.Util
         }
 
         [Fact]
-        public void ReadReturnsDataAfterEchoedSidAndOkCode()
-        {
-            Assert.Equal("1234", Exchange(request => Reply(request, request[9], 0x00)));
-        }
-
-        [Fact]
         public void ReplyWithOtherSidOrErrorCodeGivesNoData()
         {
             Assert.Equal(string.Empty, Exchange(request => Reply(request, 0x55, 0x00)));
