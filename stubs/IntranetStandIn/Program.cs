@@ -139,10 +139,16 @@ class IntranetStandIn
         string work = Get(q, "work"), operation = Get(q, "operation"), what = work + " " + operation;
         if (q.ContainsKey("opr_num"))
         {
-            work = Scalar(conn, "select wrkctrid from axdb_new2.prodroute where trim(prodid)=@p0 and oprnum=@p1::int", Get(q, "tt"), Get(q, "opr_num"));
-            operation = Scalar(conn, "select oprid from axdb_new2.prodroute where trim(prodid)=@p0 and oprnum=@p1::int", Get(q, "tt"), Get(q, "opr_num"));
-            if (work == null)
-                return "1" + ("TT " + Get(q, "tt") + " operatsioon " + Get(q, "opr_num") + " puudub");
+            using (var route = new NpgsqlCommand("select wrkctrid, oprid from axdb_new2.prodroute where trim(prodid)=@tt and oprnum=@opr::int", conn))
+            {
+                route.Parameters.AddWithValue("tt", Get(q, "tt"));
+                route.Parameters.AddWithValue("opr", Get(q, "opr_num"));
+                using var row = route.ExecuteReader();
+                if (!row.Read())
+                    return "1" + ("TT " + Get(q, "tt") + " operatsioon " + Get(q, "opr_num") + " puudub");
+                work = row.GetString(0);
+                operation = row.GetString(1);
+            }
             what = "operatsioon " + Get(q, "opr_num");
         }
         using var insert = new NpgsqlCommand("insert into axdb_new2.hcaemplregistrationprod (transdate, shift, wrkctrid, prodid, oprid, contractid) values (@date, @shift, @work, @tt, @operation, @contract)", conn);
