@@ -130,7 +130,7 @@ namespace BarcodeScannerWcfService
                         dataType.Document = sbDocs.ToString();
                     }
 
-                    String sqlRows = "select LTRIM(RTRIM(it.journalid)),t.itemid,d.inventbatchid,d.inventlocationid,t.qtyordered,(t.qty-(select SUM(qty)*1 from INVENTJOURNALTABLE as it1 , INVENTJOURNALTRANS as t1 where t1.JOURNALID=it1.JOURNALID and t1.ITEMID=t.ITEMID and it1.hc_journalid=it.JOURNALID) ) as qty from inventjournaltable as it , inventjournaltrans as t, inventdim as d where it.JOURNALID=t.JOURNALID and d.inventdimid=t.inventdimid and it.posted='0' and  it.journaltype='2' and it.description not like 'Liikumine lattu %'  and d.INVENTBATCHID='' union select LTRIM(RTRIM(it.journalid)),t.itemid,d.inventbatchid,d.inventlocationid,t.qtyordered,t.qty from inventjournaltable as it , inventjournaltrans as t, inventdim as d where it.JOURNALID=t.JOURNALID and d.inventdimid=t.inventdimid and it.posted='0' and  it.journaltype='2' and it.description not like 'Liikumine lattu %'  and d.INVENTBATCHID<>''";
+                    String sqlRows = "select LTRIM(RTRIM(it.journalid)),t.itemid,d.inventbatchid,d.inventlocationid,t.qtyordered,(t.qty-(select isnull(SUM(qty),0)*1 from INVENTJOURNALTABLE as it1 , INVENTJOURNALTRANS as t1 where t1.JOURNALID=it1.JOURNALID and t1.ITEMID=t.ITEMID and it1.hc_journalid=it.JOURNALID) ) as qty from inventjournaltable as it , inventjournaltrans as t, inventdim as d where it.JOURNALID=t.JOURNALID and d.inventdimid=t.inventdimid and it.posted='0' and  it.journaltype='2' and it.description not like 'Liikumine lattu %'  and d.INVENTBATCHID='' union select LTRIM(RTRIM(it.journalid)),t.itemid,d.inventbatchid,d.inventlocationid,t.qtyordered,t.qty from inventjournaltable as it , inventjournaltrans as t, inventdim as d where it.JOURNALID=t.JOURNALID and d.inventdimid=t.inventdimid and it.posted='0' and  it.journaltype='2' and it.description not like 'Liikumine lattu %'  and d.INVENTBATCHID<>''";
                     SqlCommand cmdRows = new SqlCommand(sqlRows, con);
 
                     using (cmdRows)
@@ -593,7 +593,7 @@ namespace BarcodeScannerWcfService
         {
             using (axdb_new2 ax = new axdb_new2())
             {
-                var users = ax.EMPLTABLE.Where(emp => emp.HCDOLPHINPASSWORD ==password);
+                var users = ax.EMPLTABLE.Where(emp => emp.HCDOLPHINPASSWORD != "" && emp.HCDOLPHINPASSWORD == password);
                 return users.Count()>0;
             }
             
@@ -686,6 +686,10 @@ namespace BarcodeScannerWcfService
             {
 
                 MeltingStationDataType msData = GetMeltingStationDataByCode(code);
+                if (msData == null)
+                {
+                    return "Pole vanni";
+                }
 
                 int numOfBags = 0;
 
@@ -835,7 +839,7 @@ namespace BarcodeScannerWcfService
         {
             using (axdb_new2 ax = new axdb_new2())
             {
-                var users = ax.EMPLTABLE.Where(emp => emp.HCDOLPHINPASSWORD == password).Select(emp => new LoginData { Id = emp.EMPLID, Name = emp.NAME }); ;
+                var users = ax.EMPLTABLE.Where(emp => emp.HCDOLPHINPASSWORD != "" && emp.HCDOLPHINPASSWORD == password).Select(emp => new LoginData { Id = emp.EMPLID, Name = emp.NAME }); ;
                 if (users.Count() > 0)
                     return users.First();
                 else
@@ -871,6 +875,10 @@ namespace BarcodeScannerWcfService
             string url =string.Format(WICK_URL + "task=check&emplid={0}&code={1}&grid=1", userId, code);
             
             string responce = SendQueryToAxapta(url);
+            if (responce.StartsWith("ERROR: "))
+            {
+                throw new FaultException(responce);
+            }
 
             DataTable dt = convertToDataTable(responce);
 
@@ -897,6 +905,10 @@ namespace BarcodeScannerWcfService
             string url = string.Format(WICK_URL + "task=stat&emplid={0}", userId);
 
             string responce = SendQueryToAxapta(url);
+            if (responce.StartsWith("ERROR: "))
+            {
+                throw new FaultException(responce);
+            }
 
             string[] sa_data = responce.Split(';');
 
@@ -917,6 +929,10 @@ namespace BarcodeScannerWcfService
             string url = string.Format(WICK_URL + "task=stat&emplid={0}&grid=1", userId);
 
             string responce = SendQueryToAxapta(url);
+            if (responce.StartsWith("ERROR: "))
+            {
+                throw new FaultException(responce);
+            }
 
             DataTable dt = convertToDataTable(responce);
 

@@ -43,6 +43,10 @@ namespace SyncService.Tests
             Assert.Equal("E" + run, data.Id);
             Assert.Equal("Mari " + run, data.Name);
             Assert.Null(service.LoginWick("xx" + run));
+            // An employee without a password is no login for an empty one.
+            Axapta.Exec("insert into EMPLTABLE (EMPLID, NAME, HCDOLPHINPASSWORD, DATAAREAID) values (@p0, 'Jüri', '', 'hc')", "F" + run);
+            Assert.False(service.Login(""));
+            Assert.Null(service.LoginWick(""));
         }
 
         [Fact]
@@ -98,21 +102,24 @@ namespace SyncService.Tests
         [Fact]
         public void WorkRowsWithoutBatchLoseTheirOwnItemsSubJournalQuantity()
         {
-            string a = "A" + run, b = "I" + run;
+            string a = "A" + run, b = "I" + run, c = "C" + run;
             Axapta.Exec("insert into INVENTJOURNALTABLE (JOURNALID, DESCRIPTION, JOURNALTYPE, POSTED) values (@p0, 'Töö', 2, 0)", "W" + run);
             Axapta.Exec("insert into INVENTJOURNALTABLE (JOURNALID, DESCRIPTION, JOURNALTYPE, POSTED, HC_JOURNALID) values (@p0, 'Alamžurnaal', 2, 1, @p1)", "U" + run, "W" + run);
             Action<string, string, int> line = (journal, item, qty) =>
                 Axapta.Exec("insert into INVENTJOURNALTRANS (JOURNALID, ITEMID, INVENTDIMID, QTY, QTYORDERED) values (@p0, @p1, @p2, @p3, @p3)", journal, item, "N" + item, qty);
-            foreach (string item in new[] { a, b })
+            foreach (string item in new[] { a, b, c })
                 Axapta.Exec("insert into INVENTDIM (INVENTDIMID, INVENTBATCHID, INVENTLOCATIONID) values (@p0, '', @p1)", "N" + item, "L" + item);
             line("W" + run, a, 10);
             line("W" + run, b, 5);
+            line("W" + run, c, 7);
             line("U" + run, a, 4);
             line("U" + run, b, 1);
 
             string rows = service.GetWorkDocuments().Rows;
             Assert.Matches("W" + run + "-#-" + a + "-#--#-L" + a + "-#-10[,.]?0*-#-6[,.]?0*###", rows);
             Assert.Matches("W" + run + "-#-" + b + "-#--#-L" + b + "-#-5[,.]?0*-#-4[,.]?0*###", rows);
+            // An item that no sub-journal has taken yet keeps its whole quantity.
+            Assert.Matches("W" + run + "-#-" + c + "-#--#-L" + c + "-#-7[,.]?0*-#-7[,.]?0*###", rows);
         }
 
         [Fact]
@@ -181,6 +188,17 @@ namespace SyncService.Tests
             Assert.Equal(1, Axapta.Exec("select STATUS from INVENTBATCH where ITEMID=@p0", item));
             Assert.Equal("Viga! Alus mahamärgitud.", service.SetPallette(station, item + "-B" + item));
             Assert.Equal("Pole vanni", service.GetMeltingStationData("X" + run).Error);
+            Assert.Equal("Pole vanni", service.SetPallette("X" + run, item + "-B" + item));
+        }
+
+        [Fact]
+        public void WickStatusAndGridsFailWhenTheIntranetDoesNotAnswer()
+        {
+            // The service in this process, whose intranet address (App.config) answers nothing.
+            var local = new BarcodeScannerWcfService.SyncService();
+            Assert.Throws<System.ServiceModel.FaultException>(() => local.GetStatus("E" + run));
+            Assert.Throws<System.ServiceModel.FaultException>(() => local.GetStatusGrid("E" + run));
+            Assert.Throws<System.ServiceModel.FaultException>(() => local.GetCheckLogs("C" + run, "E" + run));
         }
     }
 }
