@@ -281,7 +281,12 @@ namespace BurningApp
             var result = MessageBox.Show("Kas on kustunud?", "Hoiatus", MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
             {
-                this.saveData();
+                // A reading that was not saved leaves the candle burning, as OK does.
+                if (!this.saveData())
+                {
+                    labelError.Visible = true;
+                    return;
+                }
                 using (var con = new SqlConnection(Settings.Default.Db1))
                 {
                     con.Open();

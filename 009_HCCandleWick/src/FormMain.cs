@@ -94,7 +94,9 @@ namespace HC_CandleWick
                 else
                 {
                     Cursor.Current = Cursors.Default;
-                    Application.Exit();
+                    // Application.Exit would not end a program whose message loop has not started
+                    // yet, as at the login that the constructor opens.
+                    Environment.Exit(0);
                     return;
                 }
             }

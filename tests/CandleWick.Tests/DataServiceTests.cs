@@ -52,4 +52,17 @@ namespace CandleWick.Tests
             return "cw" + run;
         }
     }
+
+    [Collection("DataService")]
+    public class LoggerTests
+    {
+        [Fact]
+        public void AnEntryThatFailsLeavesTheLogFileToTheNext()
+        {
+            Logger.APPLICATION_PATH = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wicklog" + DateTime.Now.Ticks)).FullName;
+            Assert.Throws<NullReferenceException>(() => Logger.Log(null));
+            Logger.Log("GetStatus: viga");
+            Assert.Contains("GetStatus: viga", File.ReadAllText(Logger.APPLICATION_PATH + "/log.txt"));
+        }
+    }
 }

@@ -17,10 +17,11 @@ namespace HC_CommonLib.Services
 			FileStream file = null;
 			// FileMode.Append creates log.txt if absent and positions writes at the end.
 			file = File.Open(APPLICATION_PATH + "/log.txt", FileMode.Append);
-            StreamWriter sw = new StreamWriter(file);
-            // Timestamp omits the year, so entries from different years sort together.
-            sw.Write(DateTime.Now.ToString("dd.MM HH:mm:ss") + ":\n" + msg.Trim() + "\n\n");
-            sw.Close();
+            using (StreamWriter sw = new StreamWriter(file))
+            {
+                // Timestamp omits the year, so entries from different years sort together.
+                sw.Write(DateTime.Now.ToString("dd.MM HH:mm:ss") + ":\n" + msg.Trim() + "\n\n");
+            }
         }
 
         public static void Log(String source, Exception e)
