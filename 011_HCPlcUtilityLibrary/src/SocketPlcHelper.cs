@@ -33,31 +33,30 @@ namespace HC_PlcUtilityLibrary
             if (!string.IsNullOrEmpty(ipAddr) && dataAddr > 0)
             {
                 IPEndPoint ip = new IPEndPoint(IPAddress.Parse(ipAddr), 9600);
-                Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-
-                server.ReceiveTimeout = 5000;
-                server.SendTimeout = 5000;
-
-                int usedSID = GetSID();
-
-                // The SID is appended as decimal text; GetSID keeps it between 10 and 99 so it is
-                // always two hex digits.
-                string command = CMD_HEADER + usedSID + CMD_MEMORY_READ + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, dataAddr.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'));
-
-                var cmd = StringToByteArray(command);
-
-                var received = GetString(server, ip, cmd, usedSID, 16);
-
-                if (!string.IsNullOrEmpty(received))
+                using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
                 {
-                    // The data is read as hex, so a reply "00FF" yields 255. A 16-byte buffer
-                    // leaves only 2 data bytes after the parsed prefix.
-                    output = int.Parse(received, NumberStyles.HexNumber);
-                }
+                    server.ReceiveTimeout = 5000;
+                    server.SendTimeout = 5000;
 
-                // The socket is not closed if send, receive or parse throws, including a receive
-                // timeout.
-                server.Close();
+                    int usedSID = GetSID();
+
+                    // The SID is appended as decimal text; GetSID keeps it between 10 and 99 so it is
+                    // always two hex digits.
+                    string command = CMD_HEADER + usedSID + CMD_MEMORY_READ + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, dataAddr.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'));
+
+                    var cmd = StringToByteArray(command);
+
+                    var received = GetString(server, ip, cmd, usedSID, 16);
+
+                    if (!string.IsNullOrEmpty(received))
+                    {
+                        // The data is read as hex, so a reply "00FF" yields 255. A 16-byte buffer
+                        // leaves only 2 data bytes after the parsed prefix.
+                        output = int.Parse(received, NumberStyles.HexNumber);
+                    }
+
+                    server.Close();
+                }
             }
 
             return output;
@@ -70,23 +69,23 @@ namespace HC_PlcUtilityLibrary
             if (!string.IsNullOrEmpty(ipAddr) && dataAddr > 0)
             {
                 IPEndPoint ip = new IPEndPoint(IPAddress.Parse(ipAddr), 9600);
-                Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                {
+                    server.ReceiveTimeout = 5000;
+                    server.SendTimeout = 5000;
 
-                server.ReceiveTimeout = 5000;
-                server.SendTimeout = 5000;
+                    int usedSID = GetSID();
 
-                int usedSID = GetSID();
+                    // The value is written as its low word, four hex digits.
+                    string command = CMD_HEADER + usedSID + CMD_MEMORY_WRITE + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, dataAddr.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0')) + (dataToWrite & 0xFFFF).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0');
 
-                // The value is written as at least four hex digits; values above 0xFFFF produce
-                // more digits and a longer payload.
-                string command = CMD_HEADER + usedSID + CMD_MEMORY_WRITE + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, dataAddr.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0')) + dataToWrite.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0');
+                    var cmd = StringToByteArray(command);
 
-                var cmd = StringToByteArray(command);
+                    // An empty output means the PLC answered with an error code.
+                    output = GetString(server, ip, cmd, usedSID, 16);
 
-                // The reply is not checked, so output is always an empty string.
-                var received = GetString(server, ip, cmd, usedSID, 16);
-
-                server.Close();
+                    server.Close();
+                }
             }
 
             return output;
@@ -128,9 +127,8 @@ namespace HC_PlcUtilityLibrary
         private static string GetDataPart(string received, int usedSID)
         {
             string res = string.Empty;
-            // Matches SID plus the read code only; a write reply never splits into two parts and
-            // gives an empty string.
-            string[] splited = received.Split(new string[] { usedSID.ToString(CultureInfo.InvariantCulture) + CMD_MEMORY_READ }, StringSplitOptions.RemoveEmptyEntries);
+            // Matches SID plus the read or write code.
+            string[] splited = received.Split(new string[] { usedSID.ToString(CultureInfo.InvariantCulture) + CMD_MEMORY_READ, usedSID.ToString(CultureInfo.InvariantCulture) + CMD_MEMORY_WRITE }, StringSplitOptions.RemoveEmptyEntries);
             if (splited.Length == 2)
             {
                 if (splited[1].StartsWith(CMD_RESPONCE_OK, StringComparison.OrdinalIgnoreCase))

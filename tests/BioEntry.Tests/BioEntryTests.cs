@@ -102,6 +102,8 @@ namespace BioEntry.Tests
 
             Assert.Equal("Jüri Juurikas", name);
             Assert.Equal(1, Convert.ToInt32(Scalar(Biostar, "select count(*) from TB_EVENT_LOG where nReaderIdn=@p0 and nUserID=990102", Reader)));
+            var created = (DateTime)Scalar(Biostar, "select createdDate from TB_EVENT_LOG where nReaderIdn=@p0", Reader);
+            Assert.Equal((int)(created - new DateTime(1970, 1, 1)).TotalSeconds, Scalar(Biostar, "select nDateTime from TB_EVENT_LOG where nReaderIdn=@p0", Reader));
         }
 
         [Fact]

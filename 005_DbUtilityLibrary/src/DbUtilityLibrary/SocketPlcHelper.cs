@@ -34,26 +34,28 @@ namespace DbUtilityLibrary
       if (!string.IsNullOrEmpty(ipAddr) && dataAddr > 0)
       {
         IPEndPoint ip = new IPEndPoint(IPAddress.Parse(ipAddr), 9600);
-        Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-        server.ReceiveTimeout = 5000;
-        server.SendTimeout = 5000;
-
-        int sidToUse = GetSID();
-
-        // The sid is added in decimal, and GetSID keeps it between 10 and 99, so it is always two
-        // digits and one byte. The address is padded to four hex digits. For example, 300 becomes
-        // "012C".
-        byte[] cmd = StringToByteArray(CMD_HEADER + sidToUse + CMD_MEMORY_READ
-          + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, ((dataAddr).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'))));
-
-        string received = GetString(server, ip, cmd, sidToUse, 16);
-        if (!string.IsNullOrEmpty(received))
+        using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
         {
-          // An empty reply part, such as from a mismatch or an error code, gives 0. A receive
-          // timeout throws instead, and the socket is not closed.
-          data = Int32.Parse(received, System.Globalization.NumberStyles.HexNumber);
+          server.ReceiveTimeout = 5000;
+          server.SendTimeout = 5000;
+
+          int sidToUse = GetSID();
+
+          // The sid is added in decimal, and GetSID keeps it between 10 and 99, so it is always two
+          // digits and one byte. The address is padded to four hex digits. For example, 300 becomes
+          // "012C".
+          byte[] cmd = StringToByteArray(CMD_HEADER + sidToUse + CMD_MEMORY_READ
+            + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, ((dataAddr).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'))));
+
+          string received = GetString(server, ip, cmd, sidToUse, 16);
+          if (!string.IsNullOrEmpty(received))
+          {
+            // An empty reply part, such as from a mismatch or an error code, gives 0. A receive
+            // timeout throws instead.
+            data = Int32.Parse(received, System.Globalization.NumberStyles.HexNumber);
+          }
+          server.Close();
         }
-        server.Close();
       }
 
       return data;
@@ -72,21 +74,23 @@ namespace DbUtilityLibrary
       if (!string.IsNullOrEmpty(ipAddr) && dataAddr > 0)
       {
         IPEndPoint ip = new IPEndPoint(IPAddress.Parse(ipAddr), 9600);
-        Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-        server.ReceiveTimeout = 5000;
-        server.SendTimeout = 5000;
+        using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+        {
+          server.ReceiveTimeout = 5000;
+          server.SendTimeout = 5000;
 
-        int sidToUse = GetSID();
+          int sidToUse = GetSID();
 
-        byte[] cmd = StringToByteArray(CMD_HEADER + sidToUse + CMD_MEMORY_WRITE
-          + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, ((dataAddr).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'))) + 
-          ((dataToWrite).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0')));
+          byte[] cmd = StringToByteArray(CMD_HEADER + sidToUse + CMD_MEMORY_WRITE
+            + string.Format(CultureInfo.InvariantCulture, CMD_DATA_AREA1, ((dataAddr).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'))) + 
+            ((dataToWrite & 0xFFFF).ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0')));
 
-        GetString(server, ip, cmd, sidToUse, 16);
-        server.Close();
+          retstr = GetString(server, ip, cmd, sidToUse, 16);
+          server.Close();
+        }
       }
 
-      // This always returns an empty string, and the write reply is not checked.
+      // An empty string means no write took place or the PLC answered with an error code.
       return retstr;
     }
 
@@ -155,10 +159,9 @@ namespace DbUtilityLibrary
     static string GetDataPart(string received, int usedSID)
     {
       string dataPart = string.Empty;
-      // The reply is split on the sid followed by the read command code. Write replies do not
-      // contain that code, so they give an empty string. A sid pattern found elsewhere in the
-      // reply also makes the split count wrong.
-      string[] splitted = received.Split(new string[] { usedSID.ToString(CultureInfo.InvariantCulture) + CMD_MEMORY_READ }, StringSplitOptions.RemoveEmptyEntries);
+      // The reply is split on the sid followed by the read or write command code. A sid pattern
+      // found elsewhere in the reply makes the split count wrong.
+      string[] splitted = received.Split(new string[] { usedSID.ToString(CultureInfo.InvariantCulture) + CMD_MEMORY_READ, usedSID.ToString(CultureInfo.InvariantCulture) + CMD_MEMORY_WRITE }, StringSplitOptions.RemoveEmptyEntries);
       if (splitted.Length == 2)
       {
         if (splitted[1].StartsWith(CMD_RESPONCE_OK, StringComparison.OrdinalIgnoreCase))

@@ -268,8 +268,8 @@ namespace HC_DbUtilityLibrary
           DateTime currentTime = context.CreateQuery<DateTime>("CurrentDateTime()").AsEnumerable().First();
           TB_EVENT_LOG rec = new TB_EVENT_LOG();
           rec.createdDate = currentTime;
-          // nDateTime holds DateTime.GetHashCode, not a timestamp that can be converted back.
-          rec.nDateTime = currentTime.GetHashCode();
+          // nDateTime holds the same time as seconds since 1970-01-01.
+          rec.nDateTime = (int)(currentTime - new DateTime(1970, 1, 1)).TotalSeconds;
           rec.nEventIdn = 45;
           // The log id is the caller's last read id plus one, so the caller must pass the current
           // highest id or inserts can collide.

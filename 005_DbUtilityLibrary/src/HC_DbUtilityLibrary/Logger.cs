@@ -18,7 +18,7 @@ namespace HC_DbUtilityLibrary
     {
       if (mode == LoggerMode.CONSOLE)
       {
-        Console.WriteLine(DateTime.Now.ToString("MM.dd hh:mm:ss") + "> " + message);
+        Console.WriteLine(DateTime.Now.ToString("MM.dd HH:mm:ss") + "> " + message);
         return;
       }
       // This path is relative to the working directory, not to the executable's folder.
@@ -43,11 +43,12 @@ namespace HC_DbUtilityLibrary
       }
       try
       {
-        StreamWriter sw = System.IO.File.AppendText(fileName);
-        // The timestamp uses a 12-hour clock with no AM/PM and no year, so times can be ambiguous.
-        sw.WriteLine(date.ToString("MM.dd hh:mm:ss") + "> " + message);
-        sw.Flush();
-        sw.Close();
+        using (StreamWriter sw = System.IO.File.AppendText(fileName))
+        {
+          // The timestamp uses a 24-hour clock and no year.
+          sw.WriteLine(date.ToString("MM.dd HH:mm:ss") + "> " + message);
+          sw.Flush();
+        }
       }
       catch (Exception ex)
       {
