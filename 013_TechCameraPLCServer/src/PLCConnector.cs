@@ -87,17 +87,19 @@ namespace TechCameraPLCServer
                 Logger.Log("Connecting to PLC...");
                 
                 var ip = new IPEndPoint(IPAddress.Parse(PLC_IP), PLC_PORT);
-                var server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                server.ReceiveTimeout = SOCKET_RECEIVE_TIMEOUT;
-                Logger.Log("Got PLC connection");
-                
-                //groups
-                CheckGroups(server, ip);
+                using (var server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                {
+                    server.ReceiveTimeout = SOCKET_RECEIVE_TIMEOUT;
+                    Logger.Log("Got PLC connection");
 
-                //candles
-                CheckCandles(server, ip);
+                    //groups
+                    CheckGroups(server, ip);
 
-                server.Close();
+                    //candles
+                    CheckCandles(server, ip);
+
+                    server.Close();
+                }
 
                 Logger.Log("Processing finished");
 
@@ -615,12 +617,16 @@ namespace TechCameraPLCServer
         public static void SaveFTPData(byte[] fileData, string fileName, float flameHeight, string shape, int cameraPosition, float roomTemp, DateTime date, string seen, int area)
         {
             var ip = new IPEndPoint(IPAddress.Parse(PLC_IP), PLC_PORT);
-            var server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            server.ReceiveTimeout = SOCKET_RECEIVE_TIMEOUT;
-            var controllerTime = GetControllerTime(server, ip);
-            // The position is passed directly as the timer index used by GetCandleTime.
-            var candleBurnTime = GetCandleTime(server, ip, cameraPosition);
-            server.Close();
+            DateTime controllerTime;
+            int candleBurnTime;
+            using (var server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                server.ReceiveTimeout = SOCKET_RECEIVE_TIMEOUT;
+                controllerTime = GetControllerTime(server, ip);
+                // The position is passed directly as the timer index used by GetCandleTime.
+                candleBurnTime = GetCandleTime(server, ip, cameraPosition);
+                server.Close();
+            }
 
             // Position 23 gives candleNumber 3 and groupNumber 3. Position 30 gives candleNumber 3
             // and groupNumber 10. candleNumber is used as the group key and groupNumber as
@@ -737,16 +743,9 @@ namespace TechCameraPLCServer
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             var str = GetDataPart(received, usedSid);
-            var seconds = 0;
-            try
-            {
-                // A reply that is missing or cannot be parsed yields 0 seconds instead of an
-                // error.
-                seconds = Int32.Parse(str, NumberStyles.HexNumber);
-            }
-            catch (Exception)
-            {
-            }
+            // An empty data part, meaning no match or a non-OK reply, makes this Parse throw, so
+            // no burn time is stored from such a reply.
+            var seconds = Int32.Parse(str, NumberStyles.HexNumber);
 
             return seconds;
         }

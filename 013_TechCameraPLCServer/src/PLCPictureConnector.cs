@@ -145,6 +145,7 @@ namespace TechCameraPLCServer
 
                         DirectoryInfo directory = new DirectoryInfo(Properties.Settings.Default.FTPFolder);
                         var files = directory.GetFileSystemInfos("*.bmp", SearchOption.TopDirectoryOnly); //just bitmaps in the folder
+                        bool saved = false;
 
                         try
                         {
@@ -162,8 +163,8 @@ namespace TechCameraPLCServer
                                 // The bitmap is copied into memory before decoding so the file can
                                 // be deleted later while the Bitmap is alive.
                                 using (MemoryStream ms = new MemoryStream())
+                                using (FileStream fs = File.OpenRead(currentPath))
                                 {
-                                    FileStream fs = File.OpenRead(currentPath);
                                     fs.CopyTo(ms);
 
                                     using (Bitmap image = new Bitmap(ms))
@@ -197,15 +198,17 @@ namespace TechCameraPLCServer
                                 // the old name and the same picture is retried if it is still
                                 // reported.
                                 lastFileName = nameStr;
+                                saved = true;
                             }
                         }
                         catch (Exception ex)
                         {
                             Logger.Log(ex.ToString(), System.Diagnostics.EventLogEntryType.Error);
                         }
-                        // Runs whether or not the save succeeded, so every bitmap and its JPEG are
-                        // removed and the next picture number indexes a fresh folder.
-                        if (files != null)
+                        // Runs only after a successful save, so every bitmap and its JPEG are
+                        // removed and the next picture number indexes a fresh folder; otherwise
+                        // the bitmaps stay for the retry.
+                        if (files != null && saved)
                         {
                             for (int i = 0; i < files.Length; i++) //delete all remaining files
                             {
@@ -217,9 +220,12 @@ namespace TechCameraPLCServer
                                 files[i].Delete();
                             }
                         }
-                        // Writes one word of value 0001 to the flag address; the reply is not
-                        // awaited (false), and this is reached only if nothing above threw.
-                        ret = plc.ExecuteCommand(string.Format(CultureInfo.InvariantCulture, "82{0}0000010001", ADDRESS_PIC_FLAG.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0')), 16, false);// reset flag	
+                        // Writes one word of value 0001 to the flag address as a write command
+                        // (false), only after a successful save and if nothing above threw.
+                        if (saved)
+                        {
+                            ret = plc.ExecuteCommand(string.Format(CultureInfo.InvariantCulture, "82{0}0000010001", ADDRESS_PIC_FLAG.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0')), 16, false);// reset flag	
+                        }
                     }
                 }
 

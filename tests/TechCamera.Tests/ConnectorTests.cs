@@ -4,9 +4,12 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using TechCameraPLCServer;
 using TechCameraPLCServer.Properties;
 using Util;
@@ -101,6 +104,58 @@ namespace TechCamera.Tests
             Assert.Equal(new byte[] { 0xFF, 0xD8 }, ((byte[])m[7]).Take(2));
             Assert.Empty(Directory.GetFiles(Settings.Default.FTPFolder));
             Assert.Equal("0001", Plc(p => p.ExecuteCommand("820031000001", 16, true)));
+        }
+
+        [Fact]
+        public void CandleTimeErrorReplyGivesNoBurnTime()
+        {
+            using (var peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (var server = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ReceiveTimeout = 2000 })
+            {
+                // The controller answers the timer read with end code 1103 (address out of range).
+                Task.Run(() =>
+                {
+                    var from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] request = peer.Receive(ref from);
+                    peer.Send(new byte[] { 0xC0, 0x00, 0x02, 0x00, 0x01, 0x00, 0x00, 0x00, 0x00, request[9], 0x01, 0x01, 0x11, 0x03 }, 14, from);
+                });
+                var getCandleTime = typeof(PLCConnector).GetMethod("GetCandleTime", BindingFlags.NonPublic | BindingFlags.Static);
+                var e = Assert.Throws<TargetInvocationException>(() => getCandleTime.Invoke(null, new object[] { server, peer.Client.LocalEndPoint, 3 }));
+                Assert.IsType<FormatException>(e.InnerException);
+            }
+        }
+
+        [Fact]
+        public void PartlyUploadedBitmapStaysForTheNextPoll()
+        {
+            string name = "part" + start.Ticks + ".bmp";
+            Directory.CreateDirectory(Settings.Default.FTPFolder);
+            string path = Path.Combine(Settings.Default.FTPFolder, name);
+            using (var bmp = new Bitmap(4, 4))
+            using (var ms = new MemoryStream())
+            {
+                bmp.Save(ms, ImageFormat.Bmp);
+                File.WriteAllBytes(path, ms.ToArray().Take(20).ToArray());
+            }
+            try
+            {
+                Write("82", 49, 0);
+                Write("82", 58, Ascii(name.PadRight(30, '\0')));
+                Write("82", 50, 1, 250, 0x0C, 0x0B, 25, 0x2403, 0x1514, 0x3005);
+                Write("82", 30, 77);
+                Write("82", 1099, Ascii("23"));
+                PLCPictureConnector.StartProcessing();
+
+                // The flag stays unset, and the bitmap is kept and not held open.
+                Assert.Equal("0000", Plc(p => p.ExecuteCommand("820031000001", 16, true)));
+                using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]
