@@ -941,6 +941,10 @@ namespace BarcodeScannerWcfService
 
         private static ResponceData parseResponce(string responce)
         {
+            if (responce.StartsWith("ERROR: "))
+            {
+                throw new FaultException(responce);
+            }
             ResponceData data = new ResponceData();
 
             string[] as_respValues = responce.Split(';');

@@ -192,13 +192,14 @@ namespace SyncService.Tests
         }
 
         [Fact]
-        public void WickStatusAndGridsFailWhenTheIntranetDoesNotAnswer()
+        public void WickCallsFailWhenTheIntranetDoesNotAnswer()
         {
             // The service in this process, whose intranet address (App.config) answers nothing.
             var local = new BarcodeScannerWcfService.SyncService();
             Assert.Throws<System.ServiceModel.FaultException>(() => local.GetStatus("E" + run));
             Assert.Throws<System.ServiceModel.FaultException>(() => local.GetStatusGrid("E" + run));
             Assert.Throws<System.ServiceModel.FaultException>(() => local.GetCheckLogs("C" + run, "E" + run));
+            Assert.Throws<System.ServiceModel.FaultException>(() => local.CheckQuery("C" + run, "E" + run));
         }
     }
 }
