@@ -68,10 +68,10 @@ namespace Util
             EndPoint endpoint = ipEndpoint;
             byte[] receiveData = new byte[responceArraySize];
 
-            _socket.ReceiveFrom(receiveData, ref endpoint);
-            // Every byte of the buffer becomes two hex digits, including unfilled trailing zero
-            // bytes when the reply is shorter than responceArraySize.
-            string result = BitConverter.ToString(receiveData).Replace("-", string.Empty);
+            int received = _socket.ReceiveFrom(receiveData, ref endpoint);
+            // Only the received bytes become hex digits, two each, so a reply shorter than
+            // responceArraySize adds no trailing zeros.
+            string result = BitConverter.ToString(receiveData, 0, received).Replace("-", string.Empty);
             string dataPart = GetDataPart(result, commandSID);
 
             Logger.Log("Responce: " + result, EventLogEntryType.Information);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -48,6 +49,12 @@ namespace Suite.Tests.Util
         {
             Assert.Equal(string.Empty, Exchange(request => Reply(request, 0x55, 0x00)));
             Assert.Equal(string.Empty, Exchange(request => Reply(request, request[9], 0x01)));
+        }
+
+        [Fact]
+        public void ShortReplyGivesOnlyTheBytesReceived()
+        {
+            Assert.Equal("12", Exchange(request => Reply(request, request[9], 0x00).Take(15).ToArray()));
         }
     }
 }
