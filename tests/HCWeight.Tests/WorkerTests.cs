@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 using System.Threading;
 using HC_DbUtilityLibrary;
 using HC_PlcUtilityLibrary;
@@ -59,6 +61,39 @@ namespace HCWeight.Tests
 
             Assert.Equal(1, SocketPlcHelper.ReadInDataInHex(Plc, 8));
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from Measurements where Date in (@first, @second)")));
+        }
+
+        [Fact]
+        public void PassOnAMachineWithPointDecimalsStoresTheSameWeights()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                RunPass();
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+
+            Assert.Equal(123.45m, Scalar("select Weight from Measurements where Date = @first"));
+            Assert.Equal(12.05m, Scalar("select WeightTare from Measurements where Date = @first"));
+        }
+
+        [Fact]
+        public void PassesFailingOnTheHeaderCloseTheirSockets()
+        {
+            WritePlc(0, "00AB");
+            int before = Directory.GetFileSystemEntries("/proc/self/fd").Length;
+
+            var worker = new Worker();
+            var thread = new Thread(worker.DoWork) { IsBackground = true };
+            thread.Start();
+            Thread.Sleep(2500);
+            worker.StopWork();
+            thread.Join(TimeSpan.FromSeconds(5));
+
+            Assert.Equal(before, Directory.GetFileSystemEntries("/proc/self/fd").Length);
         }
 
         private static void RunPass()
