@@ -35,8 +35,12 @@ namespace MeltingStationWindowsService
         protected override void OnStop()
         {
             // StopWork only sets the flag, so the loop ends after its current sleep. The Worker
-            // loop never reads the cancellation request from CancelAsync.
-            worker.StopWork();
+            // loop never reads the cancellation request from CancelAsync. Before the background
+            // thread has created the Worker there is none to stop.
+            if (worker != null)
+            {
+                worker.StopWork();
+            }
             _bgWorker.CancelAsync();
             _bgWorker.Dispose();
         }

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
 using DbUtilityLibrary;
 using MeltingStationWindowsService;
@@ -64,6 +65,13 @@ namespace MeltingStation.Tests
             RunWorkerUntil(() => Count(countSql) > before);
 
             Assert.True(Count(countSql) > before);
+        }
+
+        [Fact]
+        public void ServiceStopsBeforeItsWorkerIsCreated()
+        {
+            var service = Activator.CreateInstance(Type.GetType("MeltingStationWindowsService.MeltingStationService, MeltingStationWindowsService"));
+            service.GetType().GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
         }
 
         private static void RunWorkerUntil(Func<bool> done)
