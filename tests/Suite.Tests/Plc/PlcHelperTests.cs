@@ -23,8 +23,8 @@ namespace Suite.Tests.Plc
     {
         private const string Plc = "127.0.0.11";
         private const string UnitronicsPeer = "127.0.0.11:20256";
-        // A documentation address: no PLC answers there.
-        private const string SilentPlc = "198.51.100.1";
+        // The broadcast address: a socket without the broadcast option cannot send there.
+        private const string SilentPlc = "255.255.255.255";
 
         [Fact]
         public void UnitronicsReadGivesWhatThePeerHolds()
@@ -52,7 +52,7 @@ namespace Suite.Tests.Plc
         }
 
         [Fact]
-        public void UnansweredCallsCloseTheirSockets()
+        public void FailedCallsCloseTheirSockets()
         {
             DbUtilityLibrary.SocketPlcHelper.ReadInDataInHex(Plc, 6);
             int before = Directory.GetFileSystemEntries("/proc/self/fd").Length;
