@@ -4,7 +4,7 @@ using System.Xml;
 namespace PrivaRix
 {
     /// <summary>
-    /// Static settings; the initialisers act as defaults only until LoadXml runs.
+    /// Static settings; the initialisers are the defaults that LoadXml keeps for a setting it lacks.
     /// </summary>
     public class AppSettings
     {
@@ -36,46 +36,46 @@ namespace PrivaRix
             xmlDoc.LoadXml(xml);
 
             string tmp = getXmlValue(xmlDoc, "DeviceId");
-            // TryParse writes 0 when the element is missing or not a number, so the default above
-            // is replaced by 0, not kept.
-            Int32.TryParse(tmp, out DeviceId);
+            // A setting whose element is missing or not a number keeps its value.
+            int value;
+            if (Int32.TryParse(tmp, out value)) DeviceId = value;
             tmp = getXmlValue(xmlDoc, "AlternateDeviceId");
-            Int32.TryParse(tmp, out AlternateDeviceId);
+            if (Int32.TryParse(tmp, out value)) AlternateDeviceId = value;
             
             tmp = getXmlValue(xmlDoc, "ReadingIntervalInSeconds");
-            Int32.TryParse(tmp, out ReadingIntervalInSeconds);
+            if (Int32.TryParse(tmp, out value)) ReadingIntervalInSeconds = value;
 
             tmp = getXmlValue(xmlDoc, "LogoutTimeoutRegistrator");
-            Int32.TryParse(tmp, out LogoutTimeoutRegistrator);
+            if (Int32.TryParse(tmp, out value)) LogoutTimeoutRegistrator = value;
 
             tmp = getXmlValue(xmlDoc, "LogoutTimeoutPrinter");
-            Int32.TryParse(tmp, out LogoutTimeoutPrinter);
+            if (Int32.TryParse(tmp, out value)) LogoutTimeoutPrinter = value;
 
-            // A missing element sets each string setting to null.
-            AxaptaUrl = getXmlValue(xmlDoc, "AxaptaUrl");
-            NORVANIXPrinterName = getXmlValue(xmlDoc, "NORVANIXPrinterName");
-            PrinterUrl= getXmlValue(xmlDoc, "PrinterUrl");
-            PrinterName = getXmlValue(xmlDoc, "PrinterName");
+            // A missing element keeps the string setting's value.
+            AxaptaUrl = getXmlValue(xmlDoc, "AxaptaUrl") ?? AxaptaUrl;
+            NORVANIXPrinterName = getXmlValue(xmlDoc, "NORVANIXPrinterName") ?? NORVANIXPrinterName;
+            PrinterUrl= getXmlValue(xmlDoc, "PrinterUrl") ?? PrinterUrl;
+            PrinterName = getXmlValue(xmlDoc, "PrinterName") ?? PrinterName;
 
             tmp = getXmlValue(xmlDoc, "PrintingResponceTimeout");
-            Int32.TryParse(tmp, out PrintingResponceTimeout);
+            if (Int32.TryParse(tmp, out value)) PrintingResponceTimeout = value;
 
             tmp = getXmlValue(xmlDoc, "StoreStateRefreshTimeout");
-            Int32.TryParse(tmp, out StoreStateRefreshTimeout);
+            if (Int32.TryParse(tmp, out value)) StoreStateRefreshTimeout = value;
 
-            StoreId = getXmlValue(xmlDoc, "StoreId");
+            StoreId = getXmlValue(xmlDoc, "StoreId") ?? StoreId;
 
             tmp = getXmlValue(xmlDoc, "IsRegistrationMode");
-            // Only the exact text "1" enables a flag; a missing element gives false.
-            IsRegistrationMode = "1".Equals(tmp);
+            // Only the exact text "1" enables a flag; a missing element keeps its value.
+            if (tmp != null) IsRegistrationMode = "1".Equals(tmp);
 
             tmp = getXmlValue(xmlDoc, "IsLineControlOn");
-            IsLineControlOn = "1".Equals(tmp);
+            if (tmp != null) IsLineControlOn = "1".Equals(tmp);
 
             tmp = getXmlValue(xmlDoc, "LineCheckInterval");
-            Int32.TryParse(tmp, out LineCheckInterval);
+            if (Int32.TryParse(tmp, out value)) LineCheckInterval = value;
 
-            LineNumber = getXmlValue(xmlDoc, "LineNumber");
+            LineNumber = getXmlValue(xmlDoc, "LineNumber") ?? LineNumber;
         }
 
         private static string getXmlValue(XmlDocument xmlDoc, string elementName)

@@ -21,6 +21,24 @@ namespace PrivaRix.Tests
             Assert.Equal(string.Empty, section.Settings.Get("NORVANIXPrinterName").Value.ValueXml.InnerText);
         }
 
+        // A settings file keeps the value of each setting it lacks or cannot read.
+        [Fact]
+        public void SettingsXmlKeepsWhatItLacks()
+        {
+            AppSettings.ReadingIntervalInSeconds = 2;
+            AppSettings.LogoutTimeoutPrinter = 60;
+            AppSettings.PrinterUrl = "http://127.0.0.1:8081/r/toiming.php";
+            AppSettings.IsRegistrationMode = true;
+
+            AppSettings.LoadXml("<seaded><LogoutTimeoutPrinter>tund</LogoutTimeoutPrinter><PrinterName>ZDesigner_GK420t</PrinterName></seaded>");
+
+            Assert.Equal(2, AppSettings.ReadingIntervalInSeconds);
+            Assert.Equal(60, AppSettings.LogoutTimeoutPrinter);
+            Assert.Equal("http://127.0.0.1:8081/r/toiming.php", AppSettings.PrinterUrl);
+            Assert.Equal("ZDesigner_GK420t", AppSettings.PrinterName);
+            Assert.True(AppSettings.IsRegistrationMode);
+        }
+
         [Fact]
         public void BadConnectionIsRefusedAndTheFormStaysOpen()
         {
