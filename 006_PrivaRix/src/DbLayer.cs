@@ -55,70 +55,74 @@ namespace PrivaRix
         {
             PersonEntity person = null;
             //if need to find events in the past
-            SqlConnection conn = new SqlConnection(_connectionStringBioStar);
-            conn.Open();
-            //find db datetime now
-            DateTime now=new DateTime();
-            using(SqlCommand comm=new SqlCommand("SELECT GETDATE()", conn))
+            using (SqlConnection conn = new SqlConnection(_connectionStringBioStar))
             {
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
+                conn.Open();
+                //find db datetime now
+                DateTime now=new DateTime();
+                using(SqlCommand comm=new SqlCommand("SELECT GETDATE()", conn))
                 {
-                    now = reader.GetDateTime(0);
-                }
-                reader.Close();
-            }
-
-            //find latest events the given number of seconds back in time
-            DateTime dateToLookFrom = now.AddSeconds(-secondsToLookInPast);
-            using (SqlCommand comm = new SqlCommand("SELECT [nEventLogIdn],[nUserID] FROM [TB_EVENT_LOG] WHERE [nUserID] > 0 AND [nReaderIdn]=@readerId AND [createdDate] >= @date AND [nEventLogIdn] > @evReadedId", conn))
-            {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@readerId", readerId);
-                comm.Parameters.AddWithValue("@date", dateToLookFrom);
-                comm.Parameters.AddWithValue("@evReadedId", _lastReadedId);
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
-                {
-                    person = new PersonEntity();
-                    person.Id = reader.GetInt32(reader.GetOrdinal("nUserID"));
-                    person.ReaderId = readerId.ToString();
-
-                    // _lastReadedId is static and only moves up, so an event already seen is not
-                    // returned again in later calls in this process. Among several new events the
-                    // person from the last row read wins; the query has no ORDER BY, so which row
-                    // that is depends on the server.
-                    if (reader.GetInt32(reader.GetOrdinal("nEventLogIdn")) > _lastReadedId)
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
                     {
-                        _lastReadedId = reader.GetInt32(reader.GetOrdinal("nEventLogIdn"));
+                        now = reader.GetDateTime(0);
                     }
+                    reader.Close();
                 }
-                reader.Close();
+
+                //find latest events the given number of seconds back in time
+                DateTime dateToLookFrom = now.AddSeconds(-secondsToLookInPast);
+                using (SqlCommand comm = new SqlCommand("SELECT [nEventLogIdn],[nUserID] FROM [TB_EVENT_LOG] WHERE [nUserID] > 0 AND [nReaderIdn]=@readerId AND [createdDate] >= @date AND [nEventLogIdn] > @evReadedId", conn))
+                {
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@readerId", readerId);
+                    comm.Parameters.AddWithValue("@date", dateToLookFrom);
+                    comm.Parameters.AddWithValue("@evReadedId", _lastReadedId);
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        person = new PersonEntity();
+                        person.Id = reader.GetInt32(reader.GetOrdinal("nUserID"));
+                        person.ReaderId = readerId.ToString();
+
+                        // _lastReadedId is static and only moves up, so an event already seen is not
+                        // returned again in later calls in this process. Among several new events the
+                        // person from the last row read wins; the query has no ORDER BY, so which row
+                        // that is depends on the server.
+                        if (reader.GetInt32(reader.GetOrdinal("nEventLogIdn")) > _lastReadedId)
+                        {
+                            _lastReadedId = reader.GetInt32(reader.GetOrdinal("nEventLogIdn"));
+                        }
+                    }
+                    reader.Close();
+                }
+                conn.Close();
             }
-            conn.Close();
             // A fingerprint user ID only yields a person if it matches an active employee in the
             // ERP; otherwise the method returns null even though the event was used up.
             if(person != null)
             {
                 bool found = false;
-                conn = new SqlConnection(_connectionStringAxapta);
-                conn.Open();
-                using (SqlCommand comm = new SqlCommand("SELECT [NAME] FROM [EMPLTABLE] WHERE ltrim(rtrim([EMPLID]))=rtrim(ltrim(@id)) AND [EMPLACTIVE]=1", conn))
+                using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
                 {
-                    comm.Parameters.Clear();
-                    // Both sides of the EMPLID comparison are trimmed, so padded ERP keys still
-                    // match the numeric fingerprint user ID.
-                    comm.Parameters.AddWithValue("@id", person.Id);
-                    SqlDataReader reader = comm.ExecuteReader();
-                    while (reader.Read())
+                    conn.Open();
+                    using (SqlCommand comm = new SqlCommand("SELECT [NAME] FROM [EMPLTABLE] WHERE ltrim(rtrim([EMPLID]))=rtrim(ltrim(@id)) AND [EMPLACTIVE]=1", conn))
                     {
-                        person.Name = reader.GetString(reader.GetOrdinal("NAME"));
-                        found = true;
-                        Logger.log(String.Format("Got user data. Id:{0}, Name:{1}, Reader Id:{2}", person.Id, person.Name, person.ReaderId));
+                        comm.Parameters.Clear();
+                        // Both sides of the EMPLID comparison are trimmed, so padded ERP keys still
+                        // match the numeric fingerprint user ID.
+                        comm.Parameters.AddWithValue("@id", person.Id);
+                        SqlDataReader reader = comm.ExecuteReader();
+                        while (reader.Read())
+                        {
+                            person.Name = reader.GetString(reader.GetOrdinal("NAME"));
+                            found = true;
+                            Logger.log(String.Format("Got user data. Id:{0}, Name:{1}, Reader Id:{2}", person.Id, person.Name, person.ReaderId));
+                        }
+                        reader.Close();
                     }
-                    reader.Close();
+                    conn.Close();
                 }
-                conn.Close();
                 if(!found) person = null;
             }
             return person;
@@ -168,32 +172,34 @@ namespace PrivaRix
         {
             List<WorkRegistrationEntity> regs = new List<WorkRegistrationEntity>();
 
-            SqlConnection conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            
-            using (SqlCommand comm = new SqlCommand(
-                "select TOP 30 transdate,shift,wrkctrid,ltrim(rtrim(he.prodid)) AS numberTT,oprid,e.name as emplname,p.name as prodname from hcaemplregistrationprod as he, pclcontracttable as ct, empltable as e, prodtable as p where ct.contractid=he.contractid and e.emplid=ct.employee and p.prodid=he.prodid and ltrim(rtrim(e.emplid))=@workerId order by transdate desc",
-                conn))
+            using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@workerId", workerId);
-
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
+                conn.Open();
+            
+                using (SqlCommand comm = new SqlCommand(
+                    "select TOP 30 transdate,shift,wrkctrid,ltrim(rtrim(he.prodid)) AS numberTT,oprid,e.name as emplname,p.name as prodname from hcaemplregistrationprod as he, pclcontracttable as ct, empltable as e, prodtable as p where ct.contractid=he.contractid and e.emplid=ct.employee and p.prodid=he.prodid and ltrim(rtrim(e.emplid))=@workerId order by transdate desc",
+                    conn))
                 {
-                    WorkRegistrationEntity reg = new WorkRegistrationEntity();
-                    reg.WorkerId = reader.GetString(reader.GetOrdinal("emplname"));
-                    reg.Date = reader.GetDateTime(reader.GetOrdinal("transdate"));
-                    reg.NumberTT = reader.GetString(reader.GetOrdinal("numberTT"));
-                    reg.ProductName = reader.GetString(reader.GetOrdinal("prodname"));
-                    reg.WorkControl = reader.GetString(reader.GetOrdinal("wrkctrid"));
-                    reg.Operation = reader.GetString(reader.GetOrdinal("oprid"));
-                    reg.Shift = reader.GetInt32(reader.GetOrdinal("shift"));
-                    regs.Add(reg);
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@workerId", workerId);
+
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        WorkRegistrationEntity reg = new WorkRegistrationEntity();
+                        reg.WorkerId = reader.GetString(reader.GetOrdinal("emplname"));
+                        reg.Date = reader.GetDateTime(reader.GetOrdinal("transdate"));
+                        reg.NumberTT = reader.GetString(reader.GetOrdinal("numberTT"));
+                        reg.ProductName = reader.GetString(reader.GetOrdinal("prodname"));
+                        reg.WorkControl = reader.GetString(reader.GetOrdinal("wrkctrid"));
+                        reg.Operation = reader.GetString(reader.GetOrdinal("oprid"));
+                        reg.Shift = reader.GetInt32(reader.GetOrdinal("shift"));
+                        regs.Add(reg);
+                    }
+                    reader.Close();
                 }
-                reader.Close();
+                conn.Close();
             }
-            conn.Close();
 
             return regs;
         }
@@ -211,47 +217,49 @@ namespace PrivaRix
         public static WorkCenterAndOperationReturnObject GetWorkingCenterAndOperation(string ttNumber)
         {
             var result = new WorkCenterAndOperationReturnObject();
-            SqlConnection conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            using (SqlCommand comm = new SqlCommand(
-                "select oprid,wrkctrid,oprnum from prodroute where ltrim(rtrim(prodid))=@ttNumber",
-                conn))
+            using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@ttNumber", ttNumber);
+                conn.Open();
+                using (SqlCommand comm = new SqlCommand(
+                    "select oprid,wrkctrid,oprnum from prodroute where ltrim(rtrim(prodid))=@ttNumber",
+                    conn))
+                {
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@ttNumber", ttNumber);
 
-                SqlDataReader reader = comm.ExecuteReader();
-                List<String> workCenters = new List<String>();
-                List<String> operations = new List<String>();
-                List<int> operationNumbers = new List<int>();
-                while (reader.Read())
-                {
-                    workCenters.Add(reader.GetString(reader.GetOrdinal("wrkctrid")));
-                    operations.Add(reader.GetString(reader.GetOrdinal("oprid")));
-                    operationNumbers.Add(reader.GetInt32(reader.GetOrdinal("oprnum")));
+                    SqlDataReader reader = comm.ExecuteReader();
+                    List<String> workCenters = new List<String>();
+                    List<String> operations = new List<String>();
+                    List<int> operationNumbers = new List<int>();
+                    while (reader.Read())
+                    {
+                        workCenters.Add(reader.GetString(reader.GetOrdinal("wrkctrid")));
+                        operations.Add(reader.GetString(reader.GetOrdinal("oprid")));
+                        operationNumbers.Add(reader.GetInt32(reader.GetOrdinal("oprnum")));
+                    }
+                    reader.Close();
+                    // Only a single route line is taken as a definite answer. Several lines set
+                    // MultipleResults, and none sets NoResults.
+                    if (workCenters.Count == 1 && operations.Count == 1 && operationNumbers.Count == 1)
+                    {
+                        result.WorkCenter = workCenters[0];
+                        result.Operation = operations[0];
+                        result.OperationNumber = operationNumbers[0].ToString();
+                        result.MultipleResults = false;
+                        result.NoResults = false;
+                    }
+                    else if(workCenters.Count>1)
+                    {
+                        result.MultipleResults=true;
+                        result.NoResults = false;
+                    }
+                    else
+                    {
+                        result.NoResults = true;
+                    }
                 }
-                reader.Close();
-                // Only a single route line is taken as a definite answer. Several lines set
-                // MultipleResults, and none sets NoResults.
-                if (workCenters.Count == 1 && operations.Count == 1 && operationNumbers.Count == 1)
-                {
-                    result.WorkCenter = workCenters[0];
-                    result.Operation = operations[0];
-                    result.OperationNumber = operationNumbers[0].ToString();
-                    result.MultipleResults = false;
-                    result.NoResults = false;
-                }
-                else if(workCenters.Count>1)
-                {
-                    result.MultipleResults=true;
-                    result.NoResults = false;
-                }
-                else
-                {
-                    result.NoResults = true;
-                }
+                conn.Close();
             }
-            conn.Close();
 
             return result;
         }
@@ -266,23 +274,25 @@ namespace PrivaRix
             List<string> shiftStrings = new List<string>();
             int numShifts = 0;
 
-            SqlConnection conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            using (SqlCommand comm = new SqlCommand(
-                "select hcshiftnums from prodtable where ltrim(rtrim(prodid))=@ttNumber",
-                conn))
+            using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@ttNumber", ttNumber);
-
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
+                conn.Open();
+                using (SqlCommand comm = new SqlCommand(
+                    "select hcshiftnums from prodtable where ltrim(rtrim(prodid))=@ttNumber",
+                    conn))
                 {
-                    numShifts = reader.GetInt32(reader.GetOrdinal("hcshiftnums"));
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@ttNumber", ttNumber);
+
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        numShifts = reader.GetInt32(reader.GetOrdinal("hcshiftnums"));
+                    }
+                    reader.Close();
                 }
-                reader.Close();
+                conn.Close();
             }
-            conn.Close();
 
             // Shift codes: 1 to 3 for a three-shift day (6–14, 14–22, 22–6) and 21 to 22 for two
             // twelve-hour shifts (6–18, 18–6). The current shift is listed first, then the others
@@ -342,23 +352,25 @@ namespace PrivaRix
         {
             if (workCenterIds.Count == 0)
             {
-                SqlConnection conn = new SqlConnection(_connectionStringAxapta);
-                conn.Open();
-                using (SqlCommand comm = new SqlCommand(
-                    "select distinct(WRKCTRGROUPID) as groupid, name from WRKCTRTABLE where isgroup=1",
-                    conn))
+                using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
                 {
-                    comm.Parameters.Clear();
-
-                    SqlDataReader reader = comm.ExecuteReader();
-                    while (reader.Read())
+                    conn.Open();
+                    using (SqlCommand comm = new SqlCommand(
+                        "select distinct(WRKCTRGROUPID) as groupid, name from WRKCTRTABLE where isgroup=1",
+                        conn))
                     {
-                        workCenterIds.Add(reader.GetString(reader.GetOrdinal("groupid")));
-                        workCenterValues.Add(reader.GetString(reader.GetOrdinal("name")));
+                        comm.Parameters.Clear();
+
+                        SqlDataReader reader = comm.ExecuteReader();
+                        while (reader.Read())
+                        {
+                            workCenterIds.Add(reader.GetString(reader.GetOrdinal("groupid")));
+                            workCenterValues.Add(reader.GetString(reader.GetOrdinal("name")));
+                        }
+                        reader.Close();
                     }
-                    reader.Close();
+                    conn.Close();
                 }
-                conn.Close();
             }
 
             return workCenterValues.ToArray();
@@ -445,42 +457,44 @@ namespace PrivaRix
         {
             List<WorkRegistrationEntity> regs = new List<WorkRegistrationEntity>();
 
-            SqlConnection conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            // Only a fixed fragment is added to the SQL text. The order number itself goes in as a
-            // parameter.
-            string numberFilter = string.IsNullOrEmpty(numberTT) ? string.Empty : " AND numberTT=@numberTT";
-            using (SqlCommand comm = new SqlCommand(
-                "select transdate,shift,wrkctrid,ltrim(rtrim(he.prodid)) AS numberTT,oprid,e.name as emplname,p.name as prodname from hcaemplregistrationprod as he, pclcontracttable as ct, empltable as e, prodtable as p "
-                + "where ct.contractid=he.contractid and e.emplid=ct.employee and p.prodid=he.prodid and ltrim(rtrim(e.emplid))=@workerId "
-                + "AND transdate>=@dateStart AND transdate<=@dateEnd" + numberFilter + " ORDER BY transdate ASC",
-                conn))
+            using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@workerId", workerId);
-                comm.Parameters.AddWithValue("@dateStart", start);
-                comm.Parameters.AddWithValue("@dateEnd", end);
-                if (!string.IsNullOrEmpty(numberTT))
+                conn.Open();
+                // Only a fixed fragment is added to the SQL text. The order number itself goes in as a
+                // parameter.
+                string numberFilter = string.IsNullOrEmpty(numberTT) ? string.Empty : " AND ltrim(rtrim(he.prodid))=@numberTT";
+                using (SqlCommand comm = new SqlCommand(
+                    "select transdate,shift,wrkctrid,ltrim(rtrim(he.prodid)) AS numberTT,oprid,e.name as emplname,p.name as prodname from hcaemplregistrationprod as he, pclcontracttable as ct, empltable as e, prodtable as p "
+                    + "where ct.contractid=he.contractid and e.emplid=ct.employee and p.prodid=he.prodid and ltrim(rtrim(e.emplid))=@workerId "
+                    + "AND transdate>=@dateStart AND transdate<=@dateEnd" + numberFilter + " ORDER BY transdate ASC",
+                    conn))
                 {
-                    comm.Parameters.AddWithValue("@numberTT", numberTT);
-                }
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@workerId", workerId);
+                    comm.Parameters.AddWithValue("@dateStart", start);
+                    comm.Parameters.AddWithValue("@dateEnd", end);
+                    if (!string.IsNullOrEmpty(numberTT))
+                    {
+                        comm.Parameters.AddWithValue("@numberTT", numberTT);
+                    }
 
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
-                {
-                    WorkRegistrationEntity reg = new WorkRegistrationEntity();
-                    reg.WorkerId = reader.GetString(reader.GetOrdinal("emplname"));
-                    reg.Date = reader.GetDateTime(reader.GetOrdinal("transdate"));
-                    reg.NumberTT = reader.GetString(reader.GetOrdinal("numberTT"));
-                    reg.ProductName = reader.GetString(reader.GetOrdinal("prodname"));
-                    reg.WorkControl = reader.GetString(reader.GetOrdinal("wrkctrid"));
-                    reg.Operation = reader.GetString(reader.GetOrdinal("oprid"));
-                    reg.Shift = reader.GetInt32(reader.GetOrdinal("shift"));
-                    regs.Add(reg);
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        WorkRegistrationEntity reg = new WorkRegistrationEntity();
+                        reg.WorkerId = reader.GetString(reader.GetOrdinal("emplname"));
+                        reg.Date = reader.GetDateTime(reader.GetOrdinal("transdate"));
+                        reg.NumberTT = reader.GetString(reader.GetOrdinal("numberTT"));
+                        reg.ProductName = reader.GetString(reader.GetOrdinal("prodname"));
+                        reg.WorkControl = reader.GetString(reader.GetOrdinal("wrkctrid"));
+                        reg.Operation = reader.GetString(reader.GetOrdinal("oprid"));
+                        reg.Shift = reader.GetInt32(reader.GetOrdinal("shift"));
+                        regs.Add(reg);
+                    }
+                    reader.Close();
                 }
-                reader.Close();
+                conn.Close();
             }
-            conn.Close();
 
             return regs;
         }
@@ -1040,32 +1054,34 @@ namespace PrivaRix
             public string wId;
         }
         /// <summary>
-        /// When no order matches, the returned object has all fields null. A NULL in any selected
-        /// column makes GetString throw.
+        /// When no order matches, the returned object has all fields null. An order whose route
+        /// has no work center gets a null wId.
         /// </summary>
         public static ProblemsData GetProblemsDataByTT(string ttNumber)
         {
             var data = new ProblemsData();
-            SqlConnection conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            using (SqlCommand comm = new SqlCommand(
-                "select prodid,itemid,name,(select top 1 WRKCTRID from axdb_new2.dbo.prodroute where axdb_new2.dbo.prodtable.prodid=prodid) as wid from axdb_new2.dbo.prodtable where ltrim(rtrim(prodid))=ltrim(rtrim(@ttNumber))",
-                conn))
+            using (SqlConnection conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@ttNumber", ttNumber);
-
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
+                conn.Open();
+                using (SqlCommand comm = new SqlCommand(
+                    "select prodid,itemid,name,(select top 1 WRKCTRID from axdb_new2.dbo.prodroute where axdb_new2.dbo.prodtable.prodid=prodid) as wid from axdb_new2.dbo.prodtable where ltrim(rtrim(prodid))=ltrim(rtrim(@ttNumber))",
+                    conn))
                 {
-                    data.productId = reader.GetString(0).Trim();
-                    data.itemId = reader.GetString(1).Trim();
-                    data.name = reader.GetString(2).Trim();
-                    data.wId = reader.GetString(3).Trim();
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@ttNumber", ttNumber);
+
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        data.productId = reader.GetString(0).Trim();
+                        data.itemId = reader.GetString(1).Trim();
+                        data.name = reader.GetString(2).Trim();
+                        data.wId = reader.IsDBNull(3) ? null : reader.GetString(3).Trim();
+                    }
+                    reader.Close();
                 }
-                reader.Close();
+                conn.Close();
             }
-            conn.Close();
             return data;
         }
         #endregion
@@ -1081,31 +1097,37 @@ namespace PrivaRix
         public static List<Reason> GetReasons1(string wId)
         {
             var reasons = new List<Reason>();
-            var conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            // A missing wId selects rows with wid IS NULL. A parameter compared with = would never
-            // match NULL.
-            string q = string.IsNullOrEmpty(wId) ? "select reason,id from [hc-feedback].dbo.reasons where wid is null and parentid is null" : "select reason,id from [hc-feedback].dbo.reasons where wid=@wId and parentid is null";
-            using (SqlCommand comm = new SqlCommand(
-                q,
-                conn))
+            using (var conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                if (!string.IsNullOrEmpty(wId))
+                conn.Open();
+                // A missing wId selects rows with wid IS NULL. A parameter compared with = would never
+                // match NULL.
+                string q = string.IsNullOrEmpty(wId) ? "select reason,id from [hc-feedback].dbo.reasons where wid is null and parentid is null" : "select reason,id from [hc-feedback].dbo.reasons where wid=@wId and parentid is null";
+                using (SqlCommand comm = new SqlCommand(
+                    q,
+                    conn))
                 {
-                    comm.Parameters.AddWithValue("@wId", wId);
+                    comm.Parameters.Clear();
+                    if (!string.IsNullOrEmpty(wId))
+                    {
+                        comm.Parameters.AddWithValue("@wId", wId);
+                    }
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        // Rows with a NULL reason text are skipped, as in GetReasons2.
+                        if (!reader.IsDBNull(0))
+                        {
+                            var reason = new Reason();
+                            reason.id = reader.GetInt32(1);
+                            reason.name = DecodeFromUtf8(reader.GetString(0));
+                            reasons.Add(reason);
+                        }
+                    }
+                    reader.Close();
                 }
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
-                {
-                    var reason = new Reason();
-                    reason.id = reader.GetInt32(1);
-                    reason.name = DecodeFromUtf8(reader.GetString(0));
-                    reasons.Add(reason);
-                }
-                reader.Close();
+                conn.Close();
             }
-            conn.Close();
             return reasons;
         }
         /// <summary>
@@ -1127,28 +1149,30 @@ namespace PrivaRix
         public static List<Reason> GetReasons2(int parentId)
         {
             var reasons = new List<Reason>();
-            var conn = new SqlConnection(_connectionStringAxapta);
-            conn.Open();
-            string q = "select reason,id from [hc-feedback].dbo.reasons where parentid=@parentId";
-            using (SqlCommand comm = new SqlCommand(q,conn))
+            using (var conn = new SqlConnection(_connectionStringAxapta))
             {
-                comm.Parameters.Clear();
-                comm.Parameters.AddWithValue("@parentId", parentId);
-                SqlDataReader reader = comm.ExecuteReader();
-                while (reader.Read())
+                conn.Open();
+                string q = "select reason,id from [hc-feedback].dbo.reasons where parentid=@parentId";
+                using (SqlCommand comm = new SqlCommand(q,conn))
                 {
-                    // Rows with a NULL reason text are skipped. GetString would throw on them.
-                    if (!reader.IsDBNull(0))
+                    comm.Parameters.Clear();
+                    comm.Parameters.AddWithValue("@parentId", parentId);
+                    SqlDataReader reader = comm.ExecuteReader();
+                    while (reader.Read())
                     {
-                        var reason = new Reason();
-                        reason.id = reader.GetInt32(1);
-                        reason.name = DecodeFromUtf8(reader.GetString(0));
-                        reasons.Add(reason);
+                        // Rows with a NULL reason text are skipped. GetString would throw on them.
+                        if (!reader.IsDBNull(0))
+                        {
+                            var reason = new Reason();
+                            reason.id = reader.GetInt32(1);
+                            reason.name = DecodeFromUtf8(reader.GetString(0));
+                            reasons.Add(reason);
+                        }
                     }
+                    reader.Close();
                 }
-                reader.Close();
+                conn.Close();
             }
-            conn.Close();
             return reasons;
         }
         #endregion

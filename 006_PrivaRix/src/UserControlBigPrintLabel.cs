@@ -47,28 +47,28 @@ namespace PrivaRix
             // Two-digit year, 24-hour clock: 29 Sep 2013 at 20:37 shows as "29.09.13 20:37".
             this.labelDateTime.Text = dateTime.ToString("dd.MM.yy HH:mm");
 
-            Barcode barcode = new Barcode();
-            // Each Encode size matches its panel's designer size, e.g. 200x40 for panelBarcodeTop,
-            // so the image shows at its own scale. Change the pair together.
-            panelBarcodeTop.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 200, 40);
-            labelBarcodeTop.Text = itemIdBatchId;
+            using (Barcode barcode = new Barcode())
+            {
+                // Each Encode size matches its panel's designer size, e.g. 200x40 for panelBarcodeTop,
+                // so the image shows at its own scale. Change the pair together.
+                panelBarcodeTop.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 200, 40);
+                labelBarcodeTop.Text = itemIdBatchId;
 
-            panelBarcodeCenterLeft.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 216, 71);
-            labelBarcodeCenterLeft.Text = itemIdBatchId;
+                panelBarcodeCenterLeft.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 216, 71);
+                labelBarcodeCenterLeft.Text = itemIdBatchId;
 
-            panelBarcodeCenter.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 337, 71);
-            labelBarcodeCenter.Text = itemIdBatchId;
+                panelBarcodeCenter.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 337, 71);
+                labelBarcodeCenter.Text = itemIdBatchId;
 
-            // Encoded at 238x97 and turned a quarter turn, so it becomes 97x238 and fits
-            // panelBarcodeCenterRight (97 wide, 238 tall) without stretching.
-            Image rightBarcode = barcode.Encode(TYPE.CODE128, itemIdBatchId, 238, 97);
-            rightBarcode.RotateFlip(RotateFlipType.Rotate90FlipNone);
-            panelBarcodeCenterRight.BackgroundImage = rightBarcode;
+                // Encoded at 238x97 and turned a quarter turn, so it becomes 97x238 and fits
+                // panelBarcodeCenterRight (97 wide, 238 tall) without stretching.
+                Image rightBarcode = barcode.Encode(TYPE.CODE128, itemIdBatchId, 238, 97);
+                rightBarcode.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                panelBarcodeCenterRight.BackgroundImage = rightBarcode;
 
-            panelBarcodeBottom.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 337, 71);
-            labelBarcodeBottom.Text = itemIdBatchId;
-            // Called only after the last Encode; an exception before this point skips it.
-            barcode.Dispose();
+                panelBarcodeBottom.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 337, 71);
+                labelBarcodeBottom.Text = itemIdBatchId;
+            }
         }
 
         protected override void Dispose(bool disposing)

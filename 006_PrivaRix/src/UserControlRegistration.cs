@@ -147,6 +147,7 @@ namespace PrivaRix
                 fim.SetFontColor(fc.Equals("0") ? Color.Black : Color.Red);
                 fim.SetText(msg);
                 fim.ShowDialog();
+                fim.Dispose();
 
                 // After the result dialog closes, the form is cleared and the recent-registrations
                 // list is reloaded, so the new entry appears at once.

@@ -326,6 +326,7 @@ namespace PrivaRix
             formInfoMessage.SetFontColor(status.Equals("0") ? Color.Black : Color.Red);
             formInfoMessage.SetText(text);
             formInfoMessage.ShowDialog();
+            formInfoMessage.Dispose();
             clearInput();
             if (status.Equals("0"))
             {
@@ -408,6 +409,7 @@ namespace PrivaRix
                 formInfoMessage.SetFontColor(status.Equals("0") ? Color.Black : Color.Red);
                 formInfoMessage.SetText(text);
                 formInfoMessage.ShowDialog();
+                formInfoMessage.Dispose();
             }
             clearInput();
         }

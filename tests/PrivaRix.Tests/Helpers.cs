@@ -58,12 +58,18 @@ namespace PrivaRix.Tests
         }
 
         /// <summary>
+        /// The FormInfoMessages that the last Answers closed.
+        /// </summary>
+        public static List<FormInfoMessage> Dialogs = new List<FormInfoMessage>();
+
+        /// <summary>
         /// Runs the action and reads and closes every FormInfoMessage it opens: text and colour
         /// (a message box: its text, no colour).
         /// </summary>
         public static List<Tuple<string, Color>> Answers(Action action)
         {
             var answers = new List<Tuple<string, Color>>();
+            Dialogs.Clear();
             using (Timer t = new Timer())
             {
                 t.Interval = 100;
@@ -73,6 +79,7 @@ namespace PrivaRix.Tests
                     {
                         Label label = Field<Label>(f, "labelMessage");
                         answers.Add(Tuple.Create(label.Text, label.ForeColor));
+                        Dialogs.Add(f);
                         f.Close();
                     }
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())

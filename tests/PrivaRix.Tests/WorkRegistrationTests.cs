@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static PrivaRix.Tests.Helpers;
@@ -38,10 +39,33 @@ namespace PrivaRix.Tests
                 var answers = Answers(() => Call(registration, "buttonOk_Click", null, EventArgs.Empty));
 
                 Assert.Equal(Tuple.Create("Registreeritud: TT960621, vahetus " + shift + ", operatsioon 20", Color.Black), Assert.Single(answers));
+                Assert.True(Assert.Single(Dialogs).IsDisposed);
                 Assert.Equal(string.Empty, Field<TextBox>(registration, "textBoxOperationId").Text);
                 WorkRegistrationEntity shown = Assert.Single((System.Collections.Generic.List<WorkRegistrationEntity>)Field<DataGridView>(registration, "dgwRegistrations").DataSource);
                 Assert.Equal(new object[] { "TT960621", "PRX-WC", "VALAMINE", shift, DateTime.Today }, new object[] { shown.NumberTT, shown.WorkControl, shown.Operation, shown.Shift, shown.Date });
             }
+
+            // The report filtered by the order number.
+            WorkRegistrationEntity reported = Assert.Single(DbLayer.GetWorkRegistrationsReport(DateTime.Today, DateTime.Today.AddDays(1), "TT960621", "960621"));
+            Assert.Equal("TT960621", reported.NumberTT);
+        }
+
+        // An order whose route has no work centre yet gets the reasons of no work centre; a reason
+        // without text is not offered.
+        [Fact]
+        public void ProblemReasonsOfAnOrderWithoutRoute()
+        {
+            Sql("AxaptaDbConnectionString", "DELETE FROM PRODTABLE WHERE PRODID=@p0", "TT960623");
+            Sql("AxaptaDbConnectionString", "DELETE FROM PRODROUTE WHERE PRODID=@p0", "TT960623");
+            Sql("AxaptaDbConnectionString", "INSERT INTO PRODTABLE (PRODID, ITEMID, NAME, HCSHIFTNUMS) VALUES (@p0, 'PRX-623', 'Küünal', 3)", "TT960623");
+            Sql("AxaptaDbConnectionString", "DELETE FROM [hc-feedback].dbo.reasons WHERE id IN (@p0, @p1)", 960623, 960624);
+            Sql("AxaptaDbConnectionString", "INSERT INTO [hc-feedback].dbo.reasons (id, reason) VALUES (@p0, 'Tahi puudub'), (@p1, NULL)", 960623, 960624);
+
+            DbLayer.ProblemsData data = DbLayer.GetProblemsDataByTT("TT960623");
+            Assert.Equal(new[] { "TT960623", "PRX-623", null }, new[] { data.productId, data.itemId, data.wId });
+
+            var reasons = DbLayer.GetReasons1(data.wId).Where(r => r.id == 960623 || r.id == 960624);
+            Assert.Equal("Tahi puudub", Assert.Single(reasons).name);
         }
     }
 }

@@ -88,6 +88,7 @@ namespace PrivaRix.Tests
                 string fullCode = Field<Label>(sheet, "lblFullCode").Text;
                 Assert.Matches("^960631-[0-9]{14}$", fullCode);
                 Assert.StartsWith("Prinditud " + fullCode, answer.Item1);
+                Assert.True(Assert.Single(Dialogs).IsDisposed);
                 Assert.Equal("960631", Field<Label>(sheet, "lblMainCode").Text);
                 Assert.Equal("Toode 960631", Field<Label>(sheet, "lblItemName").Text);
 
@@ -177,6 +178,11 @@ namespace PrivaRix.Tests
 
                 Assert.Equal(0, pages);
                 Assert.Equal(Tuple.Create("Töötaja või kood puudub", Color.Red), answer);
+
+                // A code that is no TT and has no dash is answered the same way.
+                answer = Scan(sheet, "960637", out pages);
+                Assert.Equal(Tuple.Create("Töötaja või kood puudub", Color.Red), answer);
+                Assert.True(Assert.Single(Dialogs).IsDisposed);
             }
 
             // An item-batch code that does not split in two is not printed, and said so in red.
