@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -178,6 +179,38 @@ namespace BarcodeScanner.Tests
         }
 
         [Fact]
+        public void UnknownInventoryItemIsWarnedOfOnce()
+        {
+            LogIn(false);
+            string docId = "T27I" + Run;
+            Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Inventuur','5')", docId);
+            Form_2_2_Inventory_Doc form = new Form_2_2_Inventory_Doc(Doc("5", "[id] AS [Kood],[name] AS [Kirjeldus]", docId), "L13");
+            form.textBoxCode.Text = "X27-B1";
+            form.textBoxAmount.Text = "5";
+            Assert.Equal(new[] { "Tundmatu kaup" }, Dismissing(() => Call(form, "AmountEntered")));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void KitCodeWithASpaceGetsOneDocumentListedWithItsEnteredFlag()
+        {
+            Form_2_6_Comp_DocList list = new Form_2_6_Comp_DocList();
+            list.Show();
+            list.textBoxCode.Text = "KL " + Run;
+            // The found kit asks for its store; the dialog is cancelled.
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate { foreach (FormStore f in Application.OpenForms.OfType<FormStore>().ToList()) f.Close(); };
+            timer.Start();
+            try { Call(list, "CodeEntered"); }
+            finally { timer.Dispose(); }
+
+            DataTable docs = (DataTable)((DataGrid)list.Controls["dataGridData"]).DataSource;
+            Assert.Single(docs.Rows.Cast<DataRow>(), r => r["Kirjeldus"].ToString().StartsWith("Komplektialus KL " + Run + " "));
+            Assert.True(docs.Columns.Contains("Sisestatud"));
+            list.Dispose();
+        }
+
+        [Fact]
         public void KitAmountAboveTheSalesDocumentsIsRefused()
         {
             LogIn(false);
@@ -228,6 +261,8 @@ namespace BarcodeScanner.Tests
         {
             string key = Run.Substring(8);
             Axapta("insert into EMPLTABLE (EMPLID, NAME, HCDOLPHINPASSWORD, HC_DELPHIN, DATAAREAID) values (@p0, 'Sünkija', @p1, 1, 'hc')", "E" + key, "S" + key);
+            // The same store id in two companies: the second fails the local key, the rest still come.
+            Axapta("insert into INVENTLOCATION (INVENTLOCATIONID, NAME, DATAAREAID) values (@p0, 'Ladu', 'hc'), (@p0, 'Ladu', 'xx')", "D" + key);
             Axapta("insert into INVENTLOCATION (INVENTLOCATIONID, NAME, DATAAREAID) values (@p0, 'Ladu', 'hc')", "L" + key);
             Axapta("insert into INVENTTABLE (ITEMID, ITEMNAME, DEFAULTPALLETQTY) values (@p0, 'Küünal', 12)", "A" + key);
             Axapta("insert into INVENTBATCH (INVENTBATCHID, ITEMID, HC_INVENTBATCHID) values ('B1', @p0, @p1)", "A" + key, "00" + key);
@@ -243,6 +278,49 @@ namespace BarcodeScanner.Tests
             Assert.Equal(12f, DataService.GetArticleDefaultPaletteQty("A" + key));
             Assert.Equal(new[] { "A" + key, "B1" }, DataService.checkUllCode("00" + key));
             Assert.Equal("Inventuur", Doc("5", "[id],[name]", "V" + key)["name"]);
+        }
+
+        [Fact]
+        public void ResendOnReconnectKeepsANewMovementDocument()
+        {
+            LogIn(false);
+            string docId = "T27W" + Run;
+            Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Tööleht','2')", docId);
+            Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[inventlocationid],[qty_ordered],[qty_scanned],[is_local],[is_auto]) VALUES (@p0,'I13W','B1','L13',0,1,1,1)", docId);
+            DataService.CreateMovementDoc("L27" + Run);
+            DataService.TrySyncWorkDocumentRowOnline();
+            Assert.Contains(DataService.GetDocs("3", "[name]", "[id]").Rows.Cast<DataRow>(), r => r[0].ToString().StartsWith("Liikumine lattu L27" + Run));
+        }
+
+        [Fact]
+        public void PalletsAreCountedUnderAPointDecimalLocale()
+        {
+            string docId = "T27P" + Run;
+            Exec("INSERT INTO [inventtable] ([itemid],[itemname],[defaultpalletqty],[unitid],[ull]) VALUES ('I27P','Küünal',2.5,'tk','U27P')");
+            Exec("INSERT INTO [doc] ([id],[name],[type]) VALUES (@p0,'Liikumine','3')", docId);
+            Exec("INSERT INTO [row] ([docid],[inventtable_itemid],[inventbatchid],[inventlocationid],[qty_scanned]) VALUES (@p0,'I27P','B1','L13',7.5)", docId);
+            Assert.NotNull(DataService.GLOBAL_NFI);
+            CultureInfo own = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                Assert.Equal(2.5f, DataService.GetArticleDefaultPaletteQty("I27P"));
+                Assert.Equal("3", DataService.GetMovementDocRows(docId).Rows[0]["Alused"]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = own;
+            }
+        }
+
+        [Fact]
+        public void ClosedStockLookupIsNoLongerToldOfTheConnection()
+        {
+            Form_1_1_Store form = new Form_1_1_Store();
+            form.Show();
+            form.Close();
+            Delegate handlers = (Delegate)typeof(DataService).GetField("InternetConnectionStateChanged", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.DoesNotContain(handlers == null ? new Delegate[0] : handlers.GetInvocationList(), d => d.Target == form);
         }
 
         [Fact]

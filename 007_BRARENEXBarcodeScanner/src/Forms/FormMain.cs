@@ -212,6 +212,7 @@ namespace BRARENEX.BarcodeScanner.Forms
             // closes.
             Form_3_1_Online _form31Online = new Form_3_1_Online();
             _form31Online.ShowDialog();
+            _form31Online.Dispose();
         }
         #endregion
 

@@ -38,6 +38,7 @@ namespace BRARENEX.BarcodeScanner.Forms
 		{
 			if( disposing )
 			{
+				DataService.InternetConnectionStateChanged -= new BRARENEX.BarcodeScanner.Services.DataService.InternetConnectionStateChangedDelegate(DataService_InternetConnectionStateChanged);
 				if (components != null) 
 				{
 					components.Dispose();
@@ -280,7 +281,7 @@ namespace BRARENEX.BarcodeScanner.Forms
 			this.t.Tick += new EventHandler(t_Tick);
 
 			// The handler is attached to a static event, so it fires for this form whatever
-			// control has focus.
+			// control has focus; Dispose detaches it.
 			DataService.InternetConnectionStateChanged += new BRARENEX.BarcodeScanner.Services.DataService.InternetConnectionStateChangedDelegate(DataService_InternetConnectionStateChanged);
 
 			// Initialize text fields

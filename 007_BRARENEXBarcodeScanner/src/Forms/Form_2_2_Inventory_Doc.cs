@@ -328,12 +328,12 @@ namespace BRARENEX.BarcodeScanner.Forms
 				}
 				if (splittedCode.Length == 2) {
 					string artCode = splittedCode[0];
-					// Shows the warning and returns focus to the code box, so the caller does
-					// nothing more with an unknown item.
+					// Shows the warning and returns focus to the code box; the empty result (null
+					// means a wrong format) tells the caller to do nothing more with an unknown item.
 					if (!DataService.IsArticlePresentInDatabase(artCode)) {
 						System.Windows.Forms.MessageBox.Show("Tundmatu kaup", "Hoiatus");
 						this.textBoxCode.Focus();
-						return null;
+						return new string[0];
 					} else {
 						return splittedCode;
 					}
@@ -370,7 +370,7 @@ namespace BRARENEX.BarcodeScanner.Forms
 					// Reloading clears both boxes and puts focus back on the code box, ready for
 					// the next scan.
 					this.BindData();
-				} else {
+				} else if (tmp == null) {
 					System.Windows.Forms.MessageBox.Show("Kood on vale formaadis", "Hoiatus", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				}
 			}

@@ -91,6 +91,10 @@ namespace BRARENEX.BarcodeScanner.Forms
                         frm.Closed += new EventHandler(frm_Closed);
                         Cursor.Current = Cursors.Default;
                     }
+                    else
+                    {
+                        frmNumber.Dispose();
+                    }
                 }
                 else
                 {
@@ -197,12 +201,13 @@ namespace BRARENEX.BarcodeScanner.Forms
                 bool isFound = false;
                 for (int i = 0; i < (_dtDocs.Rows.Count); i++)
                 {
-                    // A code matches only a row whose description splits on single spaces into
-                    // exactly three words, and only against the middle word, ignoring case.
+                    // A code matches a row whose description splits on single spaces into at
+                    // least three words, against the words between the first and the last (the
+                    // code as CreateComplectDoc wrote it, spaces and all), ignoring case.
                     string[] pcs = (_dtDocs.Rows[i]["Kirjeldus"]).ToString().Split(' ');
-                    if (pcs.Length == 3)
+                    if (pcs.Length >= 3)
                     {
-                        if (pcs[1].Equals(code, StringComparison.InvariantCultureIgnoreCase))
+                        if (String.Join(" ", pcs, 1, pcs.Length - 2).Equals(code, StringComparison.InvariantCultureIgnoreCase))
                         {
                             dataGridData.Select(i);
                             // Select only highlights the row; CurrentRowIndex is what
@@ -218,7 +223,7 @@ namespace BRARENEX.BarcodeScanner.Forms
                     // With no match, a document is created for the code, the list is reloaded and
                     // the search runs again; a match then opens it through buttonShow_Click.
                     DataService.CreateComplectDoc(code);
-                    dataGridData.DataSource = _dtDocs = DataService.GetDocs("4", "[id] AS [Kood],[name] AS [Kirjeldus]", "[id]");
+                    dataGridData.DataSource = _dtDocs = DataService.GetDocs("4", "[id] AS [Kood],[name] AS [Kirjeldus],[is_entered] AS [Sisestatud]", "[id]");
                     CodeEntered();
                 }
                 else

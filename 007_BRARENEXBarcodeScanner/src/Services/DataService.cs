@@ -276,10 +276,8 @@ namespace BRARENEX.BarcodeScanner.Services
             {
                 if (command != null)
                     command.Dispose();
+                ConnectionPool.FreePooledConnection(connection);
             }
-            // Not reached if a migration step throws, so the pooled connection is not returned on
-            // that path.
-            ConnectionPool.FreePooledConnection(connection);
         }
         #endregion
 
@@ -315,7 +313,14 @@ namespace BRARENEX.BarcodeScanner.Services
                 // connected.
                 if (_isConnected)
                 {
-                    TrySyncWorkDocumentRowOnline();
+                    try
+                    {
+                        TrySyncWorkDocumentRowOnline();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Log("TrySyncWorkDocumentRowOnline", ex);
+                    }
                 }
             }
         }
@@ -427,7 +432,15 @@ namespace BRARENEX.BarcodeScanner.Services
                         {
                             command.Parameters["@id"].Value = data[0];
                             command.Parameters["@name"].Value = data[1];
-                            command.ExecuteNonQuery();
+                            try
+                            {
+                                command.ExecuteNonQuery();
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.Log(String.Format("{0}-{1}", data[0], data[1]));
+                                Logger.Log("SyncStores ExecuteNonQuery", ex);
+                            }
                         }
                     }
                 }
@@ -1633,9 +1646,9 @@ namespace BRARENEX.BarcodeScanner.Services
                     }
                     drs.Remove(dr);
                 }
-                // Local documents whose rows have all been sent now have no local rows left, so
-                // they are removed here.
-                DeleteEmptyLocalDocs();
+                // Local work documents whose rows have all been sent now have no local rows left,
+                // so they are removed here; other types' local documents are not touched.
+                DeleteEmptyLocalDocs("2");
             }
             #endregion
         }
@@ -1842,7 +1855,7 @@ namespace BRARENEX.BarcodeScanner.Services
                 {
                     try
                     {
-                        result = float.Parse(o.ToString(), GLOBAL_NFI);
+                        result = float.Parse(Convert.ToString(o, GLOBAL_NFI), GLOBAL_NFI);
                     }
                     catch
                     {
@@ -1952,17 +1965,16 @@ namespace BRARENEX.BarcodeScanner.Services
                         float qtyArticle = 0;
                         try
                         {
-                            // The SUM comes back as a double, and its ToString uses the current
-                            // culture. With GLOBAL_NFI, a point decimal separator fails to parse
-                            // and gives 0.
-                            qtyPaletti = Math.Abs(float.Parse(row["Tehtud"].ToString(), GLOBAL_NFI));
+                            // The SUM comes back as a double, written with GLOBAL_NFI to parse back
+                            // whatever the device locale.
+                            qtyPaletti = Math.Abs(float.Parse(Convert.ToString(row["Tehtud"], GLOBAL_NFI), GLOBAL_NFI));
                         }
                         catch
                         {
                         }
                         try
                         {
-                            qtyArticle = Math.Abs(float.Parse(qtyObj.ToString(), GLOBAL_NFI));
+                            qtyArticle = Math.Abs(float.Parse(Convert.ToString(qtyObj, GLOBAL_NFI), GLOBAL_NFI));
                         }
                         catch
                         {
@@ -2166,7 +2178,7 @@ namespace BRARENEX.BarcodeScanner.Services
                             catch { }
                             try
                             {
-                                currQty = float.Parse(reader[1].ToString(), GLOBAL_NFI);
+                                currQty = float.Parse(Convert.ToString(reader[1], GLOBAL_NFI), GLOBAL_NFI);
                             }
                             catch { }
                         }
@@ -2328,17 +2340,18 @@ namespace BRARENEX.BarcodeScanner.Services
         }
 
         /// <summary>
-        /// Deletes every local document that has no local rows left. This also hits documents
-        /// created locally that have not had a scan yet, such as a freshly created movement or kit
-        /// document.
+        /// Deletes every local document of the type (a LIKE pattern, all types by default) that
+        /// has no local rows left. This also hits documents created locally that have not had a
+        /// scan yet, such as a freshly created movement or kit document.
         /// </summary>
-        public static void DeleteEmptyLocalDocs()
+        public static void DeleteEmptyLocalDocs(String type = "%")
         {
             List<String> localIdsList = new List<string>();
             List<String> candidatesList = new List<string>();
             SqlCeConnection connection = ConnectionPool.GetPooledConnection(_connectionString);
-            using (SqlCeCommand command = new SqlCeCommand("SELECT [id] FROM [doc] WHERE [doc].[is_local]=1", connection))
+            using (SqlCeCommand command = new SqlCeCommand("SELECT [id] FROM [doc] WHERE [doc].[is_local]=1 AND [doc].[type] LIKE @type", connection))
             {
+                command.Parameters.AddWithValue("@type", type);
                 using (SqlCeDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
