@@ -177,6 +177,9 @@ namespace TechCamera.Tests
             finally
             {
                 call("OnStop");
+                // A poll that the timer started before Stop runs to its end; it must not meet the
+                // next test's polls.
+                Thread.Sleep(2000);
             }
             Assert.Equal(1, Count("SELECT COUNT(*) FROM [burning_new] WHERE [group_nr]=4 AND [first_candle_event]=@p"));
         }
