@@ -91,13 +91,7 @@ namespace TechCamera.Tests
             {
                 bmp.Save(path, ImageFormat.Bmp);
             }
-            Write("82", 49, 0);
-            Write("82", 58, Ascii(name.PadRight(30, '\0')));
-            // picture 1, flame 25,0 mm, wick "A", seen "C2", camera at group 3 candle 5, 24-03-15 14:30:05
-            Write("82", 50, 1, 250, 0x0C, 0x0B, 25, 0x2403, 0x1514, 0x3005);
-            Write("82", 30, 77);
-            Write("82", 1099, Ascii("23"));
-            PLCPictureConnector.StartProcessing();
+            ReportPicture(name);
 
             object[] m = Row("SELECT [candleID],[wick_form],[flame_height],[room_temp],[burn_time],[seen],[area],[pic] FROM [measurment_new] WHERE [filename_byr]=@p", name);
             Assert.Equal(new object[] { candleId, "A", 25d, 23d, 600, "C2", 77 }, m.Take(7).Select(v => v is float ? (double)(float)v : v));
@@ -139,12 +133,7 @@ namespace TechCamera.Tests
             }
             try
             {
-                Write("82", 49, 0);
-                Write("82", 58, Ascii(name.PadRight(30, '\0')));
-                Write("82", 50, 1, 250, 0x0C, 0x0B, 25, 0x2403, 0x1514, 0x3005);
-                Write("82", 30, 77);
-                Write("82", 1099, Ascii("23"));
-                PLCPictureConnector.StartProcessing();
+                ReportPicture(name);
 
                 // The flag stays unset, and the bitmap is kept and not held open.
                 Assert.Equal("0000", Plc(p => p.ExecuteCommand("820031000001", 16, true)));
@@ -187,6 +176,18 @@ namespace TechCamera.Tests
         private int Count(string sql)
         {
             return (int)Row(sql, start)[0];
+        }
+
+        /// <summary>The controller reports the bitmap as picture 1, and the picture poll runs.</summary>
+        private static void ReportPicture(string name)
+        {
+            Write("82", 49, 0);
+            Write("82", 58, Ascii(name.PadRight(30, '\0')));
+            // picture 1, flame 25,0 mm, wick "A", seen "C2", camera at group 3 candle 5, 24-03-15 14:30:05
+            Write("82", 50, 1, 250, 0x0C, 0x0B, 25, 0x2403, 0x1514, 0x3005);
+            Write("82", 30, 77);
+            Write("82", 1099, Ascii("23"));
+            PLCPictureConnector.StartProcessing();
         }
 
         private void StartGroup(int group, int candle)
