@@ -308,8 +308,8 @@ namespace BurningApp
                     var smolder = (int)row["smolder"];
                     if (smolder == 1)
                     {
-                        var loginForm = new FormEnterFinalSmolderData(row["burnID"] + "", this.currentCandle);
-                        loginForm.ShowDialog();
+                        var smolderForm = new FormEnterFinalSmolderData(row["burnID"] + "", this.currentCandle);
+                        smolderForm.ShowDialog();
                     }
                 }
                 // After ending a candle, the flow continues to the next candle, or to scheduling
