@@ -23,7 +23,7 @@ namespace MeltingStationWindowsService
             //Create the background worker   
             _bgWorker = new BackgroundWorker();
             _bgWorker.WorkerSupportsCancellation = true;
-            _bgWorker.DoWork += new DoWorkEventHandler(_worker_DoWork);
+            _bgWorker.DoWork += new DoWorkEventHandler(_bgWorker_DoWork);
         }
 
         protected override void OnStart(string[] args)
@@ -49,7 +49,7 @@ namespace MeltingStationWindowsService
         /// The Worker is created on the background thread after start, and OnStop reaches it
         /// through this field.
         /// </summary>
-        void _worker_DoWork(object sender, DoWorkEventArgs e)
+        void _bgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             worker = new Worker();
             worker.DoWork();

@@ -33,12 +33,12 @@ namespace MeltingStationWindowsService
                         // addresses, the level address and a positive data address are set.
                         if (!string.IsNullOrEmpty(config.IP) && !string.IsNullOrEmpty(config.IPLEVEL) && !string.IsNullOrEmpty(config.DataAddressLevel) && config.DataAddress > 0)
                         {
-                            int tonu = UnitronicsHelper.ReadInt(config.IPLEVEL, config.DataAddressLevel);
+                            int levelPercentInController = UnitronicsHelper.ReadInt(config.IPLEVEL, config.DataAddressLevel);
                             // Both values go to fixed offsets from the station's data address.
                             // With DataAddress 50, the percentage goes to 150 and the level
                             // reading to 250.
                             SocketPlcHelper.WriteIntData(config.IP, config.DataAddress + 100, config.LevelPercent);
-                            SocketPlcHelper.WriteIntData(config.IP, config.DataAddress + 200, tonu);
+                            SocketPlcHelper.WriteIntData(config.IP, config.DataAddress + 200, levelPercentInController);
                         }
                     }
                 }
