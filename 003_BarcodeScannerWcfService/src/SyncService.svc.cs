@@ -680,9 +680,9 @@ namespace BarcodeScannerWcfService
             string returnStr = string.Empty;
 
             palletteCode = palletteCode.Replace('+', '-');
-            string[] palleType = palletteCode.Split('-');
+            string[] palletteParts = palletteCode.Split('-');
 
-            if (palleType.Length == 2)
+            if (palletteParts.Length == 2)
             {
 
                 MeltingStationDataType msData = GetMeltingStationDataByCode(code);
@@ -706,7 +706,7 @@ namespace BarcodeScannerWcfService
                             using (SqlCommand cmd = new SqlCommand("select count(itemid) from hc_meltonstation_items where ltrim(rtrim(itemid))=@itemId and msID=@msId", con))
                             {
                                 cmd.Parameters.Clear();
-                                cmd.Parameters.AddWithValue("@itemId", palleType[0]);
+                                cmd.Parameters.AddWithValue("@itemId", palletteParts[0]);
                                 cmd.Parameters.AddWithValue("@msId", int.Parse(msData.Id));
                                 using (SqlDataReader rdr = cmd.ExecuteReader())
                                 {
@@ -728,7 +728,7 @@ namespace BarcodeScannerWcfService
                             using (SqlCommand cmd = new SqlCommand("select HC_WICKDIV from inventtable where ltrim(rtrim(itemid))=@itemid", con))
                             {
                                 cmd.Parameters.Clear();
-                                cmd.Parameters.AddWithValue("@itemId", palleType[0]);
+                                cmd.Parameters.AddWithValue("@itemId", palletteParts[0]);
                                 using (SqlDataReader rdr = cmd.ExecuteReader())
                                 {
                                     while (rdr.Read())
@@ -742,8 +742,8 @@ namespace BarcodeScannerWcfService
                                 using (SqlCommand cmd = new SqlCommand("select top 1 convert(int,abs(qty)/i.HC_WICKDIV) from inventtrans as t, inventdim as d, INVENTTABLE as i                                          where i.ITEMID=t.ITEMID and d.inventdimid=t.inventdimid \r\n                                                                and ltrim(rtrim(t.itemid))=@itemId \r\n                                                                and ltrim(rtrim(d.inventbatchid))=@batchId\r\n                                                              order by t.recid desc", con))
                                 {
                                     cmd.Parameters.Clear();
-                                    cmd.Parameters.AddWithValue("@itemId", palleType[0]);
-                                    cmd.Parameters.AddWithValue("@batchId", palleType[1]);
+                                    cmd.Parameters.AddWithValue("@itemId", palletteParts[0]);
+                                    cmd.Parameters.AddWithValue("@batchId", palletteParts[1]);
                                     using (SqlDataReader rdr = cmd.ExecuteReader())
                                     {
                                         while (rdr.Read())
@@ -765,8 +765,8 @@ namespace BarcodeScannerWcfService
                             using (SqlCommand cmd = new SqlCommand("select status from inventbatch \r\n                                                                                                where dataareaid='hc' \r\n                                                                                                    and ltrim(rtrim(itemid))=@itemId \r\n                                                                                                    and ltrim(rtrim(inventbatchid))=@batchId", con))
                             {
                                 cmd.Parameters.Clear();
-                                cmd.Parameters.AddWithValue("@itemId", palleType[0]);
-                                cmd.Parameters.AddWithValue("@batchId", palleType[1]);
+                                cmd.Parameters.AddWithValue("@itemId", palletteParts[0]);
+                                cmd.Parameters.AddWithValue("@batchId", palletteParts[1]);
                                 using (SqlDataReader rdr = cmd.ExecuteReader())
                                 {
                                     while (rdr.Read())
@@ -793,8 +793,8 @@ namespace BarcodeScannerWcfService
                                     {
                                         cmd.Parameters.Clear();
                                         cmd.Parameters.AddWithValue("@msId", int.Parse(msData.Id));
-                                        cmd.Parameters.AddWithValue("@itemId", palleType[0]);
-                                        cmd.Parameters.AddWithValue("@batchId", palleType[1]);
+                                        cmd.Parameters.AddWithValue("@itemId", palletteParts[0]);
+                                        cmd.Parameters.AddWithValue("@batchId", palletteParts[1]);
 
                                         cmd.ExecuteNonQuery();
                                     }
