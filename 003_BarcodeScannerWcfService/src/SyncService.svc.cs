@@ -880,9 +880,7 @@ namespace BarcodeScannerWcfService
                 throw new FaultException(responce);
             }
 
-            DataTable dt = convertToDataTable(responce);
-
-            return dt;
+            return convertToDataTable(responce);
         }
 
         public ResponceData MovementQuery(string code, string userId)
@@ -934,9 +932,7 @@ namespace BarcodeScannerWcfService
                 throw new FaultException(responce);
             }
 
-            DataTable dt = convertToDataTable(responce);
-
-            return dt;
+            return convertToDataTable(responce);
         }
 
         private static ResponceData parseResponce(string responce)
