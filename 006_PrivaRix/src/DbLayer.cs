@@ -29,9 +29,9 @@ namespace PrivaRix
         /// </summary>
         public static void Init(string configSection)
         {
-            Configuration rootWebConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 
-            ConnectionStringsSection section = rootWebConfig.GetSection("connectionStrings") as ConnectionStringsSection;
+            ConnectionStringsSection section = config.GetSection("connectionStrings") as ConnectionStringsSection;
             // Unprotecting decrypts the section in memory only. The config file on disk is not
             // written here.
             if (section.SectionInformation.IsProtected)
@@ -400,7 +400,7 @@ namespace PrivaRix
 
         public static string AddRegistration(string readerId, string workerId, DateTime date, string numberTT, string shift, string workCenter, string operation, string operationNumber)
         {
-            int sh = WorkRegistrationEntity.GetShiftByValue(shift);
+            int shiftNumber = WorkRegistrationEntity.GetShiftByValue(shift);
             string url=string.Empty;
             // An operation number takes precedence. Work center and operation are only used when
             // no operation number is given.
@@ -409,12 +409,12 @@ namespace PrivaRix
                 // The date is sent as day.month.year. The shift is sent as its number, looked up
                 // from the displayed shift text.
                 url =AppSettings.AxaptaUrl + "regnew.php?reader_id={0}&user_id={1}&tt={2}&shift={3}&date={4}&work={5}&operation={6}";
-                url = String.Format(url, readerId, workerId, numberTT, sh, date.ToString("dd.MM.yyyy"), workCenter, operation);
+                url = String.Format(url, readerId, workerId, numberTT, shiftNumber, date.ToString("dd.MM.yyyy"), workCenter, operation);
             }
             else if (!string.IsNullOrEmpty(operationNumber))
             {
                 url = AppSettings.AxaptaUrl + "regnew.php?reader_id={0}&user_id={1}&tt={2}&shift={3}&date={4}&opr_num={5}";
-                url = String.Format(url, readerId, workerId, numberTT, sh, date.ToString("dd.MM.yyyy"), operationNumber);
+                url = String.Format(url, readerId, workerId, numberTT, shiftNumber, date.ToString("dd.MM.yyyy"), operationNumber);
             }
             else
             {
@@ -825,14 +825,14 @@ namespace PrivaRix
                         {
                             while (readerLocal.Read())
                             {
-                                LineStopReasonEntity ent = new LineStopReasonEntity();
-                                ent.Id = readerLocal.GetInt32(readerLocal.GetOrdinal("Id"));
+                                LineStopReasonEntity reason = new LineStopReasonEntity();
+                                reason.Id = readerLocal.GetInt32(readerLocal.GetOrdinal("Id"));
                                 if (!readerLocal.IsDBNull(readerLocal.GetOrdinal("ParentId")))
                                 {
-                                    ent.ParentId = readerLocal.GetInt32(readerLocal.GetOrdinal("ParentId"));
+                                    reason.ParentId = readerLocal.GetInt32(readerLocal.GetOrdinal("ParentId"));
                                 }
-                                ent.Value = readerLocal.GetString(readerLocal.GetOrdinal("Text"));
-                                _lineStopReasons.Add(ent);
+                                reason.Value = readerLocal.GetString(readerLocal.GetOrdinal("Text"));
+                                _lineStopReasons.Add(reason);
                             }
                         }
                     }
@@ -914,11 +914,11 @@ namespace PrivaRix
 
                                     if (isStop)
                                     {
-                                        LineStopEntity handle = new LineStopEntity();
-                                        handle.Id = stopperId;
-                                        handle.Date = date;
+                                        LineStopEntity lineStop = new LineStopEntity();
+                                        lineStop.Id = stopperId;
+                                        lineStop.Date = date;
 
-                                        events.Add(handle);
+                                        events.Add(lineStop);
                                     }
                                     else
                                     {
@@ -1012,11 +1012,11 @@ namespace PrivaRix
                     comm.Parameters.Clear();
                     comm.Parameters.AddWithValue("@lineNr", AppSettings.LineNumber);
                     comm.Parameters.AddWithValue("@rowId", eventId);
-                    using (SqlDataReader readerLocal3 = comm.ExecuteReader())
+                    using (SqlDataReader readerLocal = comm.ExecuteReader())
                     {
-                        while (readerLocal3.Read())
+                        while (readerLocal.Read())
                         {
-                            lastIdToUpdate = readerLocal3.GetInt32(readerLocal3.GetOrdinal("id"));
+                            lastIdToUpdate = readerLocal.GetInt32(readerLocal.GetOrdinal("id"));
                         }
                     }
                 }
@@ -1102,9 +1102,9 @@ namespace PrivaRix
                 conn.Open();
                 // A missing wId selects rows with wid IS NULL. A parameter compared with = would never
                 // match NULL.
-                string q = string.IsNullOrEmpty(wId) ? "select reason,id from [hc-feedback].dbo.reasons where wid is null and parentid is null" : "select reason,id from [hc-feedback].dbo.reasons where wid=@wId and parentid is null";
+                string query = string.IsNullOrEmpty(wId) ? "select reason,id from [hc-feedback].dbo.reasons where wid is null and parentid is null" : "select reason,id from [hc-feedback].dbo.reasons where wid=@wId and parentid is null";
                 using (SqlCommand comm = new SqlCommand(
-                    q,
+                    query,
                     conn))
                 {
                     comm.Parameters.Clear();
@@ -1152,8 +1152,8 @@ namespace PrivaRix
             using (var conn = new SqlConnection(_connectionStringAxapta))
             {
                 conn.Open();
-                string q = "select reason,id from [hc-feedback].dbo.reasons where parentid=@parentId";
-                using (SqlCommand comm = new SqlCommand(q,conn))
+                string query = "select reason,id from [hc-feedback].dbo.reasons where parentid=@parentId";
+                using (SqlCommand comm = new SqlCommand(query,conn))
                 {
                     comm.Parameters.Clear();
                     comm.Parameters.AddWithValue("@parentId", parentId);
