@@ -66,17 +66,17 @@ namespace PrivaRix
             Visible = true;
             // One-shot 100 ms timer; focus is set after the control has become visible and the
             // message loop has run, and the timer disposes itself in its first tick.
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += new EventHandler(tFocus_Tick);
-            t.Enabled = true;
+            Timer tFocus = new Timer();
+            tFocus.Interval = 100;
+            tFocus.Tick += new EventHandler(tFocus_Tick);
+            tFocus.Enabled = true;
         }
 
         void tFocus_Tick(object sender, EventArgs e)
         {
-            Timer t = sender as Timer;
-            t.Enabled = false;
-            t.Dispose();
+            Timer tFocus = sender as Timer;
+            tFocus.Enabled = false;
+            tFocus.Dispose();
             textBoxOperationId.Focus();
         }
 
@@ -115,7 +115,7 @@ namespace PrivaRix
                     return;
                 }
                 string response;
-                int response1;
+                int printCheck;
                 // A transport tag is already remembered, so this scan is the second step: a
                 // material code in material mode, otherwise the code to print against that tag.
                 // Both branches end in InitPanel, so the next scan starts a new sheet entry.
@@ -165,7 +165,7 @@ namespace PrivaRix
 
                             // A result of 1 leaves the tag remembered with the input cleared, so
                             // the next scan is sent with it to GetPrintData.
-                            response1 = DbLayer.CheckCodeToPrint(scannedCode);
+                            printCheck = DbLayer.CheckCodeToPrint(scannedCode);
                             /// OK, clear data in a textbox, but remember the code entered, should restore after printing
                             _scannedTTNumber = scannedCode;
                             // The template is set again before formatting, because Text may still
@@ -175,13 +175,13 @@ namespace PrivaRix
                             labelScannedTTCode.Visible = true;
                             clearInput();
 
-                            if (response1 != 1)
+                            if (printCheck != 1)
                             {
 
                                 // Returns 1 when materials must be scanned for this tag; the
                                 // screen then stays in material mode until the next Enter.
-                                response1 = DbLayer.CheckHcTahtCodeToPrint(scannedCode);
-                                if (response1 == 1)
+                                printCheck = DbLayer.CheckHcTahtCodeToPrint(scannedCode);
+                                if (printCheck == 1)
                                 {
                                     labelScannedTTCode.Text += " skaneeri materjalid";
                                     _materialMode = true;
@@ -202,21 +202,21 @@ namespace PrivaRix
                         // Scanners may deliver '+' in place of '-', so both separators split
                         // alike. Example: "725102+2011" becomes "725102-2011", two parts.
                         scannedCode=scannedCode.Replace('+', '-');
-                        string[] checkResult = scannedCode.Split('-');
+                        string[] codeParts = scannedCode.Split('-');
 
                         // Only codes that do not already split into exactly two parts go to the
                         // database for rewriting; the rewritten code is split again and checked
                         // below.
-                        if(checkResult.Length != 2)
+                        if(codeParts.Length != 2)
                         {
                             scannedCode = DbLayer.RefactorCode(_workerId, scannedCode);
-                            checkResult = scannedCode.Split('-');
+                            codeParts = scannedCode.Split('-');
 
                         }
                         
                        //If entered code can be recognized as material
 
-                        if (checkResult.Length == 2)
+                        if (codeParts.Length == 2)
                         {
                             response = DbLayer.GetPrintDataForComplexCode(_workerId, scannedCode);
                             // A successful print finishes here; on failure the code is kept as a
@@ -235,7 +235,7 @@ namespace PrivaRix
                             isBufferCheck = false;
                                 // Only the part before the dash is checked, and only the exact
                                 // string "1" switches to buffer mode.
-                                string bufferCheckResult = DbLayer.SendDataToUrlIsBuffer(_workerId, checkResult[0]);
+                                string bufferCheckResult = DbLayer.SendDataToUrlIsBuffer(_workerId, codeParts[0]);
                                 if (bufferCheckResult == "1")
                                 {
                                     isBufferCheck = true;
@@ -250,8 +250,8 @@ namespace PrivaRix
 
                             // Returns 1 when this material needs a transport tag; the next Enter
                             // with a "TT" code then goes to the complex code branch above.
-                            response1 = DbLayer.CheckHcTahtCodeToPrintByCode(checkResult[0]);
-                            if (response1 == 1)
+                            printCheck = DbLayer.CheckHcTahtCodeToPrintByCode(codeParts[0]);
+                            if (printCheck == 1)
                             {
                                 label2.Text = "TT kood:";
                                 labelScannedTTCode.Text = "Materjaali kood: {0}";
@@ -262,8 +262,8 @@ namespace PrivaRix
                             }
                             else
                             {
-                                string localResponse = DbLayer.GetPrintData(_workerId, scannedCode, null);
-                                ProcessPrintingResponce(localResponse);
+                                response = DbLayer.GetPrintData(_workerId, scannedCode, null);
+                                ProcessPrintingResponce(response);
                                 InitPanel();
                                 return;
                             }
@@ -341,7 +341,7 @@ namespace PrivaRix
         /// <returns>TRUE - everything is ok and printing was successful. Outher case FALSE.</returns>
         private bool ProcessPrintingResponceForPrintCommand(string responce)
         {
-            bool res = false;
+            bool printed = false;
             string[] responceParts = responce.Split(new char[] { ';' });
             string status = string.Empty, text = string.Empty;
             if (responceParts.Length > 1)
@@ -353,7 +353,7 @@ namespace PrivaRix
             if (status.Equals("0"))
             {
                 // A printable answer has exactly four ';'-separated parts: status;text;item-batch
-                // code;main code. Any other count with status "0" is treated as a format error and
+                // code;name. Any other count with status "0" is treated as a format error and
                 // nothing is printed.
                 if (responceParts.Length != 4)
                 {
@@ -364,19 +364,19 @@ namespace PrivaRix
                 {
                     string itemIdBatchId = responceParts[2];
                     string[] idBatchId = itemIdBatchId.Split('-');
-                    string mainCode = responceParts[3];
+                    string name = responceParts[3];
                     // The item-batch code must split on '-' into exactly two parts, the first one
-                    // used as the batch id and the second carrying the timestamp.
+                    // used as the main code and the second carrying the timestamp.
                     if (idBatchId.Length == 2)
                     {
-                        string batchId = idBatchId[0];
+                        string mainCode = idBatchId[0];
                         // The part after the dash must hold at least 12 characters, or Substring
                         // throws; only the first 12 are read as yyyyMMddHHmm and any seconds after
                         // them are dropped. Example: "725102-20110929203721" gives "201109292037",
                         // which is 29.09.2011 20:37.
                         DateTime dt = DateTime.ParseExact(idBatchId[1].Substring(0, 12), "yyyyMMddHHmm", null);
-                        PrintData(itemIdBatchId, batchId, mainCode, dt);
-                        res = true;
+                        PrintData(itemIdBatchId, mainCode, name, dt);
+                        printed = true;
                     }
                     else
                     {
@@ -394,7 +394,7 @@ namespace PrivaRix
             }
             // Returns true only when PrintData was reached; callers use false to keep the scanned
             // code for a follow-up step.
-            return res;
+            return printed;
         }
 
         private void ShowInfoMessage(string responce)
@@ -424,11 +424,11 @@ namespace PrivaRix
             if (string.IsNullOrEmpty(AppSettings.NORVANIXPrinterName))
             {
                 lblFullCode.Text = itemIdBatchId;
-                Barcode b = new Barcode();
+                Barcode barcode = new Barcode();
                 // CODE128 image sized 200x40 to match panelBarcode, and drawn at that size when
                 // printing.
-                panelBarcode.BackgroundImage = b.Encode(TYPE.CODE128, itemIdBatchId, 200, 40);
-                b.Dispose();
+                panelBarcode.BackgroundImage = barcode.Encode(TYPE.CODE128, itemIdBatchId, 200, 40);
+                barcode.Dispose();
                 lblMainCode.Text = mainCode;
                 lblItemName.Text = name;
                 lblDate.Text = dateTime.ToString("dd.MM HH:mm");
