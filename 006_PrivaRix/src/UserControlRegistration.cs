@@ -82,8 +82,8 @@ namespace PrivaRix
             comboBoxDate.Enabled = false;
 
             //Viimased registreerimised
-            List<WorkRegistrationEntity> lastWorkers = DbLayer.GetMyLastWorkRegistrations(_currentWorkerId);
-            dgwRegistrations.DataSource = lastWorkers;
+            List<WorkRegistrationEntity> lastRegistrations = DbLayer.GetMyLastWorkRegistrations(_currentWorkerId);
+            dgwRegistrations.DataSource = lastRegistrations;
             //Migne värv tabelis
             _lastCheckedDateTime = new DateTime();
             _lastUsedColor = Color.LightGray;
@@ -140,14 +140,14 @@ namespace PrivaRix
                                                             opNumber);
 
                 //0 - Info value, 1 - Error value
-                string fc = dbResponce.Substring(0, 1);
+                string status = dbResponce.Substring(0, 1);
                 string msg = dbResponce.Substring(1);
 
-                FormInfoMessage fim = new FormInfoMessage();
-                fim.SetFontColor(fc.Equals("0") ? Color.Black : Color.Red);
-                fim.SetText(msg);
-                fim.ShowDialog();
-                fim.Dispose();
+                FormInfoMessage formInfoMessage = new FormInfoMessage();
+                formInfoMessage.SetFontColor(status.Equals("0") ? Color.Black : Color.Red);
+                formInfoMessage.SetText(msg);
+                formInfoMessage.ShowDialog();
+                formInfoMessage.Dispose();
 
                 // After the result dialog closes, the form is cleared and the recent-registrations
                 // list is reloaded, so the new entry appears at once.
@@ -210,10 +210,10 @@ namespace PrivaRix
                 comboBoxWorkCenter.Items.Clear();
                 comboBoxOperation.Items.Clear();
 
-                DbLayer.WorkCenterAndOperationReturnObject wr = DbLayer.GetWorkingCenterAndOperation(opId);
+                DbLayer.WorkCenterAndOperationReturnObject workCenterAndOperation = DbLayer.GetWorkingCenterAndOperation(opId);
                 // When the order number matches several work centre/operation pairs, no choice
                 // list is offered. The worker has to type the operation number instead.
-                if (wr.MultipleResults)
+                if (workCenterAndOperation.MultipleResults)
                 {
                     comboBoxOperation.Enabled = comboBoxWorkCenter.Enabled = false;
                     textBoxOperationNumber.Enabled = true;
@@ -221,24 +221,24 @@ namespace PrivaRix
                 }
                 else
                 {
-                    if (!wr.NoResults)
+                    if (!workCenterAndOperation.NoResults)
                     {
                         // The boxes are enabled just long enough to add and select the single
                         // item, then disabled again. They therefore display the looked-up value
                         // but are not editable, and the value is not sent on submit.
                         comboBoxWorkCenter.Enabled = comboBoxOperation.Enabled = true;
                         //Töökeskus
-                        comboBoxWorkCenter.Items.Add(wr.WorkCenter);
+                        comboBoxWorkCenter.Items.Add(workCenterAndOperation.WorkCenter);
                         comboBoxWorkCenter.SelectedIndex = 0;
                         //Operatsioon
-                        comboBoxOperation.Items.Add(wr.Operation);
+                        comboBoxOperation.Items.Add(workCenterAndOperation.Operation);
                         comboBoxOperation.SelectedIndex = 0;
                         //Enabled off
                         comboBoxWorkCenter.Enabled = comboBoxOperation.Enabled = false;
 
                         //Op Numbrit
                         textBoxOperationNumber.Enabled = true;
-                        textBoxOperationNumber.Text = wr.OperationNumber;
+                        textBoxOperationNumber.Text = workCenterAndOperation.OperationNumber;
                         comboBoxShift.Focus();
                     }
                     else
