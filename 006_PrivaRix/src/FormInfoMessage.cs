@@ -14,9 +14,9 @@ namespace PrivaRix
             InitializeComponent();
         }
 
-        public void SetFontColor(Color c)
+        public void SetFontColor(Color color)
         {
-            labelMessage.ForeColor = c;
+            labelMessage.ForeColor = color;
         }
 
         public void SetText(string text)

@@ -53,22 +53,22 @@ namespace PrivaRix
         /// </summary>
         private static void LoadSettings()
         {
-            Properties.Settings s = Properties.Settings.Default;
-            AppSettings.DeviceId = s.DeviceId;
-            AppSettings.AlternateDeviceId = s.AlternateDeviceId;
-            AppSettings.LogoutTimeoutRegistrator = s.LogoutTimeoutRegistrator;
-            AppSettings.LogoutTimeoutPrinter = s.LogoutTimeoutPrinter;
-            AppSettings.AxaptaUrl = s.AxaptaUrl;
-            AppSettings.NORVANIXPrinterName = s.NORVANIXPrinterName;
-            AppSettings.PrinterUrl = s.PrinterUrl;
-            AppSettings.PrinterName = s.PrinterName;
-            AppSettings.PrintingResponceTimeout = s.PrintingResponceTimeout;
-            AppSettings.StoreStateRefreshTimeout = s.StoreStateRefreshTimeout;
-            AppSettings.StoreId = s.StoreId;
-            AppSettings.IsRegistrationMode = s.IsRegistrationMode;
-            AppSettings.IsLineControlOn = s.IsLineControlOn;
-            AppSettings.LineCheckInterval = s.LineCheckInterval;
-            AppSettings.LineNumber = s.LineNumber;
+            Properties.Settings settings = Properties.Settings.Default;
+            AppSettings.DeviceId = settings.DeviceId;
+            AppSettings.AlternateDeviceId = settings.AlternateDeviceId;
+            AppSettings.LogoutTimeoutRegistrator = settings.LogoutTimeoutRegistrator;
+            AppSettings.LogoutTimeoutPrinter = settings.LogoutTimeoutPrinter;
+            AppSettings.AxaptaUrl = settings.AxaptaUrl;
+            AppSettings.NORVANIXPrinterName = settings.NORVANIXPrinterName;
+            AppSettings.PrinterUrl = settings.PrinterUrl;
+            AppSettings.PrinterName = settings.PrinterName;
+            AppSettings.PrintingResponceTimeout = settings.PrintingResponceTimeout;
+            AppSettings.StoreStateRefreshTimeout = settings.StoreStateRefreshTimeout;
+            AppSettings.StoreId = settings.StoreId;
+            AppSettings.IsRegistrationMode = settings.IsRegistrationMode;
+            AppSettings.IsLineControlOn = settings.IsLineControlOn;
+            AppSettings.LineCheckInterval = settings.LineCheckInterval;
+            AppSettings.LineNumber = settings.LineNumber;
         }
 
         private void Login(EntityPerson person)

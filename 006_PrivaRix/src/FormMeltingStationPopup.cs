@@ -7,10 +7,10 @@ namespace PrivaRix
     public partial class FormMeltingStationPopup : Form
     {
         private Timer _tCloseMe;
-        public FormMeltingStationPopup(Color c, int numOfBags)
+        public FormMeltingStationPopup(Color color, int numOfBags)
         {
             InitializeComponent();
-            panelBg.BackColor = c;
+            panelBg.BackColor = color;
             labelNumOfBags.Text = String.Format("{0} kotte", numOfBags);
             _tCloseMe = new Timer();
             // 30000 ms gives the thirty-second auto close; the timer fires once because its first
