@@ -75,13 +75,13 @@ namespace HC_CommonLib.Services
         public static string Login(string password)
         {
             string login = string.Empty;
-            bool output_flag;
-            bool output_err;
+            bool loginResult;
+            bool loginResultSpecified;
 
             try
             {
-                _syncService.Login(password, out output_flag, out output_err);
-                if (output_err == true && output_flag == true)
+                _syncService.Login(password, out loginResult, out loginResultSpecified);
+                if (loginResultSpecified == true && loginResult == true)
                     login = "ok";
                 else
                     login = "err";
