@@ -230,8 +230,7 @@ namespace HC_CommonLib.Services
         {
             try
             {
-                DataTable table = _syncService.GetCheckLogs(code, _loggedInUserId);
-                return table;
+                return _syncService.GetCheckLogs(code, _loggedInUserId);
             }
             catch (System.Exception ex)
             {
@@ -309,8 +308,7 @@ namespace HC_CommonLib.Services
         {
             try
             {
-                DataTable table = _syncService.GetStatusGrid(_loggedInUserId);
-                return table;
+                return _syncService.GetStatusGrid(_loggedInUserId);
             }
             catch (System.Exception ex)
             {
