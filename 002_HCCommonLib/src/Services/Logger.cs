@@ -14,9 +14,8 @@ namespace HC_CommonLib.Services
         
         public static void Log(string msg)
         {
-			FileStream file = null;
 			// FileMode.Append creates log.txt if absent and positions writes at the end.
-			file = File.Open(APPLICATION_PATH + "/log.txt", FileMode.Append);
+			FileStream file = File.Open(APPLICATION_PATH + "/log.txt", FileMode.Append);
             using (StreamWriter sw = new StreamWriter(file))
             {
                 // Timestamp omits the year, so entries from different years sort together.
