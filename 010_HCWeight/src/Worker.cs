@@ -18,14 +18,14 @@ namespace HC_Weight
         {
             _running = true;
 
-            var os = new OmronPlcHelper(Settings.Default.PlcIp, Settings.Default.PlcPort, 5000, "800002000000000100");
+            var plc = new OmronPlcHelper(Settings.Default.PlcIp, Settings.Default.PlcPort, 5000, "800002000000000100");
             while (_running)
             {
                 string cmd;
                 string read;
                 try
                 {
-                    if (os.Initialize())
+                    if (plc.Initialize())
                     {
                         try
                         {
@@ -36,7 +36,7 @@ namespace HC_Weight
                             // address is hex, padded to four digits, so 0 becomes "0000".
                             cmd = string.Format(CultureInfo.InvariantCulture, "82{0}000008",
                                                          0.ToString("X", CultureInfo.InvariantCulture).PadLeft(4, '0'));
-                            read = os.ExecuteCommand(cmd, 30, true);
+                            read = plc.ExecuteCommand(cmd, 30, true);
 
                             // Each weight is two 4-digit fields joined with a point as the decimal
                             // mark, e.g. "0012" and "0500" give "12.0500", read the same on any
@@ -63,7 +63,7 @@ namespace HC_Weight
                                     cmd = string.Format(CultureInfo.InvariantCulture, "82{0}00000A",
                                                         (100 + offset).ToString("X", CultureInfo.InvariantCulture).
                                                             PadLeft(4, '0'));
-                                    read = os.ExecuteCommand(cmd, 34, true);
+                                    read = plc.ExecuteCommand(cmd, 34, true);
 
                                     /// parse response
                                     var date = DateTime.ParseExact(read.Substring(0, 12), "yyMMddHHmmss", CultureInfo.InvariantCulture);
@@ -120,11 +120,11 @@ namespace HC_Weight
                             cmd = string.Format(CultureInfo.InvariantCulture, "82{0}0000010001",
                                                         8.ToString("X", CultureInfo.InvariantCulture).
                                                             PadLeft(4, '0'));
-                            os.ExecuteCommand(cmd, 15, false);
+                            plc.ExecuteCommand(cmd, 15, false);
                         }
                         finally
                         {
-                            os.Deinitialize();
+                            plc.Deinitialize();
                         }
                     }
 
