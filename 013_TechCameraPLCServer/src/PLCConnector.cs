@@ -883,15 +883,15 @@ namespace TechCameraPLCServer
 
             // Same field layout as GetTime, but with one field fewer read.
             string str = GetDataPart(received, usedSid).Substring(2);
-            int second = int.Parse(str.Substring(0, 2));
-            int minute = int.Parse(str.Substring(4, 2));
-            int hour = int.Parse(str.Substring(8, 2));
-            int day = int.Parse(str.Substring(12, 2));
-            int month = int.Parse(str.Substring(16, 2)) + (int)2000;
+            int minute = int.Parse(str.Substring(0, 2));
+            int hour = int.Parse(str.Substring(4, 2));
+            int day = int.Parse(str.Substring(8, 2));
+            int month = int.Parse(str.Substring(12, 2));
+            int year = int.Parse(str.Substring(16, 2)) + (int)2000;
             var dtm = new DateTime();
             try
             {
-                dtm = new DateTime(month, day, hour, minute, second, 0);
+                dtm = new DateTime(year, month, day, hour, minute, 0);
             }
             catch (Exception)
             {
