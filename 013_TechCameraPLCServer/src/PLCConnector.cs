@@ -628,17 +628,16 @@ namespace TechCameraPLCServer
                 server.Close();
             }
 
-            // Position 23 gives candleNumber 3 and groupNumber 3. Position 30 gives candleNumber 3
-            // and groupNumber 10. candleNumber is used as the group key and groupNumber as
-            // candle_nr.
-            int candleNumber = (int)Math.Ceiling((double)cameraPosition / 10);
-            int groupNumber = cameraPosition % 10;
-            if (groupNumber == 0)
+            // Position 23 gives groupNumber 3 and candleNumber 3. Position 30 gives groupNumber 3
+            // and candleNumber 10.
+            int groupNumber = (int)Math.Ceiling((double)cameraPosition / 10);
+            int candleNumber = cameraPosition % 10;
+            if (candleNumber == 0)
             {
-                groupNumber = 10;
+                candleNumber = 10;
             }
 
-            Logger.Log("Camera position=" + cameraPosition + " group number=" + candleNumber + " candle number=" + groupNumber);
+            Logger.Log("Camera position=" + cameraPosition + " group number=" + groupNumber + " candle number=" + candleNumber);
             Logger.Log("Current group data in memory:");
             foreach (var kv in _currentGroupIdByNumber)
             {
@@ -657,9 +656,9 @@ namespace TechCameraPLCServer
                     command.CommandText = "SELECT [candleID] FROM [candles_new] WHERE [burnID]=@burnId AND [candle_nr]=@candleNr";
                     // If that group is not in memory, this throws KeyNotFoundException to the
                     // caller, and nothing is saved.
-                    command.Parameters.AddWithValue("@burnId", _currentGroupIdByNumber[candleNumber]);
-                    command.Parameters.AddWithValue("@candleNr", groupNumber);
-                    Logger.Log("Save camera data: candleNr=" + groupNumber + " camera position=" + cameraPosition + " group number=" + candleNumber + " group id=" + _currentGroupIdByNumber[candleNumber]);
+                    command.Parameters.AddWithValue("@burnId", _currentGroupIdByNumber[groupNumber]);
+                    command.Parameters.AddWithValue("@candleNr", candleNumber);
+                    Logger.Log("Save camera data: candleNr=" + candleNumber + " camera position=" + cameraPosition + " group number=" + groupNumber + " group id=" + _currentGroupIdByNumber[groupNumber]);
                     var reader = command.ExecuteReader();
                     while (reader.Read())
                     {
