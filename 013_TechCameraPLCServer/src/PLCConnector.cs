@@ -167,7 +167,7 @@ namespace TechCameraPLCServer
                     var updateCommand = new SqlCommand("UPDATE [burning_new] SET [burning_ended] = @endTime WHERE [burnID]=@burnId", conn);
                     updateCommand.Parameters.Add("@endTime", System.Data.SqlDbType.DateTime);
                     updateCommand.Parameters.Add("@burnId", System.Data.SqlDbType.Int);
-                    var burnIdByGroupNumber = new Dictionary<int, int>();
+                    var groupNrByBurnId = new Dictionary<int, int>();
                     for (int i = 0; i < endedGroups.Count; i++)
                     {
                         var groupNr = endedGroups[i] + 1;
@@ -180,11 +180,11 @@ namespace TechCameraPLCServer
                         {
                             // The key is burnID, so each open run is closed exactly once, even if
                             // several runs are open.
-                            burnIdByGroupNumber[reader.GetInt32(reader.GetOrdinal("burnID"))] = groupNr;
+                            groupNrByBurnId[reader.GetInt32(reader.GetOrdinal("burnID"))] = groupNr;
                         }
                         reader.Close();
                     }
-                    foreach (var kv in burnIdByGroupNumber)
+                    foreach (var kv in groupNrByBurnId)
                     {
                         updateCommand.Parameters["@endTime"].Value = controllerTime;
                         updateCommand.Parameters["@burnId"].Value = kv.Key;
@@ -414,7 +414,7 @@ namespace TechCameraPLCServer
 
         private static void CloseCandlesInGroup(int groupNr, Socket server, IPEndPoint ip, SqlConnection conn, int groupId)
         {
-            var burningTimeByNumber = new Dictionary<int, int>();
+            var burningTimeByCandleId = new Dictionary<int, int>();
             using (var command = new SqlCommand())
             {
                 command.Connection = conn;
@@ -438,18 +438,18 @@ namespace TechCameraPLCServer
                     // This sends a request while the reader is still open. The reader holds the
                     // connection, not the socket.
                     var candleTime = GetCandleTime(server, ip, number);
-                    burningTimeByNumber[candleId] = candleTime;
+                    burningTimeByCandleId[candleId] = candleTime;
                 }
                 reader.Close();
             }
 
-            if (burningTimeByNumber.Count > 0)
+            if (burningTimeByCandleId.Count > 0)
             {
                 
                 var updateCommand = new SqlCommand("UPDATE [candles_new] SET [burn_time] = @endTime WHERE [candleID] = @candleId", conn);
                 updateCommand.Parameters.Add("@endTime", System.Data.SqlDbType.Int);
                 updateCommand.Parameters.Add("@candleId", System.Data.SqlDbType.Int);
-                foreach (var kv in burningTimeByNumber)
+                foreach (var kv in burningTimeByCandleId)
                 {
                     updateCommand.Parameters["@endTime"].Value = kv.Value;
                     updateCommand.Parameters["@candleId"].Value = kv.Key;
