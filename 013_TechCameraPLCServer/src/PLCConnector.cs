@@ -408,8 +408,7 @@ namespace TechCameraPLCServer
             // This is not a memory read. The reply is matched on sid plus CMD_CONTROLLER_TIME in
             // GetServerTime.
             var commandBytes = StringToByteArray(CMD_HEADER + sid + CMD_CONTROLLER_TIME);
-            var controllerTime = GetServerTime(server, ip, commandBytes, sid);
-            return controllerTime;
+            return GetServerTime(server, ip, commandBytes, sid);
         }
 
         private static void CloseCandlesInGroup(int groupNr, Socket server, IPEndPoint ip, SqlConnection conn, int groupId)
@@ -602,8 +601,7 @@ namespace TechCameraPLCServer
             // The timers are 10 words apart. For example, candle 12 gives 111 + 110 = 221, which
             // becomes "00DD", and candle 0 gives address 101.
             var commandBytes = StringToByteArray(CMD_HEADER + sid + CMD_MEMORY_READ + string.Format(CMD_BURNING_TIME_CANDLE, (ADDRESS_BURNING_TIME_CANDLE + (candleNr-1) * 10).ToString("X").PadLeft(4, '0')));
-            var candleBurningTime = GetCandleBurningTime(server, ip, commandBytes, sid);
-            return candleBurningTime;
+            return GetCandleBurningTime(server, ip, commandBytes, sid);
         }
 
         private enum CandleState
@@ -712,16 +710,14 @@ namespace TechCameraPLCServer
         private static string IsBurningCandle(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[25];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             // The leading two characters are dropped. An empty data part, meaning no match or a
             // non-OK reply, makes this Substring throw.
-            var str = GetDataPart(received, usedSid).Substring(2); //first 2 positions from result are count of returned bits
-            return str;
+            return GetDataPart(received, usedSid).Substring(2); //first 2 positions from result are count of returned bits
         }
 
         /// <summary>
@@ -735,18 +731,15 @@ namespace TechCameraPLCServer
         private static int GetCandleBurningTime(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[16];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             var str = GetDataPart(received, usedSid);
             // An empty data part, meaning no match or a non-OK reply, makes this Parse throw, so
             // no burn time is stored from such a reply.
-            var seconds = Int32.Parse(str, NumberStyles.HexNumber);
-
-            return seconds;
+            return Int32.Parse(str, NumberStyles.HexNumber);
         }
 
         /// <summary>
@@ -760,18 +753,15 @@ namespace TechCameraPLCServer
         private static bool IsBurning(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[15];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             string str = GetDataPart(received, usedSid);
             // Only the exact text "01" counts as burning. An empty or mismatched reply counts as
             // not burning.
-            var isBurning =  (str.Equals("01")); //  1 - if group is burning, 0 - overvise
-            
-            return isBurning;
+            return str.Equals("01"); //  1 - if group is burning, 0 - overvise
         }
 
         /// <summary>
@@ -785,10 +775,9 @@ namespace TechCameraPLCServer
         private static DateTime GetServerTime(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[26];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
             var dtm = new DateTime();
             // The reply must split into exactly two parts around sid plus the command code.
@@ -834,10 +823,9 @@ namespace TechCameraPLCServer
         private static DateTime GetTime(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[26];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             // Fields are four characters apart, and only the first two characters of each are
@@ -849,7 +837,7 @@ namespace TechCameraPLCServer
             int day = int.Parse(str.Substring(12, 2));
             int month = int.Parse(str.Substring(16, 2));
             // For example, the fields 30, 15, 08, 21, 06, 24 give 2024-06-21 08:15:30.
-            int year = int.Parse(str.Substring(20, 2)) + (int)2000;
+            int year = int.Parse(str.Substring(20, 2)) + 2000;
             var dtm = new DateTime();
             try
             {
@@ -874,10 +862,9 @@ namespace TechCameraPLCServer
         private static DateTime GetTimeNoSeconds(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[24];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             // Same field layout as GetTime, but with one field fewer read.
@@ -886,7 +873,7 @@ namespace TechCameraPLCServer
             int hour = int.Parse(str.Substring(4, 2));
             int day = int.Parse(str.Substring(8, 2));
             int month = int.Parse(str.Substring(12, 2));
-            int year = int.Parse(str.Substring(16, 2)) + (int)2000;
+            int year = int.Parse(str.Substring(16, 2)) + 2000;
             var dtm = new DateTime();
             try
             {
@@ -911,10 +898,9 @@ namespace TechCameraPLCServer
         private static string GetGroupCreator(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[28];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             var str = GetDataPart(received, usedSid);
