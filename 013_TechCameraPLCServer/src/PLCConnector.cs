@@ -167,7 +167,7 @@ namespace TechCameraPLCServer
                     var updateCommand = new SqlCommand("UPDATE [burning_new] SET [burning_ended] = @endTime WHERE [burnID]=@burnId", conn);
                     updateCommand.Parameters.Add("@endTime", System.Data.SqlDbType.DateTime);
                     updateCommand.Parameters.Add("@burnId", System.Data.SqlDbType.Int);
-                    var burnIdByGroupNumber = new Dictionary<int, int>();
+                    var groupNrByBurnId = new Dictionary<int, int>();
                     for (int i = 0; i < endedGroups.Count; i++)
                     {
                         var groupNr = endedGroups[i] + 1;
@@ -180,11 +180,11 @@ namespace TechCameraPLCServer
                         {
                             // The key is burnID, so each open run is closed exactly once, even if
                             // several runs are open.
-                            burnIdByGroupNumber[reader.GetInt32(reader.GetOrdinal("burnID"))] = groupNr;
+                            groupNrByBurnId[reader.GetInt32(reader.GetOrdinal("burnID"))] = groupNr;
                         }
                         reader.Close();
                     }
-                    foreach (var kv in burnIdByGroupNumber)
+                    foreach (var kv in groupNrByBurnId)
                     {
                         updateCommand.Parameters["@endTime"].Value = controllerTime;
                         updateCommand.Parameters["@burnId"].Value = kv.Key;
@@ -408,13 +408,12 @@ namespace TechCameraPLCServer
             // This is not a memory read. The reply is matched on sid plus CMD_CONTROLLER_TIME in
             // GetServerTime.
             var commandBytes = StringToByteArray(CMD_HEADER + sid + CMD_CONTROLLER_TIME);
-            var controllerTime = GetServerTime(server, ip, commandBytes, sid);
-            return controllerTime;
+            return GetServerTime(server, ip, commandBytes, sid);
         }
 
         private static void CloseCandlesInGroup(int groupNr, Socket server, IPEndPoint ip, SqlConnection conn, int groupId)
         {
-            var burningTimeByNumber = new Dictionary<int, int>();
+            var burningTimeByCandleId = new Dictionary<int, int>();
             using (var command = new SqlCommand())
             {
                 command.Connection = conn;
@@ -438,18 +437,18 @@ namespace TechCameraPLCServer
                     // This sends a request while the reader is still open. The reader holds the
                     // connection, not the socket.
                     var candleTime = GetCandleTime(server, ip, number);
-                    burningTimeByNumber[candleId] = candleTime;
+                    burningTimeByCandleId[candleId] = candleTime;
                 }
                 reader.Close();
             }
 
-            if (burningTimeByNumber.Count > 0)
+            if (burningTimeByCandleId.Count > 0)
             {
                 
                 var updateCommand = new SqlCommand("UPDATE [candles_new] SET [burn_time] = @endTime WHERE [candleID] = @candleId", conn);
                 updateCommand.Parameters.Add("@endTime", System.Data.SqlDbType.Int);
                 updateCommand.Parameters.Add("@candleId", System.Data.SqlDbType.Int);
-                foreach (var kv in burningTimeByNumber)
+                foreach (var kv in burningTimeByCandleId)
                 {
                     updateCommand.Parameters["@endTime"].Value = kv.Value;
                     updateCommand.Parameters["@candleId"].Value = kv.Key;
@@ -602,8 +601,7 @@ namespace TechCameraPLCServer
             // The timers are 10 words apart. For example, candle 12 gives 111 + 110 = 221, which
             // becomes "00DD", and candle 0 gives address 101.
             var commandBytes = StringToByteArray(CMD_HEADER + sid + CMD_MEMORY_READ + string.Format(CMD_BURNING_TIME_CANDLE, (ADDRESS_BURNING_TIME_CANDLE + (candleNr-1) * 10).ToString("X").PadLeft(4, '0')));
-            var candleBurningTime = GetCandleBurningTime(server, ip, commandBytes, sid);
-            return candleBurningTime;
+            return GetCandleBurningTime(server, ip, commandBytes, sid);
         }
 
         private enum CandleState
@@ -628,17 +626,16 @@ namespace TechCameraPLCServer
                 server.Close();
             }
 
-            // Position 23 gives candleNumber 3 and groupNumber 3. Position 30 gives candleNumber 3
-            // and groupNumber 10. candleNumber is used as the group key and groupNumber as
-            // candle_nr.
-            int candleNumber = (int)Math.Ceiling((double)cameraPosition / 10);
-            int groupNumber = cameraPosition % 10;
-            if (groupNumber == 0)
+            // Position 23 gives groupNumber 3 and candleNumber 3. Position 30 gives groupNumber 3
+            // and candleNumber 10.
+            int groupNumber = (int)Math.Ceiling((double)cameraPosition / 10);
+            int candleNumber = cameraPosition % 10;
+            if (candleNumber == 0)
             {
-                groupNumber = 10;
+                candleNumber = 10;
             }
 
-            Logger.Log("Camera position=" + cameraPosition + " group number=" + candleNumber + " candle number=" + groupNumber);
+            Logger.Log("Camera position=" + cameraPosition + " group number=" + groupNumber + " candle number=" + candleNumber);
             Logger.Log("Current group data in memory:");
             foreach (var kv in _currentGroupIdByNumber)
             {
@@ -657,9 +654,9 @@ namespace TechCameraPLCServer
                     command.CommandText = "SELECT [candleID] FROM [candles_new] WHERE [burnID]=@burnId AND [candle_nr]=@candleNr";
                     // If that group is not in memory, this throws KeyNotFoundException to the
                     // caller, and nothing is saved.
-                    command.Parameters.AddWithValue("@burnId", _currentGroupIdByNumber[candleNumber]);
-                    command.Parameters.AddWithValue("@candleNr", groupNumber);
-                    Logger.Log("Save camera data: candleNr=" + groupNumber + " camera position=" + cameraPosition + " group number=" + candleNumber + " group id=" + _currentGroupIdByNumber[candleNumber]);
+                    command.Parameters.AddWithValue("@burnId", _currentGroupIdByNumber[groupNumber]);
+                    command.Parameters.AddWithValue("@candleNr", candleNumber);
+                    Logger.Log("Save camera data: candleNr=" + candleNumber + " camera position=" + cameraPosition + " group number=" + groupNumber + " group id=" + _currentGroupIdByNumber[groupNumber]);
                     var reader = command.ExecuteReader();
                     while (reader.Read())
                     {
@@ -713,16 +710,14 @@ namespace TechCameraPLCServer
         private static string IsBurningCandle(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[25];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             // The leading two characters are dropped. An empty data part, meaning no match or a
             // non-OK reply, makes this Substring throw.
-            var str = GetDataPart(received, usedSid).Substring(2); //first 2 positions from result are count of returned bits
-            return str;
+            return GetDataPart(received, usedSid).Substring(2); //first 2 positions from result are count of returned bits
         }
 
         /// <summary>
@@ -736,18 +731,15 @@ namespace TechCameraPLCServer
         private static int GetCandleBurningTime(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[16];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             var str = GetDataPart(received, usedSid);
             // An empty data part, meaning no match or a non-OK reply, makes this Parse throw, so
             // no burn time is stored from such a reply.
-            var seconds = Int32.Parse(str, NumberStyles.HexNumber);
-
-            return seconds;
+            return Int32.Parse(str, NumberStyles.HexNumber);
         }
 
         /// <summary>
@@ -761,18 +753,15 @@ namespace TechCameraPLCServer
         private static bool IsBurning(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[15];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             string str = GetDataPart(received, usedSid);
             // Only the exact text "01" counts as burning. An empty or mismatched reply counts as
             // not burning.
-            var isBurning =  (str.Equals("01")); //  1 - if group is burning, 0 - overvise
-            
-            return isBurning;
+            return str.Equals("01"); //  1 - if group is burning, 0 - overvise
         }
 
         /// <summary>
@@ -786,10 +775,9 @@ namespace TechCameraPLCServer
         private static DateTime GetServerTime(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[26];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
             var dtm = new DateTime();
             // The reply must split into exactly two parts around sid plus the command code.
@@ -835,10 +823,9 @@ namespace TechCameraPLCServer
         private static DateTime GetTime(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[26];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             // Fields are four characters apart, and only the first two characters of each are
@@ -850,7 +837,7 @@ namespace TechCameraPLCServer
             int day = int.Parse(str.Substring(12, 2));
             int month = int.Parse(str.Substring(16, 2));
             // For example, the fields 30, 15, 08, 21, 06, 24 give 2024-06-21 08:15:30.
-            int year = int.Parse(str.Substring(20, 2)) + (int)2000;
+            int year = int.Parse(str.Substring(20, 2)) + 2000;
             var dtm = new DateTime();
             try
             {
@@ -875,23 +862,22 @@ namespace TechCameraPLCServer
         private static DateTime GetTimeNoSeconds(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[24];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             // Same field layout as GetTime, but with one field fewer read.
             string str = GetDataPart(received, usedSid).Substring(2);
-            int second = int.Parse(str.Substring(0, 2));
-            int minute = int.Parse(str.Substring(4, 2));
-            int hour = int.Parse(str.Substring(8, 2));
-            int day = int.Parse(str.Substring(12, 2));
-            int month = int.Parse(str.Substring(16, 2)) + (int)2000;
+            int minute = int.Parse(str.Substring(0, 2));
+            int hour = int.Parse(str.Substring(4, 2));
+            int day = int.Parse(str.Substring(8, 2));
+            int month = int.Parse(str.Substring(12, 2));
+            int year = int.Parse(str.Substring(16, 2)) + 2000;
             var dtm = new DateTime();
             try
             {
-                dtm = new DateTime(month, day, hour, minute, second, 0);
+                dtm = new DateTime(year, month, day, hour, minute, 0);
             }
             catch (Exception)
             {
@@ -912,10 +898,9 @@ namespace TechCameraPLCServer
         private static string GetGroupCreator(Socket server, IPEndPoint ip, byte[] cmd, int usedSid)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)sender;
+            EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
             byte[] data = new byte[28];
-            int recv = server.ReceiveFrom(data, ref tmpRemote);
+            server.ReceiveFrom(data, ref tmpRemote);
             var received = BitConverter.ToString(data).Replace("-", string.Empty);
 
             var str = GetDataPart(received, usedSid);
