@@ -138,15 +138,15 @@ namespace HC_DbUtilityLibrary
       using (BioEntrySecurityEntities context = new BioEntrySecurityEntities(GetConnectionString()))
       {
         var list = from e in context.usersIN orderby e.EmployeeName select e;
-        foreach (usersIN security in list)
+        foreach (usersIN user in list)
         {
           EntityPerson entity = new EntityPerson();
           // EmployeeId is stored as a string. Parse throws on any value that is not numeric, and
           // that stops the whole list.
-          entity.Id = Int32.Parse(security.EmployeeId);
-          entity.Name = security.EmployeeName;
-          entity.Date = security.Date;
-          entity.IsEntering = security.IsEntering;
+          entity.Id = Int32.Parse(user.EmployeeId);
+          entity.Name = user.EmployeeName;
+          entity.Date = user.Date;
+          entity.IsEntering = user.IsEntering;
           entries.Add(entity);
         }
 
@@ -200,11 +200,11 @@ namespace HC_DbUtilityLibrary
     /// <summary>
     /// Registers the car.
     /// </summary>
-    /// <param name="s">The s.</param>
+    /// <param name="code">The code.</param>
     /// <param name="readerId">The reader id.</param>
     /// <param name="_lastReadedId">The _last readed id.</param>
     /// <returns></returns>
-    public static string RegisterCar(string s, int readerId, int _lastReadedId)
+    public static string RegisterCar(string code, int readerId, int _lastReadedId)
     {
       string name = string.Empty;
       string empId = string.Empty;
@@ -247,8 +247,8 @@ namespace HC_DbUtilityLibrary
                                                                         LTRIM(rtrim(c.sFieldValue5))=LTRIM(rtrim(@s2))
                                                                     )", c))
           {
-            cmd.Parameters.AddWithValue("@s1", s);
-            cmd.Parameters.AddWithValue("@s2", s);
+            cmd.Parameters.AddWithValue("@s1", code);
+            cmd.Parameters.AddWithValue("@s2", code);
 
             using (SqlDataReader myReader = cmd.ExecuteReader())
             {
