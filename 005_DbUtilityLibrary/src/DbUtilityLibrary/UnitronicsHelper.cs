@@ -18,7 +18,7 @@ namespace DbUtilityLibrary
     /// <returns></returns>
     public static int ReadInt(string ipStr, string addr)
     {
-      int aValue = 0;
+      int value = 0;
       if (!string.IsNullOrEmpty(ipStr))
       {
         string[] vals = ipStr.Split(':');
@@ -34,16 +34,16 @@ namespace DbUtilityLibrary
             int plcAddr = int.Parse(addrs[1]);
             if (addrs[0] == "MI" || addrs[0] == "ML")
             {
-              PLC aplc = null;
+              PLC plc = null;
               Ethernet ethernet = null;
               try
               {
                 // Uses 3 retries and a 3000 ms timeout.
                 ethernet = new Ethernet(ip, port, EthProtocol.TCP, 3, 3000);
 
-                aplc = PLCFactory.GetPLC(ethernet, 0);
+                plc = PLCFactory.GetPLC(ethernet, 0);
 
-                ReadWriteRequest[] redRequests = new ReadWriteRequest[]
+                ReadWriteRequest[] readRequests = new ReadWriteRequest[]
               {
                 new ReadOperands
                 {
@@ -53,14 +53,14 @@ namespace DbUtilityLibrary
                 }
               };
 
-                aplc.ReadWrite(ref redRequests);
+                plc.ReadWrite(ref readRequests);
 
 
-                object[] regV = (object[])redRequests[0].ResponseValues;
+                object[] responseValues = (object[])readRequests[0].ResponseValues;
                 // If the response does not hold exactly one value, the result stays 0.
-                if (regV.Length == 1)
+                if (responseValues.Length == 1)
                 {
-                  aValue = int.Parse(regV[0].ToString());
+                  value = int.Parse(responseValues[0].ToString());
                 }
               }
               finally
@@ -69,16 +69,16 @@ namespace DbUtilityLibrary
                 {
                   ethernet.Disconnect();
                 }
-                if (aplc != null)
+                if (plc != null)
                 {
-                  aplc.Disconnect();
+                  plc.Disconnect();
                 }
               }
             }
           }
         }
       }
-      return aValue;
+      return value;
     }
   }
 }
