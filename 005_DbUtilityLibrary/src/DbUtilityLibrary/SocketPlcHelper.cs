@@ -145,9 +145,7 @@ namespace DbUtilityLibrary
 
       string received = BitConverter.ToString(data).Replace("-", string.Empty);
 
-      string dataPart = GetDataPart(received, usedSid);
-
-      return dataPart;
+      return GetDataPart(received, usedSid);
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ namespace HC_DbUtilityLibrary
       }
       catch (Exception ex)
       {
-        Console.WriteLine(ex.Message.ToString());
+        Console.WriteLine(ex.Message);
       }
     }
   }
