@@ -1,7 +1,7 @@
 namespace DbUtilityLibrary
 {
     /// <summary>
-    /// 日志输出接口
+    /// Log output interface.
     /// </summary>
     public interface ILoggable
     {

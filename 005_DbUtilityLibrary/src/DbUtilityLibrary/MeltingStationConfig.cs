@@ -8,7 +8,7 @@ namespace DbUtilityLibrary
     public class MeltingStationConfig
     {
         /// <summary>
-        /// 用于区分不同站位配置；
+        /// Tells the station configurations apart.
         /// </summary>
         public string Id { get; set; } 
 
@@ -20,7 +20,7 @@ namespace DbUtilityLibrary
         public string IPLEVEL { get; set; }
 
         /// <summary>
-        /// 液位数据地址
+        /// Address of the level data.
         /// </summary>
         public string DataAddressLevel { get; set; }
         public int LevelPercent { get; set; }
