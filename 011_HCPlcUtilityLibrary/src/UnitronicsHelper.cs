@@ -16,8 +16,8 @@ namespace HC_PlcUtilityLibrary
         {
             int output = 0;
 
-            PLC plc1 = null;
-            Ethernet eth1 = null;
+            PLC plc = null;
+            Ethernet ethernet = null;
 
             // ipStr must be "host:port"; anything else, including IPv6 with colons, returns 0
             // without connecting.
@@ -47,27 +47,27 @@ namespace HC_PlcUtilityLibrary
                             {
 
                                 // Uses TCP with 3 retries and a 3000 ms timeout.
-                                eth1 = new Ethernet(
+                                ethernet = new Ethernet(
                                     ip,
                                     port,
                                     EthProtocol.TCP,
                                     3,
                                     3000);
 
-                                plc1 = PLCFactory.GetPLC(eth1, 0);
+                                plc = PLCFactory.GetPLC(ethernet, 0);
 
                                 ReadWriteRequest[] readRequests = new ReadWriteRequest[1]
                             {
                             new ReadOperands
                                 {
                                     NumberOfOperands = 1,
-                                    OperandType = (OperandTypes)(addrArr[0].Equals("MI") ? OperandTypes.MI : OperandTypes.ML),
+                                    OperandType = addrArr[0].Equals("MI") ? OperandTypes.MI : OperandTypes.ML,
                                     StartAddress = (ushort)offset,
                                 }
                             };
 
                                 // Send the read request
-                                plc1.ReadWrite(ref readRequests);
+                                plc.ReadWrite(ref readRequests);
 
                                 var responce = (object[])readRequests[0].ResponseValues;
                                 // Only a single response value is parsed; any other count leaves
@@ -82,14 +82,14 @@ namespace HC_PlcUtilityLibrary
                             {
                                 // Both objects are disconnected even if the read throws;
                                 // exceptions still propagate to the caller.
-                                if (eth1 != null)
+                                if (ethernet != null)
                                 {
-                                    eth1.Disconnect();
+                                    ethernet.Disconnect();
                                 }
 
-                                if (plc1 != null)
+                                if (plc != null)
                                 {
-                                    plc1.Disconnect();
+                                    plc.Disconnect();
                                 }
                             }
                         }
