@@ -79,13 +79,13 @@ namespace HC_PlcUtilityLibrary
             _socket.SendTo(cmdByteArray, cmdByteArray.Length, SocketFlags.None, _ipEndPoint);
 
             IPEndPoint ipeSender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint epSender = (EndPoint)ipeSender;
+            EndPoint epSender = ipeSender;
 
             byte[] data = new byte[responceArraySize];
             // Blocks until a datagram arrives or ReceiveTimeout expires, which throws
             // SocketException. A reply longer than the buffer also throws; a shorter one leaves
             // trailing zero bytes in the hex string.
-            int recv = _socket.ReceiveFrom(data, ref epSender);
+            _socket.ReceiveFrom(data, ref epSender);
 
             string stringReceived = BitConverter.ToString(data).Replace("-", string.Empty);
 

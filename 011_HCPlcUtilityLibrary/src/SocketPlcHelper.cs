@@ -110,18 +110,15 @@ namespace HC_PlcUtilityLibrary
         private static string GetString(Socket server, IPEndPoint ip, byte[] cmd, int usedSid, int byteArraySize)
         {
             server.SendTo(cmd, cmd.Length, SocketFlags.None, ip);
-            IPEndPoint ipeSender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint epSender = (EndPoint)ipeSender;
 
             byte[] data = new byte[byteArraySize];
             // Receive ignores the sender address, so any datagram arriving on this socket is
             // accepted as the reply.
-            int recv = server.Receive(data);
+            server.Receive(data);
 
             string stringReceived = BitConverter.ToString(data).Replace("-", string.Empty);
-            string stringData = GetDataPart(stringReceived, usedSid);
 
-            return stringData;
+            return GetDataPart(stringReceived, usedSid);
         }
 
         private static string GetDataPart(string received, int usedSID)
