@@ -103,12 +103,12 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// <summary>
         /// Opens up paklist menu.
         /// </summary>
-        private void menuItemActionComplectation_Click(object sender, System.EventArgs e)
+        private void menuItemActionSelling_Click(object sender, System.EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            Form_2_1_Selling_DocList formComplectation = new Form_2_1_Selling_DocList();
-            formComplectation.Show();
+            Form_2_1_Selling_DocList formSelling = new Form_2_1_Selling_DocList();
+            formSelling.Show();
 
             // make the mouse pointer normal again.
             Cursor.Current = Cursors.Default;
@@ -142,14 +142,14 @@ namespace BRARENEX.BarcodeScanner.Forms
         }
 
         /// <summary>
-        /// Opens up selling menu
+        /// Opens up work sheet menu
         /// </summary>
-        private void menuItemActionSelling_Click(object sender, System.EventArgs e)
+        private void menuItemActionWork_Click(object sender, System.EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            Form_2_4_Work_DocList formSelling = new Form_2_4_Work_DocList();
-            formSelling.Show();
+            Form_2_4_Work_DocList formWork = new Form_2_4_Work_DocList();
+            formWork.Show();
 
             // make the mouse pointer normal again.
             Cursor.Current = Cursors.Default;
@@ -237,7 +237,7 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// </summary>
         private void buttonMenu2_1_Click(object sender, System.EventArgs e)
         {
-            menuItemActionComplectation_Click(this, EventArgs.Empty);
+            menuItemActionSelling_Click(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -257,11 +257,11 @@ namespace BRARENEX.BarcodeScanner.Forms
         }
 
         /// <summary>
-        /// Opens up selling menu
+        /// Opens up work sheet menu
         /// </summary>
         private void buttonMenu2_4_Click(object sender, System.EventArgs e)
         {
-            menuItemActionSelling_Click(this, EventArgs.Empty);
+            menuItemActionWork_Click(this, EventArgs.Empty);
         }
 
         /// <summary>
