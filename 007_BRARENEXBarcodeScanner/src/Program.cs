@@ -55,8 +55,8 @@ namespace BRARENEX.BarcodeScanner
                         string pass = formL.textBoxPassword.Text.Trim();
                         if (!string.IsNullOrEmpty(pass))
                         {
-                            bool get = formL.checkBox1.Checked;
-                            logged = DataService.Login(pass, get);
+                            bool onlyMyData = formL.checkBox1.Checked;
+                            logged = DataService.Login(pass, onlyMyData);
                         }
                         Cursor.Current = Cursors.Default;
                     }
