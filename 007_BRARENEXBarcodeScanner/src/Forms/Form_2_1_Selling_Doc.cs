@@ -35,14 +35,14 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        public Form_2_1_Selling_Doc(DataRow d)
+        public Form_2_1_Selling_Doc(DataRow doc)
         {
             //
             // Required for Windows Form Designer support
             //
             InitializeComponent();
 
-            _doc = d;
+            _doc = doc;
 
             t = new Timer();
             t.Interval = 500;

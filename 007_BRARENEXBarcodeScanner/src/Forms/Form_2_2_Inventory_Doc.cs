@@ -30,13 +30,13 @@ namespace BRARENEX.BarcodeScanner.Forms
 		DataRow _doc = null;
 		DataTable _rows = null;
 		string _storeId = null;
-		public Form_2_2_Inventory_Doc(DataRow d, string storeId)
+		public Form_2_2_Inventory_Doc(DataRow doc, string storeId)
 		{
 			//
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			_doc = d;
+			_doc = doc;
 			_storeId = storeId;
 			t = new Timer();
 			t.Interval = 500;

@@ -33,10 +33,10 @@ namespace BRARENEX.BarcodeScanner.Forms
 		private string _storeId;
 		private System.ComponentModel.IContainer components = null;
 
-		public Form_2_3_Movement_Doc(DataRow d)
+		public Form_2_3_Movement_Doc(DataRow doc)
 		{
 			InitializeComponent();
-			_doc = d;
+			_doc = doc;
             string[] tempStr;
             // The header text must hold at least three space-separated words; the third is taken
             // as the store id, otherwise the constructor throws.

@@ -33,10 +33,10 @@ namespace BRARENEX.BarcodeScanner.Forms
         private DataTable _rows;
         private String _storeId;
         
-        public Form_2_4_Work_Doc(DataRow d, String storeId)
+        public Form_2_4_Work_Doc(DataRow doc, String storeId)
         {
             InitializeComponent();
-            _doc = d;
+            _doc = doc;
             _storeId = storeId;
             // Columns 0 and 1 of the document row form the title. Column 0 is used everywhere as
             // the document key.

@@ -15,16 +15,16 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// <summary>
         /// Init form
         /// </summary>
-        /// <param name="d"></param>
+        /// <param name="doc"></param>
         /// <param name="storeId"></param>
         /// <param name="salesDocId"></param>
-        public Form_2_6_Comp(DataRow d, String storeId, String salesDocId)
+        public Form_2_6_Comp(DataRow doc, String storeId, String salesDocId)
         {
             InitializeComponent();
             t = new Timer();
             t.Interval = 500;
             t.Tick += new EventHandler(t_Tick);
-            _doc = d;
+            _doc = doc;
             _storeId = storeId;
             _salesDocId = salesDocId;
             lblCode.Text = "Kood:";
