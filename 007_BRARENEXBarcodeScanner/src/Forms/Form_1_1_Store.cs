@@ -326,9 +326,9 @@ namespace BRARENEX.BarcodeScanner.Forms
 
 			// A non-null result is a pair joined with a hyphen, e.g. "A" and "7" become "A-7";
 			// otherwise the trimmed text is used unchanged.
-			string[] code_id = DataService.checkUllCode(scannedCode);
-			if (code_id != null)
-				scannedCode = code_id[0] + '-' + code_id[1];
+			string[] itemAndBatch = DataService.checkUllCode(scannedCode);
+			if (itemAndBatch != null)
+				scannedCode = itemAndBatch[0] + '-' + itemAndBatch[1];
 
 			Logger.Log("Store state scannedCode: " + scannedCode);
 

@@ -145,24 +145,24 @@ namespace BRARENEX.BarcodeScanner.Forms
                 // A non-null result means the scan is a ULL code that has already been resolved to
                 // its parts. Only then is the raw scan kept as ullcode; plain codes store an empty
                 // ULL.
-                string[] mycode = DataService.checkUllCode(barcode);
-                if (mycode != null)
+                string[] codeParts = DataService.checkUllCode(barcode);
+                if (codeParts != null)
                 {
                     ullcode = barcode;
                 }
                 else
                 {
-                    mycode = barcode.Split('-');
+                    codeParts = barcode.Split('-');
                 }
 
 
                 // Exactly two parts are needed: item code and batch number. "A-B-C" or a code with
                 // no separator is rejected as the wrong format.
-                if (mycode.Length == 2)
+                if (codeParts.Length == 2)
                 {
 
-                    string itemCode = mycode[0];
-                    string batchNumber = mycode[1];
+                    string itemCode = codeParts[0];
+                    string batchNumber = codeParts[1];
 
                     // Order check comes before the duplicate check. Each failed check returns
                     // early without recording anything, and focus goes back to the code box.

@@ -305,9 +305,9 @@ namespace BRARENEX.BarcodeScanner.Forms
 		/// item's default pallet quantity.
 		/// </summary>
 		private void CodeEntered() {
-			string[] tmp = CheckCode(this.textBoxCode.Text.Trim());
-			if (tmp != null && tmp.Length == 2) {
-				string item = tmp[0];
+			string[] codeParts = CheckCode(this.textBoxCode.Text.Trim());
+			if (codeParts != null && codeParts.Length == 2) {
+				string item = codeParts[0];
 				this.textBoxAmount.Text = DataService.GetArticleDefaultPaletteQty(item).ToString();
 				this.textBoxAmount.Focus();
 			}
@@ -362,15 +362,15 @@ namespace BRARENEX.BarcodeScanner.Forms
 				}
 				// The code is checked again at save time, because it may have been edited after
 				// the amount was prefilled.
-				string[] tmp = CheckCode(this.textBoxCode.Text.Trim());
-				if (tmp != null && tmp.Length == 2) {
-					string item = tmp[0];
-					string ullStorePlaceStr = tmp[1];
+				string[] codeParts = CheckCode(this.textBoxCode.Text.Trim());
+				if (codeParts != null && codeParts.Length == 2) {
+					string item = codeParts[0];
+					string ullStorePlaceStr = codeParts[1];
 					DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), item, ullStorePlaceStr, _storeId, amount, string.Empty);
 					// Reloading clears both boxes and puts focus back on the code box, ready for
 					// the next scan.
 					this.BindData();
-				} else if (tmp == null) {
+				} else if (codeParts == null) {
 					System.Windows.Forms.MessageBox.Show("Kood on vale formaadis", "Hoiatus", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				}
 			}

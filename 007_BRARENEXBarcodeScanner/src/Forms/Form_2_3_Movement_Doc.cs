@@ -37,11 +37,11 @@ namespace BRARENEX.BarcodeScanner.Forms
 		{
 			InitializeComponent();
 			_doc = doc;
-            string[] tempStr;
+            string[] nameWords;
             // The header text must hold at least three space-separated words; the third is taken
             // as the store id, otherwise the constructor throws.
-            tempStr = _doc[1].ToString().Split(' ');
-            _storeId = tempStr[2];
+            nameWords = _doc[1].ToString().Split(' ');
+            _storeId = nameWords[2];
             lblHeader.Text = _doc[1].ToString();
             t = new Timer();
 			t.Interval = 500;
@@ -330,8 +330,8 @@ namespace BRARENEX.BarcodeScanner.Forms
 			    string barCodeUll = string.Empty;
                 // A non-null result means the code is a ULL code and already yields item and
                 // pallet parts; the raw code is then kept and stored with the row.
-                string[] code2 = DataService.checkUllCode(enteredCode);
-                if (code2 != null)
+                string[] codeParts = DataService.checkUllCode(enteredCode);
+                if (codeParts != null)
                 {
                     barCodeUll = enteredCode;
                 }
@@ -340,12 +340,12 @@ namespace BRARENEX.BarcodeScanner.Forms
 
 			        // Plain codes must be exactly "item-pallet"; "A-1-2" splits into three parts
 			        // and is rejected below as wrong format.
-			        code2 = enteredCode.Split('-');
+			        codeParts = enteredCode.Split('-');
 			    }
-				if (code2.Length == 2)
+				if (codeParts.Length == 2)
 				{
-					string itemCode = code2[0];
-					string palletNr = code2[1];
+					string itemCode = codeParts[0];
+					string palletNr = codeParts[1];
 					//ei tohi sama kaupa mitu rida doci lisada
 					if (DataService.IsArticleAndBatchAllreadyScanned(_doc[0].ToString(), itemCode, palletNr))
 					{

@@ -211,11 +211,11 @@ namespace BRARENEX.BarcodeScanner.Forms
                 {
                     // Only the split count is checked here; "A+12" and "A-12" both become
                     // ["A","12"], while "A-1-2" gives three parts and is silently ignored.
-                    string[] myArr = textBoxCode.Text.Trim().Replace('+', '-').Split('-');
-                    if (myArr.Length == 2)
+                    string[] codeParts = textBoxCode.Text.Trim().Replace('+', '-').Split('-');
+                    if (codeParts.Length == 2)
                     {
-                        string code = myArr[0];
-                        string pallet = myArr[1];
+                        string code = codeParts[0];
+                        string pallet = codeParts[1];
                         if (!DataService.IsArticlePresentInDatabase(code))
                         {
                             MessageBox.Show("Tundmatu kaup", "Hoiatus");
@@ -261,8 +261,8 @@ namespace BRARENEX.BarcodeScanner.Forms
             // reused from CodeEntered.
             string code = textBoxCode.Text.Trim().Replace('+', '-');
             string pallet = string.Empty;
-            string [] myArr = DataService.checkUllCode(code);
-            if (myArr != null)
+            string [] codeParts = DataService.checkUllCode(code);
+            if (codeParts != null)
             {
                 // When checkUllCode recognises the code, the whole scanned string is stored as the
                 // pallet and its returned parts are used for article and setup number.
@@ -270,14 +270,14 @@ namespace BRARENEX.BarcodeScanner.Forms
             }
             else
             {
-                myArr= code.Split('-');
+                codeParts= code.Split('-');
             }
             // Anything other than exactly two parts is rejected, so a fallback split with no
             // separator or with several separators never saves a row.
-            if (myArr.Length == 2)
+            if (codeParts.Length == 2)
             {
-                string compCode = myArr[0];
-                string setupNr = myArr[1];
+                string compCode = codeParts[0];
+                string setupNr = codeParts[1];
 
                 // if code is really not present - allow user to re-enter
                 if (!DataService.IsArticlePresentInDatabase(compCode))

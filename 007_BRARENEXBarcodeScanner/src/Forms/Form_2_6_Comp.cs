@@ -167,21 +167,21 @@ namespace BRARENEX.BarcodeScanner.Forms
                 // When the register recognises the whole code, its returned parts are used and the
                 // full entered code is kept as ullastus; otherwise the code is split on '-', so
                 // "A-3" gives article "A" and line "3".
-                String[] checkCode = DataService.checkUllCode(enteredArtCode);
-                if (checkCode != null)
+                String[] codeParts = DataService.checkUllCode(enteredArtCode);
+                if (codeParts != null)
                 {
                     ullastus = enteredArtCode;
                 }
                 else
                 {
-                    checkCode = enteredArtCode.Split('-');
+                    codeParts = enteredArtCode.Split('-');
                 }
                 // Exactly two parts are required; "A" or "A-3-1" both end at the wrong-format
                 // warning and no row is added.
-                if (checkCode.Length == 2)
+                if (codeParts.Length == 2)
                 {
-                    String artCode = checkCode[0];
-                    String artLine = checkCode[1];
+                    String artCode = codeParts[0];
+                    String artLine = codeParts[1];
                     float artquantity = 0;
                     try
                     {

@@ -204,10 +204,10 @@ namespace BRARENEX.BarcodeScanner.Forms
                     // A code matches a row whose description splits on single spaces into at
                     // least three words, against the words between the first and the last (the
                     // code as CreateComplectDoc wrote it, spaces and all), ignoring case.
-                    string[] pcs = (_dtDocs.Rows[i]["Kirjeldus"]).ToString().Split(' ');
-                    if (pcs.Length >= 3)
+                    string[] words = (_dtDocs.Rows[i]["Kirjeldus"]).ToString().Split(' ');
+                    if (words.Length >= 3)
                     {
-                        if (String.Join(" ", pcs, 1, pcs.Length - 2).Equals(code, StringComparison.InvariantCultureIgnoreCase))
+                        if (String.Join(" ", words, 1, words.Length - 2).Equals(code, StringComparison.InvariantCultureIgnoreCase))
                         {
                             dataGridData.Select(i);
                             // Select only highlights the row; CurrentRowIndex is what
