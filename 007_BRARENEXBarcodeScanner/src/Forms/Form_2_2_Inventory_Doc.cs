@@ -365,8 +365,8 @@ namespace BRARENEX.BarcodeScanner.Forms
 				string[] codeParts = CheckCode(this.textBoxCode.Text.Trim());
 				if (codeParts != null && codeParts.Length == 2) {
 					string item = codeParts[0];
-					string ullStorePlaceStr = codeParts[1];
-					DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), item, ullStorePlaceStr, _storeId, amount, string.Empty);
+					string batchId = codeParts[1];
+					DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), item, batchId, _storeId, amount, string.Empty);
 					// Reloading clears both boxes and puts focus back on the code box, ready for
 					// the next scan.
 					this.BindData();

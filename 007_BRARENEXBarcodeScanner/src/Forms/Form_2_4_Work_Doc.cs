@@ -49,9 +49,8 @@ namespace BRARENEX.BarcodeScanner.Forms
 
             // Column 3 of the document row must hold a boxed Int32; any other type makes this cast
             // throw. A value of 1 starts the form in online mode.
-            Int32 m = (Int32)_doc[3];
-            bool online = m == 1;
-            checkBoxOnline.Checked = online;
+            Int32 forceSubmit = (Int32)_doc[3];
+            checkBoxOnline.Checked = forceSubmit == 1;
             BindData();
         }
 
@@ -329,20 +328,20 @@ namespace BRARENEX.BarcodeScanner.Forms
                 // '+' is turned into '-' before splitting, so both separators are accepted. For
                 // example "123+45" becomes item "123" and batch "45". A code with two separators
                 // gives three parts and is rejected.
-                string clientCode = textBoxCode.Text.Trim().Replace('+', '-');
+                string enteredCode = textBoxCode.Text.Trim().Replace('+', '-');
                 string ull = string.Empty;
                 
                 // A non-null result means the scan is a ULL code: the raw code is kept in ull and
                 // the returned pair supplies item and batch. Otherwise the code is split on '-'
                 // and must give exactly two parts.
-                string[] codes = DataService.checkUllCode(clientCode);
+                string[] codes = DataService.checkUllCode(enteredCode);
                 if (codes != null)
                 {
-                    ull = clientCode;
+                    ull = enteredCode;
                 }
                 else
                 {
-                    codes = clientCode.Split('-');
+                    codes = enteredCode.Split('-');
                 }
 
                 if (codes.Length == 2)
@@ -373,17 +372,17 @@ namespace BRARENEX.BarcodeScanner.Forms
                             textBoxCode.Focus();
                             return;
                         }
-                        String xml = DataService.AddWorkDocumentRowOnline(_doc[0].ToString(), itemCode, batchCode, _storeId, ull);
+                        String answer = DataService.AddWorkDocumentRowOnline(_doc[0].ToString(), itemCode, batchCode, _storeId, ull);
                         // Treated as success when the reply is empty or equals "OK" ignoring case;
                         // any other non-empty reply is shown to the user as a server error and the
                         // grid is not refreshed.
-                        if (!(!string.IsNullOrEmpty(xml) && !xml.ToUpper().Equals("OK")))
+                        if (!(!string.IsNullOrEmpty(answer) && !answer.ToUpper().Equals("OK")))
                         {
                             BindData();
                         }
                         else
                         {
-                            MessageBox.Show("Serveri viga: " + xml, "Hoiatus");
+                            MessageBox.Show("Serveri viga: " + answer, "Hoiatus");
                             textBoxCode.Focus();
                         }
                     }

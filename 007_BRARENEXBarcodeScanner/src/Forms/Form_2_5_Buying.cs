@@ -9,7 +9,7 @@ using EventArgs = System.EventArgs;
 namespace BRARENEX.BarcodeScanner.Forms
 {
     /// <summary>
-    /// Receiving screen in two stages: while _compCode is empty the code box takes an order number,
+    /// Receiving screen in two stages: while _orderCode is empty the code box takes an order number,
     /// afterwards it takes item codes of the form code-suffix ('+' is accepted as the separator
     /// too).
     /// </summary>
@@ -24,7 +24,7 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// Empty until an order has loaded; CodeEntered uses it to tell order scans from item
         /// scans, and nothing here clears it, so the form stays bound to one order.
         /// </summary>
-        private string _compCode = string.Empty;
+        private string _orderCode = string.Empty;
         private string _storeId = string.Empty;
 
         private System.Windows.Forms.DataGrid dataGridData;
@@ -183,7 +183,7 @@ namespace BRARENEX.BarcodeScanner.Forms
             if (!string.IsNullOrEmpty(textBoxCode.Text.Trim()))
             {
                 // if no current document scanned then scan for new document
-                if (string.IsNullOrEmpty(_compCode))
+                if (string.IsNullOrEmpty(_orderCode))
                 {
                     Cursor.Current = Cursors.WaitCursor;
                     // A null result covers both an unknown order and a failed sync; the box keeps
@@ -198,8 +198,8 @@ namespace BRARENEX.BarcodeScanner.Forms
                     else
                     {
                         // document found, proceed
-                        _compCode = textBoxCode.Text.Trim();
-                        lblCodeValue.Text = _compCode;
+                        _orderCode = textBoxCode.Text.Trim();
+                        lblCodeValue.Text = _orderCode;
                         lblCode.Text = "Kood:";
                         BindData();
 
@@ -260,13 +260,13 @@ namespace BRARENEX.BarcodeScanner.Forms
             // The code box still holds the item scan, so the code is parsed again here rather than
             // reused from CodeEntered.
             string code = textBoxCode.Text.Trim().Replace('+', '-');
-            string pallet = string.Empty;
+            string ullCode = string.Empty;
             string [] codeParts = DataService.checkUllCode(code);
             if (codeParts != null)
             {
                 // When checkUllCode recognises the code, the whole scanned string is stored as the
-                // pallet and its returned parts are used for article and setup number.
-                pallet = code;
+                // ULL code and its returned parts are used for article and batch number.
+                ullCode = code;
             }
             else
             {
@@ -276,23 +276,23 @@ namespace BRARENEX.BarcodeScanner.Forms
             // separator or with several separators never saves a row.
             if (codeParts.Length == 2)
             {
-                string compCode = codeParts[0];
-                string setupNr = codeParts[1];
+                string itemCode = codeParts[0];
+                string batchNr = codeParts[1];
 
                 // if code is really not present - allow user to re-enter
-                if (!DataService.IsArticlePresentInDatabase(compCode))
+                if (!DataService.IsArticlePresentInDatabase(itemCode))
                 {
                     MessageBox.Show("Tundmatu kaup", "Hoiatus");
                     textBoxCode.Focus();
                 }
-                else if (!_doc["is_local"].ToString().Equals("True") && !DataService.IsArticlePresentInDocument(_doc["id"].ToString(), compCode)) // if is_local than do nothing with it
+                else if (!_doc["is_local"].ToString().Equals("True") && !DataService.IsArticlePresentInDocument(_doc["id"].ToString(), itemCode)) // if is_local than do nothing with it
                 {
                     MessageBox.Show("Kaup pole tellitud", "Hoiatus");// if code is not present in current document- refuse
                     textBoxCode.Focus();
                 }
                 else
                 {
-                    DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc["id"].ToString(), compCode, setupNr, _storeId, amount, pallet);
+                    DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc["id"].ToString(), itemCode, batchNr, _storeId, amount, ullCode);
                     // Rebinding clears both boxes and returns focus to the code box, ready for the
                     // next item.
                     BindData();// data saved - re-bind data to grid

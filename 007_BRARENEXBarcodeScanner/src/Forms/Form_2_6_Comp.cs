@@ -163,14 +163,14 @@ namespace BRARENEX.BarcodeScanner.Forms
                 // '+' is turned into '-' before any lookup, so a code typed as "A+3" is checked
                 // and split as "A-3", and the register lookup also sees the converted form.
                 var enteredArtCode = textBoxCode.Text.Trim().Replace('+', '-');
-                String ullastus = string.Empty;
+                String ullCode = string.Empty;
                 // When the register recognises the whole code, its returned parts are used and the
-                // full entered code is kept as ullastus; otherwise the code is split on '-', so
-                // "A-3" gives article "A" and line "3".
+                // full entered code is kept as ullCode; otherwise the code is split on '-', so
+                // "A-3" gives article "A" and batch "3".
                 String[] codeParts = DataService.checkUllCode(enteredArtCode);
                 if (codeParts != null)
                 {
-                    ullastus = enteredArtCode;
+                    ullCode = enteredArtCode;
                 }
                 else
                 {
@@ -181,7 +181,7 @@ namespace BRARENEX.BarcodeScanner.Forms
                 if (codeParts.Length == 2)
                 {
                     String artCode = codeParts[0];
-                    String artLine = codeParts[1];
+                    String artBatch = codeParts[1];
                     float artquantity = 0;
                     try
                     {
@@ -239,7 +239,7 @@ namespace BRARENEX.BarcodeScanner.Forms
                     }
                     // BindData reloads the grid from the database and clears both boxes, so the
                     // grid always shows stored rows rather than local edits.
-                    DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), artCode, artLine, _storeId, artquantity, ullastus);
+                    DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), artCode, artBatch, _storeId, artquantity, ullCode);
                     BindData();
                 }
                 else
@@ -258,7 +258,7 @@ namespace BRARENEX.BarcodeScanner.Forms
         {
             if (MessageBox.Show("Kas oled kindel?", "Sisestamine", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-                // Submitting writes a row with empty code, line and ullastus and zero quantity
+                // Submitting writes a row with empty code, batch and ullCode and zero quantity
                 // through the same call used for scanned lines; the form then closes.
                 DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), string.Empty, string.Empty, _storeId, 0, string.Empty);
                 buttonClose_Click(this, EventArgs.Empty);
