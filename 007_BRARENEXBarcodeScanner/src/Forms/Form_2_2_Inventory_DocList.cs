@@ -48,13 +48,13 @@ namespace BRARENEX.BarcodeScanner.Forms
 			// Does nothing unless the grid's current row refers to an existing document row.
 			if (this.dataGridData.CurrentRowIndex >= 0 && this._dtDocs != null && _dtDocs.Rows.Count > dataGridData.CurrentRowIndex)
 			{
-				FormStore s = new FormStore();
-				DialogResult res = s.ShowDialog();
+				FormStore formStore = new FormStore();
+				DialogResult res = formStore.ShowDialog();
 				// On cancel the store dialog is only disposed and no document form opens. On OK,
 				// StoreCode is read before the dialog is disposed.
 				if (res == DialogResult.OK) {
-					string storeId = s.StoreCode;
-					s.Dispose();
+					string storeId = formStore.StoreCode;
+					formStore.Dispose();
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 					Form_2_2_Inventory_Doc form = new Form_2_2_Inventory_Doc(this._dtDocs.Rows[dataGridData.CurrentRowIndex], storeId);
 
@@ -64,7 +64,7 @@ namespace BRARENEX.BarcodeScanner.Forms
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 				}
 				else
-					s.Dispose();
+					formStore.Dispose();
 			}
 		}
 
