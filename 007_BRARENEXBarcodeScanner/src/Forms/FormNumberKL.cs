@@ -27,7 +27,7 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// <summary>
         /// Form-level Enter and Escape mirror the keys of the text box.
         /// </summary>
-        private void FormStore_KeyDown(object sender, KeyEventArgs e)
+        private void FormNumberKL_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
@@ -212,7 +212,7 @@ namespace BRARENEX.BarcodeScanner.Forms
             this.MinimizeBox = false;
             this.Name = "FormNumberKL";
             this.Text = "KL kood";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormStore_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormNumberKL_KeyDown);
             this.ResumeLayout(false);
         }
     }
