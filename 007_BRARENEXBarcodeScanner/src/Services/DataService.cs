@@ -1667,7 +1667,7 @@ namespace BRARENEX.BarcodeScanner.Services
                 command.CommandText = "SELECT [emplid],[name],[submit] FROM [empltable] WHERE [hcdolphinpassword]=@password";
                 command.Parameters.AddWithValue("@password", password);
                 SqlCeDataReader reader = command.ExecuteReader();
-                var index = 0;
+                var matches = 0;
                 while (reader.Read())
                 {
                     UserId = reader.GetString(reader.GetOrdinal("emplid"));
@@ -1677,10 +1677,10 @@ namespace BRARENEX.BarcodeScanner.Services
                     IsSubmitMode = reader.GetInt32(reader.GetOrdinal("submit")) == 1;
                     UserPass = password;
                     IsUserDataMode = onlyMyDataChecked;
-                    index++;
+                    matches++;
                 }
                 reader.Close();
-                if (index != 1)
+                if (matches != 1)
                 {
                     ConnectionPool.FreePooledConnection(connection);
                     return false;
@@ -1961,27 +1961,27 @@ namespace BRARENEX.BarcodeScanner.Services
                     var qtyObj = command.ExecuteScalar();
                     if (qtyObj != null)
                     {
-                        float qtyPaletti = 0;
-                        float qtyArticle = 0;
+                        float qtyScanned = 0;
+                        float qtyPerPallet = 0;
                         try
                         {
                             // The SUM comes back as a double, written with GLOBAL_NFI to parse back
                             // whatever the device locale.
-                            qtyPaletti = Math.Abs(float.Parse(Convert.ToString(row["Tehtud"], GLOBAL_NFI), GLOBAL_NFI));
+                            qtyScanned = Math.Abs(float.Parse(Convert.ToString(row["Tehtud"], GLOBAL_NFI), GLOBAL_NFI));
                         }
                         catch
                         {
                         }
                         try
                         {
-                            qtyArticle = Math.Abs(float.Parse(Convert.ToString(qtyObj, GLOBAL_NFI), GLOBAL_NFI));
+                            qtyPerPallet = Math.Abs(float.Parse(Convert.ToString(qtyObj, GLOBAL_NFI), GLOBAL_NFI));
                         }
                         catch
                         {
                         }
-                        if (qtyPaletti > 0 && qtyArticle > 0)
+                        if (qtyScanned > 0 && qtyPerPallet > 0)
                         {
-                            float calcQty = qtyPaletti / qtyArticle;
+                            float calcQty = qtyScanned / qtyPerPallet;
                             row["Alused"] = calcQty.ToString("F0", System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
@@ -2371,12 +2371,12 @@ namespace BRARENEX.BarcodeScanner.Services
                 foreach (String docId in localIdsList)
                 {
                     command.Parameters["@docId"].Value = docId;
-                    Object row = command.ExecuteScalar();
-                    if (row != null)
+                    Object localRows = command.ExecuteScalar();
+                    if (localRows != null)
                     {
                         try
                         {
-                            int count = (int)row;
+                            int count = (int)localRows;
                             if (count <= 0)
                             {
                                 if (!candidatesList.Contains(docId))
