@@ -39,7 +39,7 @@ namespace BRARENEX.BarcodeScanner.Forms
         }
         #endregion
 
-        #region Sulgemise işleyjad
+        #region Sulgemise töötlejad
 
         private void buttonClose_Click(object sender, EventArgs e)
         {
