@@ -30,13 +30,13 @@ namespace BRARENEX.BarcodeScanner.Forms
 		DataRow _doc = null;
 		DataTable _rows = null;
 		string _storeId = null;
-		public Form_2_2_Inventory_Doc(DataRow d, string storeId)
+		public Form_2_2_Inventory_Doc(DataRow doc, string storeId)
 		{
 			//
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			_doc = d;
+			_doc = doc;
 			_storeId = storeId;
 			t = new Timer();
 			t.Interval = 500;
@@ -305,9 +305,9 @@ namespace BRARENEX.BarcodeScanner.Forms
 		/// item's default pallet quantity.
 		/// </summary>
 		private void CodeEntered() {
-			string[] tmp = CheckCode(this.textBoxCode.Text.Trim());
-			if (tmp != null && tmp.Length == 2) {
-				string item = tmp[0];
+			string[] codeParts = CheckCode(this.textBoxCode.Text.Trim());
+			if (codeParts != null && codeParts.Length == 2) {
+				string item = codeParts[0];
 				this.textBoxAmount.Text = DataService.GetArticleDefaultPaletteQty(item).ToString();
 				this.textBoxAmount.Focus();
 			}
@@ -362,15 +362,15 @@ namespace BRARENEX.BarcodeScanner.Forms
 				}
 				// The code is checked again at save time, because it may have been edited after
 				// the amount was prefilled.
-				string[] tmp = CheckCode(this.textBoxCode.Text.Trim());
-				if (tmp != null && tmp.Length == 2) {
-					string item = tmp[0];
-					string ullStorePlaceStr = tmp[1];
-					DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), item, ullStorePlaceStr, _storeId, amount, string.Empty);
+				string[] codeParts = CheckCode(this.textBoxCode.Text.Trim());
+				if (codeParts != null && codeParts.Length == 2) {
+					string item = codeParts[0];
+					string batchId = codeParts[1];
+					DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), item, batchId, _storeId, amount, string.Empty);
 					// Reloading clears both boxes and puts focus back on the code box, ready for
 					// the next scan.
 					this.BindData();
-				} else if (tmp == null) {
+				} else if (codeParts == null) {
 					System.Windows.Forms.MessageBox.Show("Kood on vale formaadis", "Hoiatus", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				}
 			}

@@ -15,16 +15,16 @@ namespace BRARENEX.BarcodeScanner.Forms
         /// <summary>
         /// Init form
         /// </summary>
-        /// <param name="d"></param>
+        /// <param name="doc"></param>
         /// <param name="storeId"></param>
         /// <param name="salesDocId"></param>
-        public Form_2_6_Comp(DataRow d, String storeId, String salesDocId)
+        public Form_2_6_Comp(DataRow doc, String storeId, String salesDocId)
         {
             InitializeComponent();
             t = new Timer();
             t.Interval = 500;
             t.Tick += new EventHandler(t_Tick);
-            _doc = d;
+            _doc = doc;
             _storeId = storeId;
             _salesDocId = salesDocId;
             lblCode.Text = "Kood:";
@@ -163,25 +163,25 @@ namespace BRARENEX.BarcodeScanner.Forms
                 // '+' is turned into '-' before any lookup, so a code typed as "A+3" is checked
                 // and split as "A-3", and the register lookup also sees the converted form.
                 var enteredArtCode = textBoxCode.Text.Trim().Replace('+', '-');
-                String ullastus = string.Empty;
+                String ullCode = string.Empty;
                 // When the register recognises the whole code, its returned parts are used and the
-                // full entered code is kept as ullastus; otherwise the code is split on '-', so
-                // "A-3" gives article "A" and line "3".
-                String[] checkCode = DataService.checkUllCode(enteredArtCode);
-                if (checkCode != null)
+                // full entered code is kept as ullCode; otherwise the code is split on '-', so
+                // "A-3" gives article "A" and batch "3".
+                String[] codeParts = DataService.checkUllCode(enteredArtCode);
+                if (codeParts != null)
                 {
-                    ullastus = enteredArtCode;
+                    ullCode = enteredArtCode;
                 }
                 else
                 {
-                    checkCode = enteredArtCode.Split('-');
+                    codeParts = enteredArtCode.Split('-');
                 }
                 // Exactly two parts are required; "A" or "A-3-1" both end at the wrong-format
                 // warning and no row is added.
-                if (checkCode.Length == 2)
+                if (codeParts.Length == 2)
                 {
-                    String artCode = checkCode[0];
-                    String artLine = checkCode[1];
+                    String artCode = codeParts[0];
+                    String artBatch = codeParts[1];
                     float artquantity = 0;
                     try
                     {
@@ -239,7 +239,7 @@ namespace BRARENEX.BarcodeScanner.Forms
                     }
                     // BindData reloads the grid from the database and clears both boxes, so the
                     // grid always shows stored rows rather than local edits.
-                    DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), artCode, artLine, _storeId, artquantity, ullastus);
+                    DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), artCode, artBatch, _storeId, artquantity, ullCode);
                     BindData();
                 }
                 else
@@ -258,7 +258,7 @@ namespace BRARENEX.BarcodeScanner.Forms
         {
             if (MessageBox.Show("Kas oled kindel?", "Sisestamine", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-                // Submitting writes a row with empty code, line and ullastus and zero quantity
+                // Submitting writes a row with empty code, batch and ullCode and zero quantity
                 // through the same call used for scanned lines; the form then closes.
                 DataService.AddComplectOrInventoryOrBuyingDocumentRow(_doc[0].ToString(), string.Empty, string.Empty, _storeId, 0, string.Empty);
                 buttonClose_Click(this, EventArgs.Empty);
