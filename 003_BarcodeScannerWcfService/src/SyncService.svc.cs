@@ -839,7 +839,7 @@ namespace BarcodeScannerWcfService
         {
             using (axdb_new2 ax = new axdb_new2())
             {
-                var users = ax.EMPLTABLE.Where(emp => emp.HCDOLPHINPASSWORD != "" && emp.HCDOLPHINPASSWORD == password).Select(emp => new LoginData { Id = emp.EMPLID, Name = emp.NAME }); ;
+                var users = ax.EMPLTABLE.Where(emp => emp.HCDOLPHINPASSWORD != "" && emp.HCDOLPHINPASSWORD == password).Select(emp => new LoginData { Id = emp.EMPLID, Name = emp.NAME });
                 if (users.Count() > 0)
                     return users.First();
                 else
