@@ -78,8 +78,7 @@ namespace HC_PlcUtilityLibrary
             byte[] cmdByteArray = StringToByteArray(cmd);
             _socket.SendTo(cmdByteArray, cmdByteArray.Length, SocketFlags.None, _ipEndPoint);
 
-            IPEndPoint ipeSender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint epSender = ipeSender;
+            EndPoint epSender = new IPEndPoint(IPAddress.Any, 0);
 
             byte[] data = new byte[responceArraySize];
             // Blocks until a datagram arrives or ReceiveTimeout expires, which throws
